@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class MoreInfo
+{
+    public int id;
+
+    public int num;
+
+    public int selectIndex;
+}
