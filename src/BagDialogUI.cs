@@ -1,11 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using GameStatistics;
 using System.Text;
-using data_model;
-using Debugger;
-using Core;
 
 public class BagDialogUI : UIBase
 {

@@ -1,5 +1,4 @@
 using System.Text.RegularExpressions;
-using FastBuf;
 using MileZa.Net;
 using UnityEngine;
 

@@ -1,7 +1,5 @@
 using System.Collections;
-using Engine.Utility;
 using MileZa.Net;
-using HA;
 using UnityEngine;
 
 public class CertificationPanel : UIBase {

@@ -1,3 +1,5 @@
+using LuaFramework;
+
 /// <summary>
 /// Base for commands; Execute does nothing unless a subclass overrides it.
 /// </summary>

@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using LuaFramework;
 
 /// <summary>
 /// Queues events that Fire raises and runs their handlers in Update, on the main thread.

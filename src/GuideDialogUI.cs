@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using MileZa;
 using MileZa.Net;
-using Message;
 using System.Xml.Schema;
 
 

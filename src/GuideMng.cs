@@ -1,5 +1,4 @@
 using UnityEngine;
-using animationEffect;
 using MileZa.Net;
 
 public class GuideMng : MonoBehaviour

@@ -5,11 +5,7 @@ using System.Text;
 using System.Net;
 using System.Security.Cryptography.X509Certificates;
 using System.Collections.Generic;
-using font;
 using UnityEngine;
-using tsv;
-using netInterface;
-using game;
 using System.Security.Cryptography;
 using System.IO.Compression;
 

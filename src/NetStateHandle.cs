@@ -1,5 +1,4 @@
 using MileZa.Net;
-using GoodFishServerNet.protocol;
 using UnityEngine;
 
 public class NetStateHandle : Singleton<NetStateHandle>

@@ -1,6 +1,4 @@
-using Debugger;
 using MileZa.Net;
-using GoodFishProtocol;
 using System.Collections;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using System.Collections;
-using GoodFishServerNet.protocol;
 using MileZa.Net;
 
 public class RankDataMgr : Singleton<RankDataMgr>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using FrameworkCore.Network;
 using MileZa.Net;
 /// <summary>
 /// Shared message box. _selectType decides what OK does, and _isShowDoubleBtn decides whether

@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using MileZa.Net;
 
 /// <summary>
 /// Editor for a VIP player's quick-reply message; the displayed text changes only after the server

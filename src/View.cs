@@ -1,3 +1,5 @@
+using LuaFramework;
+
 public class View : Base, IView
 {
     public View() : base() { }

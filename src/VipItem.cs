@@ -1,7 +1,6 @@
 using UnityEngine;
 using MileZa.Net;
 using MileZa;
-using TableInfo;
 
 public class VipItem : MonoBehaviour {
 

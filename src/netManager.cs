@@ -1,5 +1,4 @@
 using MileZa.Net;
-using HotUpdate;
 using SevenDaysPanel;
 using System;
 using System.Collections;

@@ -1,0 +1,7 @@
+namespace LuaFramework {
+    /// <summary>
+    /// Thread manager, kept under ManagerName.Thread.
+    /// </summary>
+    public class ThreadManager : Manager {
+    }
+}

@@ -1,0 +1,7 @@
+namespace LuaFramework {
+    /// <summary>
+    /// Timer manager, kept under ManagerName.Timer.
+    /// </summary>
+    public class TimerManager : Manager {
+    }
+}

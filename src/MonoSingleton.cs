@@ -1,0 +1,47 @@
+using UnityEngine;
+
+/// <summary>
+/// Singleton component. Instance returns the awake instance, else one found in the scene, else a new
+/// GameObject named after T that survives scene loads.
+/// </summary>
+public class MonoSingleton<T> : MonoBehaviour where T : MonoBehaviour
+{
+    private static T s_instance;
+
+    public static T Instance
+    {
+        get
+        {
+            if (s_instance == null)
+            {
+                s_instance = Object.FindObjectOfType<T>();
+                if (s_instance == null)
+                {
+                    GameObject go = new GameObject(typeof(T).Name);
+                    Object.DontDestroyOnLoad(go);
+                    // AddComponent runs Awake, which registers the instance.
+                    s_instance = go.AddComponent<T>();
+                }
+            }
+            return s_instance;
+        }
+    }
+
+    protected virtual void Awake()
+    {
+        s_instance = this as T;
+        DoMyAwake();
+    }
+
+    public virtual void DoMyAwake()
+    {
+    }
+
+    protected virtual void OnDestroy()
+    {
+        if (s_instance == this)
+        {
+            s_instance = null;
+        }
+    }
+}
