@@ -1,0 +1,92 @@
+// Part of the Unity engine stand-in: scenes (Resources/Scenes/<name>.prefab), UnityAction, and the namespaces files only import.
+using System;
+using System.Collections.Generic;
+using UnityEngine.Events;
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+    public delegate void UnityAction<T0>(T0 arg0);
+    public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
+    public delegate void UnityAction<T0, T1, T2>(T0 arg0, T1 arg1, T2 arg2);
+
+    public partial class UnityEvent
+    {
+        readonly List<UnityAction> m_calls = new List<UnityAction>();
+        public void AddListener(UnityAction call) { m_calls.Add(call); }
+        public void RemoveListener(UnityAction call) { m_calls.Remove(call); }
+        public void RemoveAllListeners() { m_calls.Clear(); }
+        public void Invoke() { foreach (UnityAction a in m_calls.ToArray()) a(); }
+    }
+}
+
+namespace UnityEngine.SceneManagement
+{
+    public enum LoadSceneMode { Single = 0, Additive = 1 }
+
+    public partial struct Scene
+    {
+        internal string m_name;
+        internal int m_index;
+        public string name { get { return m_name; } }
+        public int buildIndex { get { return m_index; } }
+        public bool isLoaded { get { return m_name != null; } }
+        public bool IsValid() { return m_name != null; }
+        public GameObject[] GetRootGameObjects()
+        {
+            List<GameObject> r = new List<GameObject>();
+            foreach (GameObject g in GameObject.AllLive()) if (g.transform.parent == null) r.Add(g);
+            return r.ToArray();
+        }
+    }
+
+    /// <summary>Loading a scene destroys the roots not kept by DontDestroyOnLoad and instantiates Resources/Scenes/&lt;name&gt;.prefab.</summary>
+    public static partial class SceneManager
+    {
+        static Scene s_active = new Scene { m_name = "", m_index = 0 };
+        static int s_count;
+        public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
+        public static event UnityAction<Scene> sceneUnloaded;
+        public static event UnityAction<Scene, Scene> activeSceneChanged;
+        public static int sceneCount { get { return 1; } }
+
+        public static Scene GetActiveScene() { return s_active; }
+        public static void LoadScene(string sceneName) { LoadScene(sceneName, LoadSceneMode.Single); }
+        public static void LoadScene(int sceneBuildIndex) { LoadScene(sceneBuildIndex.ToString(), LoadSceneMode.Single); }
+        public static void LoadScene(string sceneName, LoadSceneMode mode)
+        {
+            GameObject view = Resources.Load<GameObject>("Scenes/" + sceneName);
+            if (view == null) { Debug.LogError("Scene '" + sceneName + "' couldn't be loaded: no Resources/Scenes/" + sceneName + ".prefab"); return; }
+            Scene old = s_active;
+            if (mode == LoadSceneMode.Single)
+            {
+                foreach (GameObject g in GameObject.AllLive())
+                    if (g.transform.parent == null && !g.m_dontDestroy) g.DoDestroy();
+                if (sceneUnloaded != null && old.m_name != "") sceneUnloaded(old);
+            }
+            s_active = new Scene { m_name = sceneName, m_index = ++s_count };
+            Time.LevelLoaded();
+            if (view.m_container)
+                foreach (Transform t in view.transform) { GameObject g = Object.Instantiate(t.gameObject); g.name = t.name; }
+            else { GameObject root = Object.Instantiate(view); root.name = view.name; }
+            if (sceneLoaded != null) sceneLoaded(s_active, mode);
+            if (activeSceneChanged != null && mode == LoadSceneMode.Single) activeSceneChanged(old, s_active);
+        }
+        public static AsyncOperation LoadSceneAsync(string sceneName) { return LoadSceneAsync(sceneName, LoadSceneMode.Single); }
+        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) { return LoadSceneAsync(sceneBuildIndex.ToString(), LoadSceneMode.Single); }
+        /// <summary>The load happens at the start of the next frame; the operation is done then.</summary>
+        public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
+        {
+            AsyncOperation op = new AsyncOperation();
+            op.m_progress = 0.9f;
+            PlayerLoop.Post(() => { LoadScene(sceneName, mode); op.Complete(); });
+            return op;
+        }
+        public static AsyncOperation UnloadSceneAsync(string sceneName) { AsyncOperation op = new AsyncOperation(); op.Complete(); return op; }
+    }
+}
+
+namespace UnityEngine.EventSystems { internal class NamespacePlaceholder { } }
+namespace UnityEngine.UI { internal class NamespacePlaceholder { } }
+namespace UnityEngine.Video { internal class NamespacePlaceholder { } }
+namespace UnityEditor { internal class NamespacePlaceholder { } }
