@@ -34,7 +34,7 @@ namespace UnityEngine
     /// <summary>Reads Resources/&lt;path&gt;.&lt;ext&gt; under the build output; the same asset object on every load.</summary>
     public static partial class Resources
     {
-        static readonly Dictionary<string, Object> s_cache = new Dictionary<string, Object>();
+        static readonly Dictionary<string, List<Object>> s_cache = new Dictionary<string, List<Object>>();
         static readonly string[] s_textExt = { ".txt", ".csv", ".json", ".bytes", ".xml", ".lua", ".html", ".htm", ".yaml" };
         static readonly Type[] s_art = { typeof(AudioClip), typeof(Font), typeof(Texture), typeof(Texture2D), typeof(Material), typeof(Sprite), typeof(Shader), typeof(AnimationClip), typeof(RuntimeAnimatorController) };
 
@@ -59,11 +59,18 @@ namespace UnityEngine
             if (string.IsNullOrEmpty(path)) return null;
             Type type = systemTypeInstance ?? typeof(Object);
             path = path.Replace('\\', '/').Trim('/');
-            string key = path + "|" + type.FullName;
-            Object o;
-            if (s_cache.TryGetValue(key, out o) && o) return o;
-            o = Make(path, type);
-            if (o != null) s_cache[key] = o;
+            List<Object> have;
+            if (!s_cache.TryGetValue(path, out have)) s_cache[path] = have = new List<Object>();
+            foreach (Object h in have)
+            {
+                if (!h) continue;
+                if (type.IsInstanceOfType(h)) return h;
+                if (h is GameObject && typeof(Component).IsAssignableFrom(type)) return ((GameObject)h).GetComponent(type);
+            }
+            Object o = Make(path, type);
+            if (o is Component) o = ((Component)o).gameObject;
+            if (o != null) have.Add(o);
+            if (o is GameObject && typeof(Component).IsAssignableFrom(type)) return ((GameObject)o).GetComponent(type);
             return o;
         }
         public static T[] LoadAll<T>(string path) where T : Object { T o = Load<T>(path); return o == null ? new T[0] : new T[] { o }; }
