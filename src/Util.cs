@@ -6,7 +6,7 @@ using MileZa.Net;
 /// Static helpers shared by UI and network code. Most lookups go through HawkResource.Instance, so
 /// they only work once that instance exists and its tables are loaded.
 /// </summary>
-public class Util : MonoBehaviour
+public partial class Util : MonoBehaviour
 {
     /// <summary>
     /// 安全销毁GameObject

@@ -34,7 +34,7 @@ namespace LuaFramework
         /// <summary>
         /// Only enqueues; the call itself runs later on the main thread in Update.
         /// </summary>
-        public void PostMesasge(string mudle, string func, object[] param)
+        public void PostMesasge(string mudle, string func, params object[] param)
         {
             _mesasgeQueue.Enqueue(new LuaMethodInfo(mudle, func, param));
         }

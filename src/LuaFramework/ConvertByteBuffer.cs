@@ -1,0 +1,15 @@
+namespace LuaFramework
+{
+    /// <summary>
+    /// The bytes of one socket message on their way to Lua (SocketData.convertByteBuffer).
+    /// </summary>
+    public class ConvertByteBuffer
+    {
+        public byte[] buffer;
+
+        public ConvertByteBuffer(byte[] data)
+        {
+            buffer = data;
+        }
+    }
+}

@@ -1,0 +1,107 @@
+using System.Collections.Generic;
+using LuaInterface;
+using UnityEngine;
+
+namespace LuaFramework
+{
+    /// <summary>
+    /// Helpers of the Lua side: calls into Lua modules and tables, the module paths, the bundle
+    /// cipher and the font cache.
+    /// </summary>
+    public static partial class Util
+    {
+        // fonts loaded at start (Main), by name, to relink labels of loaded prefabs to
+        static Dictionary<string, Font> cacheFonts = new Dictionary<string, Font>();
+
+        // the bundle cipher's key: EncryptBytes and DecryptBytes are the same XOR
+        static readonly byte[] cipherKey = System.Text.Encoding.ASCII.GetBytes("LuaFrameworkMudle");
+
+        /// <summary>
+        /// Calls module.func(args) in Lua (no self); null when there is no LuaManager or no function.
+        /// </summary>
+        public static object[] CallMethod(string module, string func, params object[] args)
+        {
+            LuaManager luaMgr = AppFacade.Instance.GetManager<LuaManager>(ManagerName.Lua);
+            if (luaMgr == null) return null;
+            return luaMgr.CallFunction(module + "." + func, args);
+        }
+
+        /// <summary>
+        /// Calls table.func(args); callers pass the table itself first. Null for a null table or a
+        /// missing function.
+        /// </summary>
+        public static object[] CallTableMethod(LuaTable luaTable, string func, params object[] args)
+        {
+            if (luaTable == null) return null;
+            LuaFunction f = luaTable.GetLuaFunction(func);
+            if (f == null) return null;
+            return f.Call(args);
+        }
+
+        /// <summary>
+        /// The writable data root (versions, patches, modules), ending with a slash.
+        /// </summary>
+        public static string DataPath
+        {
+            get { return Application.persistentDataPath + "/"; }
+        }
+
+        /// <summary>
+        /// The content shipped with the app, ending with a slash.
+        /// </summary>
+        public static string AppContentPath()
+        {
+            return Application.streamingAssetsPath + "/";
+        }
+
+        /// <summary>
+        /// The local folder of the modules; MudleRootUrl is the same folder as a URL.
+        /// </summary>
+        public static string MudleRoot
+        {
+            get { return DataPath + "Mudle/"; }
+        }
+
+        public static string MudleRootUrl
+        {
+            get { return "file://" + MudleRoot; }
+        }
+
+        /// <summary>
+        /// The folder of a module's Lua bundles.
+        /// </summary>
+        public static string GetMudleLuaBundlePath(string mudle)
+        {
+            return MudleRoot + mudle + "/lua/";
+        }
+
+        /// <summary>
+        /// Returns an encrypted copy of the bytes.
+        /// </summary>
+        public static byte[] EncryptBytes(byte[] bytes)
+        {
+            byte[] copy = (byte[])bytes.Clone();
+            DecryptBytes(copy);
+            return copy;
+        }
+
+        /// <summary>
+        /// Decrypts the bytes in place.
+        /// </summary>
+        public static void DecryptBytes(byte[] bytes)
+        {
+            for (int i = 0; i < bytes.Length; i++)
+            {
+                bytes[i] ^= cipherKey[i % cipherKey.Length];
+            }
+        }
+
+        public static void AddCacheFont(Font font)
+        {
+            if (font != null)
+            {
+                cacheFonts[font.name] = font;
+            }
+        }
+    }
+}
