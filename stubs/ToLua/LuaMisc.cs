@@ -213,7 +213,7 @@ namespace LuaInterface
         {
             Type t = o as Type ?? o.GetType();
             BindingFlags f = o is Type ? Stat : Inst;
-            PropertyInfo p = t.GetProperty(key, f);
+            PropertyInfo p = FindProperty(t, key, f);
             if (p != null && p.GetIndexParameters().Length == 0)
             {
                 ToLua.PushVarObject(L, p.GetValue(o is Type ? null : o));
@@ -225,7 +225,7 @@ namespace LuaInterface
                 ToLua.PushVarObject(L, fi.GetValue(o is Type ? null : o));
                 return 1;
             }
-            if (key == "New" && o is Type || t.GetMethod(key, f) != null || HasMethod(t, key, f))
+            if (key == "New" && o is Type || HasMethod(t, key, f))
             {
                 LuaState state = LuaState.Get(L);
                 Lua s = Lua.FromIntPtr(L);
@@ -243,6 +243,13 @@ namespace LuaInterface
             return 0;
         }
 
+        static PropertyInfo FindProperty(Type t, string key, BindingFlags f)
+        {
+            // the most derived one first (a property hidden with new stands twice)
+            foreach (PropertyInfo p in t.GetProperties(f)) if (p.Name == key && p.GetIndexParameters().Length == 0) return p;
+            return null;
+        }
+
         static bool HasMethod(Type t, string key, BindingFlags f)
         {
             foreach (MethodInfo m in t.GetMethods(f)) if (m.Name == key) return true;
@@ -254,7 +261,7 @@ namespace LuaInterface
             Type t = o as Type ?? o.GetType();
             BindingFlags f = o is Type ? Stat : Inst;
             object target = o is Type ? null : o;
-            PropertyInfo p = t.GetProperty(key, f);
+            PropertyInfo p = FindProperty(t, key, f);
             if (p != null && p.CanWrite)
             {
                 p.SetValue(target, ToLua.CheckObject(L, pos, p.PropertyType));

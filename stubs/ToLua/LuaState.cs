@@ -307,7 +307,16 @@ function tolua.traceback(m) return debug.traceback(tostring(m), 2) end
             {
                 Lua s = Lua.FromIntPtr(l);
                 object o = ToLua.ToObject(l, 1);
-                string key = s.ToString(2);
+                Array arr = o as Array;
+                if (arr != null && s.IsInteger(2))
+                {
+                    // arrays index from 0, as in C#
+                    int i = (int)s.ToInteger(2);
+                    if (s.ToBoolean(4)) arr.SetValue(ToLua.CheckObject(l, 3, arr.GetType().GetElementType()), i);
+                    else ToLua.PushVarObject(l, arr.GetValue(i));
+                    return s.ToBoolean(4) ? 0 : 1;
+                }
+                string key = s.Type(2) == LuaType.String ? s.ToString(2) : null;
                 if (o == null || key == null) return 0;
                 if (s.ToBoolean(4)) return LuaMisc.SetMember(l, o, key, 3);
                 return LuaMisc.GetMember(l, o, key);

@@ -8,7 +8,8 @@ namespace LuaInterface
     /// <summary>
     /// Lua to C#: boolean → Boolean; an integer that fits → Int32 (else Int64), other numbers → Double;
     /// string → String; userdata → the same C# object; table → LuaTable; function → LuaFunction.
-    /// C# to Lua: numbers and enums → numbers; string, bool; byte[] → string; other arrays → tables;
+    /// C# to Lua: numbers and enums → numbers; string, bool; arrays → userdata indexed from 0 (a Lua
+    /// string passes where byte[] is expected);
     /// LuaFunction/LuaTable → their value; any other object → userdata of its nearest wrapped class.
     /// </summary>
     public static partial class ToLua
@@ -57,11 +58,13 @@ namespace LuaInterface
             return null;
         }
 
+        /// <summary>The C# object of a userdata; a number, string or boolean as its value; else null.</summary>
         public static object ToObject(IntPtr L, int pos)
         {
             object o;
-            LuaState.Get(L).TryGetObject(L, pos, out o);
-            return o;
+            if (LuaState.Get(L).TryGetObject(L, pos, out o)) return o;
+            LuaType t = S(L).Type(pos);
+            return t == LuaType.Number || t == LuaType.String || t == LuaType.Boolean ? ToVarObject(L, pos) : null;
         }
 
         public static string ToString(IntPtr L, int pos)
@@ -315,19 +318,8 @@ namespace LuaInterface
                 case ulong ul: s.PushInteger((long)ul); return;
                 case float _: case double _: case decimal _:
                     s.PushNumber(Convert.ToDouble(o)); return;
-                case byte[] bytes: s.PushBuffer(bytes); return;
                 case LuaBaseRef r: r.Push(L); return;
                 case IntPtr p: s.PushLightUserData(p); return;
-            }
-            if (o is Array arr && arr.Rank == 1)
-            {
-                s.CreateTable(arr.Length, 0);
-                for (int i = 0; i < arr.Length; i++)
-                {
-                    PushVarObject(L, arr.GetValue(i));
-                    s.RawSetInteger(-2, i + 1);
-                }
-                return;
             }
             LuaState.Get(L).PushUserObject(L, o);
         }

@@ -1,61 +1,72 @@
 using System;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using LuaInterface;
 using Xunit;
 
 public class LuaTests
 {
-    class Probe
+    static LuaState NewState()
     {
-        public int n;
-        public Probe Self() { return this; }
+        LuaState L = new LuaState();
+        LuaBinder.Bind(L);
+        return L;
     }
 
-    class ProbeWrap
+    [Fact]
+    public void WrappedClassIsReachableByName()
     {
-        public static void Register(LuaState L)
+        using (LuaState L = NewState())
         {
-            L.BeginClass(typeof(Probe), typeof(object));
-            L.RegFunction("New", New);
-            L.RegFunction("Fail", Fail);
-            L.RegVar("n", get_n, set_n);
-            L.EndClass();
-        }
-
-        static int New(IntPtr L) { ToLua.PushObject(L, new Probe()); return 1; }
-
-        static int Fail(IntPtr L)
-        {
-            try { throw new InvalidOperationException("boom from C#"); }
-            catch (Exception e) { return LuaDLL.toluaL_exception(L, e); }
-        }
-
-        static int get_n(IntPtr L) { LuaDLL.lua_pushinteger(L, ((Probe)ToLua.ToObject(L, 1)).n); return 1; }
-
-        static int set_n(IntPtr L)
-        {
-            Probe p = (Probe)ToLua.ToObject(L, 1);
-            p.n = (int)LuaDLL.luaL_checknumber(L, 2);
-            return 0;
+            object[] r = L.DoString("return System.Int32.MaxValue, System.Int32.Parse('42') + 1, type(System.Security.Cryptography.X509Certificates.X509Certificate2.New)");
+            Assert.Equal(int.MaxValue, r[0]);
+            Assert.Equal(43, r[1]);
+            Assert.Equal("function", r[2]);
         }
     }
 
     [Fact]
-    public void CoreRoundTrip()
+    public void CallRoundTripKeepsObjectsAndReachesBaseMembers()
     {
-        using (LuaState L = new LuaState())
+        using (LuaState L = NewState())
+        using (RSA rsa = RSA.Create(1024))
         {
-            L.BeginModule(null);
-            ProbeWrap.Register(L);
-            L.EndModule();
-            object[] r = L.DoString("local p = LuaTests.Probe.New() p.n = 41 p.n = p.n + 1 return p, p.n, p == p:Self(), pcall(p.Fail, p)");
-            Assert.Equal(42, ((Probe)r[0]).n);
-            Assert.Equal(42, r[1]);
-            Assert.Equal(true, r[2]);
-            Assert.Equal(false, r[3]);
-            Assert.Contains("boom from C#", (string)r[4]);
-            r = L.DoString("local ok, e = pcall(function() local p = LuaTests.Probe.New() p.n = 'x' end) return ok, e");
+            CertificateRequest req = new CertificateRequest("CN=lua-test", rsa, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+            X509Certificate2 cert = req.CreateSelfSigned(DateTimeOffset.Now.AddDays(-1), DateTimeOffset.Now.AddDays(1));
+            L.DoString("function inspect(c) local copy = System.Security.Cryptography.X509Certificates.X509Certificate2.New(c.RawData) " +
+                       "return c, copy.Thumbprint, c.Subject, c:GetCertHashString(), c.Version end");
+            object[] r = L.GetFunction("inspect").Call(cert);
+            Assert.Same(cert, r[0]);
+            Assert.Equal(3, r[4]);
+            Assert.Equal(cert.Thumbprint, r[1]);
+            Assert.Equal("CN=lua-test", r[2]);
+            Assert.Equal(cert.GetCertHashString(), r[3]);
+        }
+    }
+
+    [Fact]
+    public void CSharpExceptionBecomesLuaError()
+    {
+        using (LuaState L = NewState())
+        {
+            object[] r = L.DoString("local ok, e = pcall(System.Int32.Parse, 'not a number') return ok, e");
             Assert.Equal(false, r[0]);
-            Assert.Contains("number expected", (string)r[1]);
+            Assert.Contains("format", ((string)r[1]).ToLower());
+            LuaException ex = Assert.Throws<LuaException>(() => L.DoString("System.Int32.CompareTo(1)"));
+            Assert.Contains("invalid arguments to method: System.Int32.CompareTo", ex.Message);
+            Assert.Equal(7, L.DoString("return 3 + 4")[0]);
+        }
+    }
+
+    [Fact]
+    public void DelegateFromLuaFunction()
+    {
+        using (LuaState L = NewState())
+        {
+            LuaFunction f = (LuaFunction)L.DoString("local n = 10 return function(x) n = n + x return n end")[0];
+            Func<int, int> add = (Func<int, int>)LuaMisc.ConvertTo(f, typeof(Func<int, int>));
+            Assert.Equal(15, add(5));
+            Assert.Equal(17, add(2));
         }
     }
 }
