@@ -17,7 +17,8 @@ public static class LuaBinder
         "fishContext", "LuaTableBehaviour", "UINGUIDrag", "MessgeEvent",
         "LuaFramework.MyResourceManager", "LuaFramework.MudleAssetBundleProgress", "LuaFramework.eLoadMudleResourceStat",
         "LuaFramework.CertificateHandlerWrap", "LuaFramework.AppMessageLooper", "LuaFramework.Util", "LuaFramework.LuaManager",
-        "AppFacade", "AppConfig", "UnityEngine.GameObject", "UnityEngine.Transform", "UnityEngine.Vector3", "UnityEngine.AudioClip",
+        "AppFacade", "AppConfig", "gameInfo", "MileZa.StaticDataType", "soundManager", "TideFishComingUI", "BombRewardUI",
+        "BombRewardUI_Volcano", "UnityEngine.Resources", "UnityEngine.TextAsset", "UnityEngine.GameObject", "UnityEngine.Transform", "UnityEngine.Vector3", "UnityEngine.AudioClip",
     };
 
     public static void Bind(LuaState L)

@@ -293,11 +293,13 @@ namespace LuaInterface
                     : Array.FindAll(t.GetMethods(isStatic ? Stat : Inst), m => m.Name == name);
                 foreach (MethodBase m in cands)
                 {
+                    if (m.ContainsGenericParameters) continue;
                     ParameterInfo[] ps = m.GetParameters();
-                    if (ps.Length != n) continue;
-                    object[] args = new object[n];
+                    if (ps.Length < n || ps.Length > n && !ps[n].IsOptional) continue;
+                    object[] args = new object[ps.Length];
                     bool ok = true;
                     for (int i = 0; i < n && ok; i++) ok = ToLua.TryConvert(L, i + first, ps[i].ParameterType, out args[i]);
+                    for (int i = n; i < ps.Length; i++) args[i] = ps[i].DefaultValue;
                     if (!ok) continue;
                     object r = m is ConstructorInfo ? ((ConstructorInfo)m).Invoke(args) : m.Invoke(isStatic ? null : self, args);
                     if (m is MethodInfo && ((MethodInfo)m).ReturnType == typeof(void)) return 0;

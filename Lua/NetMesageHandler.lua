@@ -1,0 +1,6 @@
+-- Lua handlers of server messages, by message name.
+NetMesageHandler = {}
+
+function NetMesageHandler.HasHanlder(name)
+    return type(NetMesageHandler[name]) == "function"
+end
