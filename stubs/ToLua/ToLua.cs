@@ -20,6 +20,8 @@ namespace LuaInterface
         public static Func<IntPtr, int, object> TableToValue;
         /// <summary>Pushes C# values that a hook knows (Vector3...); returns false to fall through.</summary>
         public static Func<IntPtr, object, bool> PushHook;
+        /// <summary>Converts a Lua table to a value type asked for (Vector3...), or null.</summary>
+        public static Func<IntPtr, int, Type, object> TableToType;
 
         // ---- Lua → C# -------------------------------------------------------------------
 
@@ -166,6 +168,7 @@ namespace LuaInterface
             {
                 object v = ToVarObject(L, pos);
                 if (t.IsInstanceOfType(v)) { result = v; return true; }
+                if (TableToType != null && (result = TableToType(L, pos, t)) != null) return true;
                 if (t.IsArray)
                 {
                     result = TableToArray(L, pos, t.GetElementType());
