@@ -3,6 +3,13 @@ using UnityEngine;
 
 public class AntiAddictionPanel : UIBase
 {
+    // Show(3) gives the three-hour text; any other value the five-hour one, which closes the game.
+    public enum Type
+    {
+        AcnTip = 3,
+        AcnLess = 5,
+    }
+
     public static AntiAddictionPanel m_Instance = null;
 
     Transform myTransform;

@@ -762,7 +762,7 @@ public class BagDialogUI : UIBase
         if (gameInfo.getInstance().NORDETIAGameId == 0)
         {
             string strTip = "请先绑定您的集结号账号！";
-            TipDialogUI.Instance.ShowTips(Zalvitra.NetTipTypeE.BindNORDETIAGame, strTip);
+            TipDialogUI.Instance.ShowTips(NetTipTypeE.BindNORDETIAGame, strTip);
         }
         else
         {
@@ -789,7 +789,7 @@ public class BagDialogUI : UIBase
         if (gameInfo.getInstance().NORDETIAGameId == 0)
         {
             string strTip = "请先绑定您的集结号账号！";
-            TipDialogUI.Instance.ShowTips(Zalvitra.NetTipTypeE.BindNORDETIAGame, strTip);
+            TipDialogUI.Instance.ShowTips(NetTipTypeE.BindNORDETIAGame, strTip);
         }
         else
         {

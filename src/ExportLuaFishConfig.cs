@@ -62,6 +62,7 @@ public enum emShopTab
     /// em_Shop_Max (4) closes the list; a loop from em_Shop_Coin up to but not including it visits
     /// the three tabs.
     /// </summary>
+    em_Shop_Normal = 0,
     em_Shop_Coin = 1,
     em_Shop_Diamond,
     em_Shop_Gift,

@@ -65,6 +65,12 @@ public class OneKeyLoginEventArgs : GameEventArgs
 //物品个数变更事件
 public class ItemCountChangedEventArgs : GameEventArgs
 {
+    // Panel_Shop reads id 10 as the VIP exp changing.
+    public enum ItemType
+    {
+        Vip = 10,
+    }
+
     public ItemCountChangedEventArgs(int itemId)
     {
         ItemId = itemId;

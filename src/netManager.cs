@@ -1,6 +1,5 @@
 using MileZa.Net;
 using HotUpdate;
-using SevenDaysPanel;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -861,7 +860,7 @@ public class netManager : MonoSingleton<netManager>
                     string[] awards = (string[]) message[2];
                     string[] states = (string[]) message[3];
                     if (Global.Instance.SevenShow)
-                        SevenDaysPanel.SevenDaysPanel.Instance.Show(status, total, awards, states);
+                        SevenDaysPanel.Instance.Show(status, total, awards, states);
                 }
                 if (status == -1)
                 {
@@ -888,7 +887,7 @@ public class netManager : MonoSingleton<netManager>
                     if (awardKey == 34)
                         isOK = true;
                 }
-                SevenDaysPanel.SevenDaysPanel.Instance.GetSucces(isOK);
+                SevenDaysPanel.Instance.GetSucces(isOK);
                 break;
         case MSGENTITY_TYPE.MSGENTITY_TYPE_SEVEN_DAY_FIND_LOST:
                 message = (object[])table["obj"];
@@ -905,7 +904,7 @@ public class netManager : MonoSingleton<netManager>
                     lostPos += 2;
                     lostAward.Add(awardKey, awardValue);
                 }
-                SevenDaysPanel.SevenDaysPanel.Instance.FindGetSucces(foundOk);
+                SevenDaysPanel.Instance.FindGetSucces(foundOk);
                 break;
         case MSGENTITY_TYPE.MSGENTITY_TYPE_GetSPECIALWEAPON:
 

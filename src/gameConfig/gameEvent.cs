@@ -184,7 +184,8 @@ namespace gameConfig
     public enum ChatOpenType
     {
         OpenFromRankDialog,
-        OpenFromMessageDialog
+        OpenFromMessageDialog,
+        RankList = OpenFromRankDialog
     }
 
     public enum DialogState

@@ -1,0 +1,116 @@
+// Stand-in for NGUI 3.x (as this project modified it): EventDelegate, the callback lists of the widgets.
+using System.Collections.Generic;
+
+public class EventDelegate
+{
+    public delegate void Callback();
+
+    Callback mCallback;
+    public bool oneShot = false;
+
+    public EventDelegate() { }
+    public EventDelegate(Callback call) { mCallback = call; }
+
+    public bool isValid { get { return mCallback != null; } }
+
+    public void Set(Callback call) { mCallback = call; }
+
+    public bool Execute()
+    {
+        if (mCallback == null) return false;
+        mCallback();
+        return true;
+    }
+
+    public override bool Equals(object obj)
+    {
+        if (obj == null) return mCallback == null;
+        if (obj is Callback) return mCallback != null && mCallback.Equals(obj);
+        if (obj is EventDelegate) return object.ReferenceEquals(this, obj) || (mCallback != null && mCallback.Equals(((EventDelegate)obj).mCallback));
+        return false;
+    }
+
+    public override int GetHashCode() { return mCallback == null ? 0 : mCallback.GetHashCode(); }
+
+    // Runs each entry in order; one-shot entries leave the list after their run.
+    public static void Execute(List<EventDelegate> list)
+    {
+        if (list == null) return;
+        EventDelegate[] copy = list.ToArray();
+        for (int i = 0; i < copy.Length; ++i)
+        {
+            EventDelegate del = copy[i];
+            if (del == null) continue;
+            del.Execute();
+            if (del.oneShot) list.Remove(del);
+        }
+    }
+
+    public static bool IsValid(List<EventDelegate> list)
+    {
+        if (list == null) return false;
+        foreach (EventDelegate d in list) if (d != null && d.isValid) return true;
+        return false;
+    }
+
+    // Replaces the list with the one callback.
+    public static EventDelegate Set(List<EventDelegate> list, Callback callback)
+    {
+        if (list == null) return null;
+        list.Clear();
+        EventDelegate del = new EventDelegate(callback);
+        list.Add(del);
+        return del;
+    }
+
+    public static void Set(List<EventDelegate> list, EventDelegate del)
+    {
+        if (list == null) return;
+        list.Clear();
+        list.Add(del);
+    }
+
+    // Appends the callback unless an equal one is there already; returns the entry.
+    public static EventDelegate Add(List<EventDelegate> list, Callback callback) { return Add(list, callback, false); }
+
+    public static EventDelegate Add(List<EventDelegate> list, Callback callback, bool oneShot)
+    {
+        if (list == null) return null;
+        foreach (EventDelegate d in list) if (d != null && d.Equals(callback)) return d;
+        EventDelegate del = new EventDelegate(callback);
+        del.oneShot = oneShot;
+        list.Add(del);
+        return del;
+    }
+
+    public static void Add(List<EventDelegate> list, EventDelegate ev) { Add(list, ev, ev.oneShot); }
+
+    public static void Add(List<EventDelegate> list, EventDelegate ev, bool oneShot)
+    {
+        if (list == null || ev == null) return;
+        foreach (EventDelegate d in list) if (d != null && d.Equals(ev)) return;
+        ev.oneShot = oneShot;
+        list.Add(ev);
+    }
+
+    // Removes the entry whose callback equals the given one (same target and method).
+    public static bool Remove(List<EventDelegate> list, Callback callback)
+    {
+        if (list == null) return false;
+        for (int i = 0; i < list.Count; ++i)
+        {
+            if (list[i] != null && list[i].Equals(callback)) { list.RemoveAt(i); return true; }
+        }
+        return false;
+    }
+
+    public static bool Remove(List<EventDelegate> list, EventDelegate ev)
+    {
+        if (list == null) return false;
+        for (int i = 0; i < list.Count; ++i)
+        {
+            if (list[i] != null && list[i].Equals(ev)) { list.RemoveAt(i); return true; }
+        }
+        return false;
+    }
+}

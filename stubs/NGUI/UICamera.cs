@@ -1,0 +1,117 @@
+// Stand-in for NGUI 3.x (as this project modified it): UICamera, which turns the text device's taps and typing into NGUI events.
+using UnityEngine;
+
+public class UICamera : MonoBehaviour
+{
+    public class MouseOrTouch
+    {
+        public Vector2 pos;
+        public Vector2 lastPos;
+        public Vector2 delta;
+        public Vector2 totalDelta;
+        public Camera pressedCam;
+        public GameObject last;
+        public GameObject current;
+        public GameObject pressed;
+        public GameObject dragged;
+        public float clickTime = 0f;
+    }
+
+    public delegate void OnScreenResize();
+    public delegate void OnCustomInput();
+
+    public static UICamera current;
+    public static Camera currentCamera;
+    public static MouseOrTouch currentTouch;
+    public static int currentTouchID = -1;
+    public static GameObject hoveredObject;
+    public static GameObject selectedObject;
+    public static Vector2 lastTouchPosition = Vector2.zero;
+    public static OnScreenResize onScreenResize;
+    public static OnCustomInput onCustomInput;
+
+    public bool useMouse = true;
+    public bool useTouch = true;
+    public LayerMask eventReceiverMask = -1;
+
+    public Camera cachedCamera { get { return GetComponent<Camera>(); } }
+
+    void Awake()
+    {
+        Hook();
+        if (currentCamera == null) currentCamera = cachedCamera;
+    }
+
+    // Joins the text device: a tap reaches NGUI's events, typed text reaches the input.
+    public static void Hook()
+    {
+        PlayerLoop.onTap = Tap;
+        PlayerLoop.onType = Type;
+    }
+
+    static UICamera Find()
+    {
+        foreach (UICamera c in Object.FindObjectsOfType<UICamera>()) if (c.enabled) return c;
+        return null;
+    }
+
+    // A tap on the object: hover, press, release and click, as the camera sends them when a finger
+    // goes down and up on its collider; current, currentCamera and currentTouch are set meanwhile.
+    public static void Tap(GameObject go)
+    {
+        if (go == null || !go.activeInHierarchy) return;
+        Collider col = go.GetComponent<Collider>();
+        if (col != null && !col.enabled) return;
+
+        current = Find();
+        if (current != null && current.cachedCamera != null) currentCamera = current.cachedCamera;
+        Camera cam = currentCamera != null ? currentCamera : Camera.main;
+        Vector2 pos = cam != null ? (Vector2)cam.WorldToScreenPoint(go.transform.position)
+                                  : new Vector2(Screen.width * 0.5f, Screen.height * 0.5f);
+
+        if (currentTouch == null) currentTouch = new MouseOrTouch();
+        currentTouchID = 0;
+        currentTouch.lastPos = currentTouch.pos;
+        currentTouch.pos = pos;
+        currentTouch.delta = Vector2.zero;
+        currentTouch.totalDelta = Vector2.zero;
+        currentTouch.pressedCam = cam;
+        currentTouch.current = go;
+        currentTouch.pressed = go;
+        currentTouch.clickTime = Time.time;
+        lastTouchPosition = pos;
+
+        if (hoveredObject != go)
+        {
+            if (hoveredObject != null) hoveredObject.SendMessage("OnHover", false, SendMessageOptions.DontRequireReceiver);
+            hoveredObject = go;
+        }
+        if (selectedObject != go)
+        {
+            if (selectedObject != null) selectedObject.SendMessage("OnSelect", false, SendMessageOptions.DontRequireReceiver);
+            selectedObject = go;
+            go.SendMessage("OnSelect", true, SendMessageOptions.DontRequireReceiver);
+        }
+        go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+        if (go != null && go.activeInHierarchy) go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+        if (go != null && go.activeInHierarchy) go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+        currentTouch.last = go;
+        currentTouch.pressed = null;
+        current = null;
+    }
+
+    // Typing into the input at the object: it is selected and receives the characters.
+    public static void Type(GameObject go, string text)
+    {
+        if (go == null) return;
+        UIInput input = go.GetComponent<UIInput>();
+        if (input == null) input = go.GetComponentInChildren<UIInput>();
+        if (input == null) { Debug.LogWarning("no input at " + go.name); return; }
+        if (selectedObject != input.gameObject)
+        {
+            if (selectedObject != null) selectedObject.SendMessage("OnSelect", false, SendMessageOptions.DontRequireReceiver);
+            selectedObject = input.gameObject;
+        }
+        input.Insert(text);
+    }
+}
