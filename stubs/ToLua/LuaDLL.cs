@@ -23,10 +23,6 @@ namespace LuaInterface
         static Lua S(IntPtr L) { return Lua.FromIntPtr(L); }
 
         public static int lua_gettop(IntPtr L) { return S(L).GetTop(); }
-        public static void lua_settop(IntPtr L, int top) { S(L).SetTop(top); }
-        public static void lua_pop(IntPtr L, int n) { S(L).Pop(n); }
-        public static LuaTypes lua_type(IntPtr L, int idx) { return (LuaTypes)(int)S(L).Type(idx); }
-        public static void lua_pushnil(IntPtr L) { S(L).PushNil(); }
         public static void lua_pushboolean(IntPtr L, bool b) { S(L).PushBoolean(b); }
         public static void lua_pushnumber(IntPtr L, double n) { S(L).PushNumber(n); }
         public static void lua_pushinteger(IntPtr L, long n) { S(L).PushInteger(n); }
@@ -37,8 +33,6 @@ namespace LuaInterface
         }
 
         public static double lua_tonumber(IntPtr L, int idx) { return S(L).ToNumber(idx); }
-        public static bool lua_toboolean(IntPtr L, int idx) { return S(L).ToBoolean(idx); }
-        public static bool lua_isnumber(IntPtr L, int idx) { return S(L).IsNumber(idx); }
 
         /// <summary>Throws a C# exception (never a Lua error) when the argument is not a number.</summary>
         public static double luaL_checknumber(IntPtr L, int n)
@@ -74,19 +68,5 @@ namespace LuaInterface
             string text = (o == null && msg != null) ? msg : e.Message;
             return luaL_throw(L, text);
         }
-    }
-
-    public enum LuaTypes
-    {
-        LUA_TNONE = -1,
-        LUA_TNIL = 0,
-        LUA_TBOOLEAN = 1,
-        LUA_TLIGHTUSERDATA = 2,
-        LUA_TNUMBER = 3,
-        LUA_TSTRING = 4,
-        LUA_TTABLE = 5,
-        LUA_TFUNCTION = 6,
-        LUA_TUSERDATA = 7,
-        LUA_TTHREAD = 8,
     }
 }

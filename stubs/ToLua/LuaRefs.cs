@@ -64,12 +64,6 @@ namespace LuaInterface
             }
             return luaState.PopResults(top);
         }
-
-        public R Invoke<R>(params object[] args)
-        {
-            object[] r = Call(args);
-            return LuaMisc.ConvertTo<R>(r.Length > 0 ? r[0] : null);
-        }
     }
 
     public class LuaTable : LuaBaseRef
@@ -115,24 +109,6 @@ namespace LuaInterface
         public LuaFunction GetLuaFunction(string name)
         {
             return Get(name) as LuaFunction;
-        }
-
-        public object[] Call(string name, params object[] args)
-        {
-            LuaFunction f = GetLuaFunction(name);
-            if (f == null) throw new LuaException(string.Format("Lua function {0} not exists", name));
-            return f.Call(args);
-        }
-
-        public int Length
-        {
-            get
-            {
-                Push(luaState.L);
-                int n = (int)luaState.lua.RawLen(-1);
-                luaState.lua.Pop(1);
-                return n;
-            }
         }
     }
 

@@ -511,17 +511,7 @@ function tolua.traceback(m) return debug.traceback(tostring(m), 2) end
             lua.RawSet(curClass);
         }
 
-        /// <summary>Sets a C# function as a global (or dotted path) Lua function.</summary>
-        public void RegFunction(string path, LuaCSFunction f, bool global)
-        {
-            PushWrapped(f);
-            SetPath(path, -1);
-            lua.Pop(1);
-        }
-
         // ---- running code --------------------------------------------------------------
-
-        public void Start(bool unused) { }
 
         public void AddSearchPath(string path)
         {
@@ -561,13 +551,6 @@ function tolua.traceback(m) return debug.traceback(tostring(m), 2) end
             byte[] b = ReadFile(fileName, out path);
             if (b == null) throw new LuaException(string.Format("cannot open {0}", fileName));
             return DoBuffer(b, "@" + path);
-        }
-
-        public void Require(string name)
-        {
-            lua.GetGlobal("require");
-            lua.PushString(name);
-            PCall(1, 0);
         }
 
         internal object[] PopResults(int top)
@@ -715,16 +698,6 @@ function tolua.traceback(m) return debug.traceback(tostring(m), 2) end
             lua.GarbageCollector(KeraLua.LuaGC.Collect, 0);
         }
 
-        public void LuaGC(LuaGCOptions what, int data = 0)
-        {
-            Collect();
-        }
-
-        public void CheckTop()
-        {
-            if (lua.GetTop() != 0) Debugger.LogWarning("Lua stack top is {0}", lua.GetTop());
-        }
-
         public void Dispose()
         {
             if (lua == null) return;
@@ -733,12 +706,5 @@ function tolua.traceback(m) return debug.traceback(tostring(m), 2) end
             lua = null;
             L = IntPtr.Zero;
         }
-    }
-
-    public enum LuaGCOptions
-    {
-        LUA_GCSTOP = 0,
-        LUA_GCRESTART = 1,
-        LUA_GCCOLLECT = 2,
     }
 }

@@ -261,11 +261,6 @@ namespace LuaInterface
             return (LuaFunction)CheckObject(L, pos, typeof(LuaFunction));
         }
 
-        public static LuaTable CheckLuaTable(IntPtr L, int pos)
-        {
-            return (LuaTable)CheckObject(L, pos, typeof(LuaTable));
-        }
-
         public static IntPtr CheckIntPtr(IntPtr L, int pos)
         {
             Lua s = S(L);
@@ -289,12 +284,6 @@ namespace LuaInterface
         public static void Push(IntPtr L, Enum e) { PushVarObject(L, e); }
         public static void Push(IntPtr L, Array a) { PushVarObject(L, a); }
         public static void Push(IntPtr L, LuaBaseRef r) { PushVarObject(L, r); }
-        public static void Push(IntPtr L, string s) { LuaDLL.lua_pushstring(L, s); }
-        public static void Push(IntPtr L, bool b) { S(L).PushBoolean(b); }
-        public static void Push(IntPtr L, int n) { S(L).PushInteger(n); }
-        public static void Push(IntPtr L, long n) { S(L).PushInteger(n); }
-        public static void Push(IntPtr L, float n) { S(L).PushNumber(n); }
-        public static void Push(IntPtr L, double n) { S(L).PushNumber(n); }
 
         public static void PushObject(IntPtr L, object o)
         {
