@@ -1,0 +1,10 @@
+namespace MileZa
+{
+    /// <summary>
+    /// The config tables that Lua's StaticDataMgr.GetDataValue reads, by number.
+    /// </summary>
+    public enum StaticDataType
+    {
+        LuaTableConfigFish = 1,
+    }
+}
