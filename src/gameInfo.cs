@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using MileZa.Net;
 using UnityEngine;
 
 /// <summary>
@@ -682,4 +685,593 @@ public class weaponInfo
             mLevel = value;
         }
     }
+}
+/// <summary>
+/// The client's session model: the account, the seat, the weapons and the state of the screen that
+/// is alive. netManager hands each reply to a handle* method, which updates the model, refreshes the
+/// live screen and changes scene where the reply means it.
+/// </summary>
+public class gameInfo
+{
+    #region 单例
+    private static gameInfo mInstance;
+
+    public static gameInfo getInstance()
+    {
+        if (mInstance == null)
+        {
+            mInstance = new gameInfo();
+        }
+        return mInstance;
+    }
+
+    public static void swap<T>(ref T a, ref T b)
+    {
+        T t = a;
+        a = b;
+        b = t;
+    }
+    #endregion
+
+    #region 常量
+    /// <summary>
+    /// The room scene that a desk reply loads.
+    /// </summary>
+    public const string GameSceneName = "gameScene";
+    public const string MiddleSceneName = "middleScene";
+    public const string LoginSceneName = "loginScene";
+    /// <summary>
+    /// A killed fish worth at least this many stakes shows the big-win (bingo) pop-up.
+    /// </summary>
+    public const int BingoMinOdds = 50;
+    #endregion
+
+    #region 成员变量
+    private userInfo mUserSelf;             //登录前为空账号
+    private userGameInfo mUserGameInfo;
+    private Dictionary<byte, weaponInfo> mWeaponInfo = new Dictionary<byte, weaponInfo>();
+    private setInfo mSetInfo;
+    private loginAward mLoginAward;
+    private List<activityInfo> mActivitys = new List<activityInfo>();
+    private net.CPlatGoods[] mPlatGoods = new net.CPlatGoods[0];
+    private bool[] mHasPlayer = new bool[4];
+    private int mLoginGunValue;             //登录时的炮值
+    private DateTime mOnlineAwardTime;      //在线奖励可领取时间
+    private Rect mVisibleScreen;            //可见屏幕
+    private Camera mSceneCamera;            //场景相机
+    #endregion
+
+    private gameInfo()
+    {
+        CurrentState = gameConfig.GameState.OnLoad;
+        CurrentModel = gameConfig.GameModel.Normal;
+        CurrentSpecialBatteryType = -1;
+        CanSpeak = true;
+        onlineAwardFinished = true;
+        mOnlineAwardTime = DateTime.Now;
+    }
+
+    #region 子对象
+    public userInfo UserSelf
+    {
+        get
+        {
+            // made on first use, not in the constructor: userInfo reads getInstance() as it is built
+            if (mUserSelf == null)
+            {
+                mUserSelf = new userInfo();
+            }
+            return mUserSelf;
+        }
+    }
+    public userGameInfo UserGameInfo { get { return mUserGameInfo; } }
+    public gameScene GameScene { get; set; }
+    public middleScene MiddleScene { get; set; }
+    public WareHouseDialogUI WareHouseScene { get; set; }
+    /// <summary>
+    /// The loading scene's component while it is alive.
+    /// </summary>
+    public MonoBehaviour LoadScene { get; set; }
+    /// <summary>
+    /// Owned weapons by battery type.
+    /// </summary>
+    public Dictionary<byte, weaponInfo> WeaponInfo { get { return mWeaponInfo; } }
+    public setInfo SetInfo
+    {
+        get
+        {
+            if (mSetInfo == null)
+            {
+                mSetInfo = new setInfo();
+                localData.getInstance().loadUserSetting(mSetInfo);
+            }
+            return mSetInfo;
+        }
+    }
+    public loginAward LoginAward { get { return mLoginAward; } }
+    public List<activityInfo> Activitys { get { return mActivitys; } }
+    public net.CPlatGoods[] platgoods
+    {
+        get { return mPlatGoods; }
+        set { mPlatGoods = value ?? new net.CPlatGoods[0]; }
+    }
+    /// <summary>
+    /// No timer thread is started: the online award countdown is read from the clock.
+    /// </summary>
+    public System.Threading.Thread TimeThread { get; private set; }
+    public bool[] HasPlayer { get { return mHasPlayer; } }
+    #endregion
+
+    #region 状态
+    public gameConfig.GameState CurrentState { get; set; }
+    public gameConfig.GameModel CurrentModel { get; set; }
+    public int CurrentProp { get; set; }
+    public byte CurrentBatteryType { get; set; }
+    public int CurrentSpecialBatteryType { get; set; }
+    public byte CurrentSceneIndex { get; set; }
+    public int UserId { get; set; }
+    public int UserIsBind { get; set; }
+    public int NORDETIAGameId { get; set; }
+    public int HaveNORDETIAGuideAward { get; set; }
+    public int LoginSevenDay { get; set; }
+    public int VerCode { get; set; }
+    public int AlterSignNeedDiamondCount { get; set; }
+    public string CurrentPlayerSignContent { get; set; }
+    public bool CanSpeak { get; set; }
+    public bool HasEnterDesk { get; set; }
+    public bool IsHaveVisitor { get; set; }
+    public bool IsCallingSDK { get; set; }
+    public bool IsInPaying { get; set; }
+    public bool onlineAwardFinished { get; set; }
+    public int onlineAwardNowAward { get; set; }
+    public float TideLeftTime { get; set; }
+    public Defines.IosPayTypeE OpenIosPay { get; set; }
+    #endregion
+
+    #region 查询
+    /// <summary>
+    /// Seconds until the online award can be taken, 0 once it can.
+    /// </summary>
+    public int getOnlineAwardTimeLeft()
+    {
+        double left = (mOnlineAwardTime - DateTime.Now).TotalSeconds;
+        return left > 0 ? (int)Math.Ceiling(left) : 0;
+    }
+
+    /// <summary>
+    /// Takes the room camera and the screen rectangle that the in-screen tests use.
+    /// </summary>
+    public void setVisibleScreen()
+    {
+        GameObject cam = GameObject.Find("Main Camera");
+        mSceneCamera = cam != null ? cam.GetComponent<Camera>() : Camera.main;
+        mVisibleScreen = new Rect(0, 0, Screen.width, Screen.height);
+    }
+
+    /// <summary>
+    /// Whether a world position of the room is on screen.
+    /// </summary>
+    public bool isInScreen(Vector3 worldPos)
+    {
+        if (mSceneCamera == null)
+        {
+            setVisibleScreen();
+            if (mSceneCamera == null)
+            {
+                return false;
+            }
+        }
+        Vector3 screenPos = mSceneCamera.WorldToScreenPoint(worldPos);
+        return isFishInScreen(new Vector2(screenPos.x, screenPos.y));
+    }
+
+    /// <summary>
+    /// Whether a screen point (a fish centre seen by the room camera) is on screen.
+    /// </summary>
+    public bool isFishInScreen(Vector2 screenPos)
+    {
+        if (mVisibleScreen.width <= 0 || mVisibleScreen.height <= 0)
+        {
+            setVisibleScreen();
+        }
+        return mVisibleScreen.Contains(screenPos);
+    }
+
+    public bool isFishInScreen(Vector3 screenPos)
+    {
+        return isFishInScreen(new Vector2(screenPos.x, screenPos.y));
+    }
+
+    /// <summary>
+    /// Whether a seat is taken on the side of the room where the object is: a fish attacks only
+    /// when a player sits on its half (left seats 0 and 2, right seats 1 and 3).
+    /// </summary>
+    public bool IsHasPlayer(GameObject go)
+    {
+        if (go == null)
+        {
+            return false;
+        }
+        bool right = go.transform.position.x > 0;
+        for (int i = 0; i < mHasPlayer.Length; i++)
+        {
+            if (mHasPlayer[i] && ((i % 2 == 1) == right))
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// The server's client version; a newer one than this build's shows the update prompt.
+    /// </summary>
+    public void checkVersion(int serverVer)
+    {
+        if (serverVer > VerCode)
+        {
+            UpdateVersionUI.Instance.Show();
+        }
+    }
+    #endregion
+
+    #region 消息处理
+    /// <summary>
+    /// Login reply: takes the account, its props, weapons, awards and switches, then leads to the
+    /// lobby; a reconnect inside a room or the lobby stays where it is.
+    /// </summary>
+    public void handleLogin(MsgEntityLogin entity)
+    {
+        mUserSelf = new userInfo(entity.user, entity.daojus);
+        UserId = entity.user.id;
+        UserIsBind = entity.isBind;
+        NORDETIAGameId = entity.jjhgameid;
+        HaveNORDETIAGuideAward = entity.isHaveNORDETIAGuideAward;
+        OpenIosPay = (Defines.IosPayTypeE)entity.bOpenIosPay;
+        AlterSignNeedDiamondCount = entity.AlterSignNeedCount;
+        mLoginGunValue = entity.user.weaponVal;
+        SetWeaponInfo(entity.weaponforceinfo);
+
+        mLoginAward = null;
+        for (int i = 0; i < entity.awardCount && i < entity.awards.Length; i++)
+        {
+            if (entity.awards[i] != null)
+            {
+                handleGetAward(entity.awards[i]);
+            }
+        }
+        setOnlineAward(0, entity.onlineawardtime);
+
+        bool reconnect = entity.onlinetype == 1
+            && (CurrentState == gameConfig.GameState.OnGame || CurrentState == gameConfig.GameState.OnMiddleUI);
+        if (reconnect)
+        {
+            if (CurrentState == gameConfig.GameState.OnMiddleUI)
+            {
+                PersonalInfoUI.Instance.updateInfo();
+            }
+            return;
+        }
+        LoadingUI.Instance.CloseLoading(LoadingTypeE.em_Type_Login);
+        SceneMgr.Instance.EnterAsyncSceneByName(MiddleSceneName);
+    }
+
+    /// <summary>
+    /// Own desk reply: takes the seat and the weapon and loads the room.
+    /// </summary>
+    public void handleSelfEnterDesk(MsgEntityInDeskOwn entity)
+    {
+        mUserGameInfo = new userGameInfo(entity.userofdesk, entity.zhuohao);
+        if (mLoginGunValue > 0)
+        {
+            mUserGameInfo.GunValue = mLoginGunValue;
+        }
+        CurrentBatteryType = entity.userofdesk.type;
+        CurrentSpecialBatteryType = -1;
+        CurrentModel = gameConfig.GameModel.Normal;
+        CurrentProp = 0;
+        TideLeftTime = entity.fishChaotime;
+        for (int i = 0; i < mHasPlayer.Length; i++)
+        {
+            mHasPlayer[i] = false;
+        }
+        LoadingUI.Instance.CloseLoading(LoadingTypeE.em_Type_Common);
+        SceneMgr.Instance.EnterAsyncSceneByName(GameSceneName);
+    }
+
+    /// <summary>
+    /// A bought weapon (smalltype is its battery type) joins the owned weapons at level 0.
+    /// </summary>
+    public void handlePurchase(MsgEntityPayCommodity entity)
+    {
+        byte type = entity.smalltype;
+        if (!mWeaponInfo.ContainsKey(type))
+        {
+            mWeaponInfo.Add(type, new weaponInfo(type, 0));
+        }
+        if (WareHouseScene != null)
+        {
+            WareHouseScene.updateWeaponFocus(type, 0);
+        }
+        else
+        {
+            LoadingUI.Instance.CloseLoading(LoadingTypeE.em_Type_Common);
+        }
+    }
+
+    /// <summary>
+    /// Weapon upgrade reply: the new level, and the stake limit of the weapon in hand.
+    /// </summary>
+    public void handleWeaponForce(MsgEntityWeaponforce entity)
+    {
+        byte type = entity.weapontype;
+        if (mWeaponInfo.ContainsKey(type))
+        {
+            mWeaponInfo[type].Level = entity.forcelevel;
+        }
+        else
+        {
+            mWeaponInfo.Add(type, new weaponInfo(type, entity.forcelevel));
+        }
+        LoadingUI.Instance.CloseLoading(LoadingTypeE.em_Type_Common);
+        soundManager.Instance.playNormalSound(soundEffectType.WeaponLevelUp);
+        if (CurrentState == gameConfig.GameState.OnGame && mUserGameInfo != null && type == CurrentBatteryType)
+        {
+            int offset = Singleton<HawkResource>.Instance.GetWeaponInfo(type).LevelOffset;
+            mUserGameInfo.MaxGunValue = Singleton<HawkResource>.Instance.LoadWeaponFocus(offset + entity.forcelevel).value;
+        }
+        if (WareHouseScene != null)
+        {
+            WareHouseScene.initScene();
+        }
+    }
+
+    /// <summary>
+    /// An award the player may take: a login award (param1 = days in a row, param2 = its flag) or
+    /// the next online award (param1 = coins, param2 = seconds to wait).
+    /// </summary>
+    public void handleGetAward(net.CAward award)
+    {
+        switch ((gameConfig.AwardType)award.type)
+        {
+            case gameConfig.AwardType.Login:
+                mLoginAward = new loginAward(award.id, (byte)award.param1, award.param2);
+                break;
+            case gameConfig.AwardType.OnLine:
+                setOnlineAward(award.param1, award.param2);
+                break;
+        }
+    }
+
+    /// <summary>
+    /// An award was taken: the login award is gone and the lobby plays its coins.
+    /// </summary>
+    public void handleGetAwardOk(net.CAward award)
+    {
+        if ((gameConfig.AwardType)award.type == gameConfig.AwardType.Login)
+        {
+            mLoginAward = null;
+            if (MiddleScene != null)
+            {
+                MiddleScene.handleGetAwardOk((byte)award.param1);
+            }
+        }
+        else if ((gameConfig.AwardType)award.type == gameConfig.AwardType.OnLine)
+        {
+            onlineAwardFinished = true;
+        }
+    }
+
+    /// <summary>
+    /// The login notices.
+    /// </summary>
+    public void handleActivitys(MsgEntitylogingonggao entity)
+    {
+        mActivitys.Clear();
+        for (int i = 0; i < entity.logingonggaocount && i < entity.logingonggaos.Length; i++)
+        {
+            if (entity.logingonggaos[i] != null)
+            {
+                mActivitys.Add(new activityInfo(entity.logingonggaos[i]));
+            }
+        }
+    }
+
+    public void handleModifyImageindex(int imageIndex)
+    {
+        UserSelf.Avator = imageIndex;
+        refreshPersonalInfo();
+    }
+
+    public void handleModifyPersonalInfo(string nickName, int sex, string phoneNum)
+    {
+        UserSelf.NickName = nickName;
+        UserSelf.Sex = sex;
+        UserSelf.PhoneNum = phoneNum;
+        refreshPersonalInfo();
+    }
+
+    /// <summary>
+    /// Bank balance.
+    /// </summary>
+    public void handleQueryGold(long bankGold)
+    {
+        LoadingUI.Instance.CloseLoading(LoadingTypeE.em_Type_Fortune);
+        Singleton<BankDataMgr>.Instance.BankNum = bankGold;
+    }
+
+    /// <summary>
+    /// Withdraw reply with the new bank balance: the difference goes to the pocket.
+    /// </summary>
+    public void handleFetchGold(long bankGold)
+    {
+        LoadingUI.Instance.CloseLoading(LoadingTypeE.em_Type_Fortune);
+        long taken = Singleton<BankDataMgr>.Instance.BankNum - bankGold;
+        UserSelf.CoinCount = UserSelf.CoinCount + taken;
+        Singleton<BankDataMgr>.Instance.BankNum = bankGold;
+    }
+
+    /// <summary>
+    /// Deposit reply with the new bank balance: the difference leaves the pocket.
+    /// </summary>
+    public void handleDepositGold(long bankGold)
+    {
+        long stored = bankGold - Singleton<BankDataMgr>.Instance.BankNum;
+        UserSelf.CoinCount = UserSelf.CoinCount - stored;
+        Singleton<BankDataMgr>.Instance.DepositGoldCallback(bankGold);
+    }
+
+    /// <summary>
+    /// The platform account is bound: the session restarts from the login screen.
+    /// </summary>
+    public void handleBindJJHOK(string phoneNum, int gameId, int state)
+    {
+        UserIsBind = 1;
+        NORDETIAGameId = gameId;
+        if (!string.IsNullOrEmpty(phoneNum))
+        {
+            UserSelf.PhoneNum = phoneNum;
+        }
+        LoadingUI.Instance.CloseLoading(LoadingTypeE.em_Type_Force);
+        TipDialogUI.Instance.ShowTips(NetTipTypeE.bindOK, Util.LoadStringCsvFromDict(1052), false, false);
+    }
+
+    /// <summary>
+    /// The saved login was refused: the player logs in by hand.
+    /// </summary>
+    public void handleNotAutoLogin()
+    {
+        LoadingUI.Instance.CloseLoading(LoadingTypeE.em_Type_Login);
+        if (CurrentState != gameConfig.GameState.OnLogin)
+        {
+            SceneMgr.Instance.EnterAsyncSceneByName(LoginSceneName);
+        }
+    }
+
+    public void handleOnlineAward(MsgEntityOnlineAward entity)
+    {
+        setOnlineAward(entity.coin, entity.time);
+    }
+
+    /// <summary>
+    /// The server has the orders: they leave the pending list.
+    /// </summary>
+    public void handleConfirmedOrders(string[] orderIds)
+    {
+        if (orderIds != null && orderIds.Length > 0)
+        {
+            LocalDataMgr.GetInstance().RemovePendingOrders(orderIds);
+        }
+    }
+
+    /// <summary>
+    /// The billing order for a purchase: it is kept as pending (ext is its order id) and handed to
+    /// the SDK's pay.
+    /// </summary>
+    public void handlePayInfo(MsgEntityPayInfo entity, string ext)
+    {
+        LoadingUI.Instance.CloseLoading(LoadingTypeE.em_Type_Shop);
+        if (!string.IsNullOrEmpty(ext))
+        {
+            LocalDataMgr.GetInstance().AddPendingOrder(ext);
+        }
+        IsInPaying = true;
+        Singleton<ShopDataMgr>.Instance.DoSdkPay(entity.payinfo);
+    }
+
+    public void handleQueryCharm(MsgEntityCharmValue entity)
+    {
+        Singleton<BankDataMgr>.Instance.UpdateCharmData(entity.charmValue, entity.restOptTimes);
+    }
+
+    public void handleExchangeCharm(MsgEntityCharmValue entity)
+    {
+        Singleton<BankDataMgr>.Instance.UpdateCharmData(entity.charmValue, entity.restOptTimes);
+    }
+
+    /// <summary>
+    /// The iOS receipts the server has: they leave the local list.
+    /// </summary>
+    public void handleIosPayRtn(MsgEntityIosPayRtn entity)
+    {
+        IsInPaying = false;
+        if (entity.strUUIDs != null && entity.strUUIDs.Length > 0)
+        {
+            LocalDataMgr.GetInstance().RemoveIosPendingOrders(entity.strUUIDs);
+        }
+    }
+
+    /// <summary>
+    /// A kill that holds a fish of BingoMinOdds stakes or more shows the big-win pop-up at the seat.
+    /// </summary>
+    public void NewHandleBingo(int[] fishIds, int addCoin, byte deskIndex)
+    {
+        if (GameScene == null || fishIds == null || addCoin <= 0)
+        {
+            return;
+        }
+        Dictionary<int, fishObject> fishTable = fishManager.Instance.fishTable;
+        for (int i = 0; i < fishIds.Length; i++)
+        {
+            fishObject fish;
+            if (fishTable.TryGetValue(fishIds[i], out fish) && fish != null && fish.Odds >= BingoMinOdds)
+            {
+                GameScene.showBingo(addCoin, deskIndex);
+                return;
+            }
+        }
+    }
+
+    /// <summary>
+    /// The weapon levels by battery type (index); a negative level is a weapon not owned, and a type
+    /// the weapon table does not hold is left out.
+    /// </summary>
+    public void SetWeaponInfo(int[] levels)
+    {
+        mWeaponInfo.Clear();
+        if (levels == null)
+        {
+            return;
+        }
+        Dictionary<int, WeaponInfoStruct> table = Singleton<CSVLoadMgr>.Instance.m_WeaponInfoCsv.Dict;
+        for (int i = 0; i < levels.Length; i++)
+        {
+            if (levels[i] < 0 || !table.ContainsKey(i))
+            {
+                continue;
+            }
+            mWeaponInfo.Add((byte)i, new weaponInfo((byte)i, (byte)levels[i]));
+        }
+        if (WareHouseScene != null)
+        {
+            WareHouseScene.initScene();
+        }
+    }
+    #endregion
+
+    #region 内部
+    /// <summary>
+    /// The next online award: its coins and the seconds until it can be taken; no coins means none
+    /// is left today.
+    /// </summary>
+    private void setOnlineAward(int coin, int seconds)
+    {
+        onlineAwardNowAward = coin;
+        onlineAwardFinished = coin <= 0;
+        mOnlineAwardTime = DateTime.Now.AddSeconds(seconds > 0 ? seconds : 0);
+    }
+
+    private void refreshPersonalInfo()
+    {
+        LoadingUI.Instance.CloseLoading(LoadingTypeE.em_Type_UserInfo);
+        if (CurrentState == gameConfig.GameState.OnMiddleUI)
+        {
+            PersonalInfoUI.Instance.updateInfo();
+            if (UserInfoModifyUI.m_Instance != null)
+            {
+                UserInfoModifyUI.m_Instance.UpdataUI();
+            }
+        }
+    }
+    #endregion
 }
