@@ -883,19 +883,13 @@ public class gameInfo
     }
 
     /// <summary>
-    /// Whether a seat is taken on the side of the room where the object is: a fish attacks only
-    /// when a player sits on its half (left seats 0 and 2, right seats 1 and 3).
+    /// Whether any seat of the room is taken, so that a fish has someone to attack.
     /// </summary>
     public bool IsHasPlayer(GameObject go)
     {
-        if (go == null)
-        {
-            return false;
-        }
-        bool right = go.transform.position.x > 0;
         for (int i = 0; i < mHasPlayer.Length; i++)
         {
-            if (mHasPlayer[i] && ((i % 2 == 1) == right))
+            if (mHasPlayer[i])
             {
                 return true;
             }
@@ -952,7 +946,7 @@ public class gameInfo
             }
             return;
         }
-        LoadingUI.Instance.CloseLoading(LoadingTypeE.em_Type_Login);
+        // the login loading screen stays up until the lobby closes it (middleScene.Start)
         SceneMgr.Instance.EnterAsyncSceneByName(MiddleSceneName);
     }
 
