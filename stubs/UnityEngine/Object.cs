@@ -185,38 +185,48 @@ namespace UnityEngine
         internal static void CopyFields(object src, object dst, Dictionary<Object, Object> map)
         {
             foreach (FieldInfo f in SerializedFields(src.GetType()))
-                f.SetValue(dst, CopyValue(f.GetValue(src), map, 0));
+            {
+                object v;
+                if (CopyValue(f.GetValue(src), f.FieldType, map, 0, out v)) f.SetValue(dst, v);
+            }
         }
 
-        static object CopyValue(object v, Dictionary<Object, Object> map, int depth)
+        /// <summary>What Unity serializes: values, strings, object references (remapped into the clone), arrays and
+        /// lists of those, and [Serializable] classes. Anything else keeps the clone's own initial value.</summary>
+        static bool CopyValue(object v, Type declared, Dictionary<Object, Object> map, int depth, out object r)
         {
-            if (v == null) return null;
+            r = v;
+            if (v == null) return !typeof(Delegate).IsAssignableFrom(declared);
             Object uo = v as Object;
-            if (!ReferenceEquals(uo, null)) { Object m; return map.TryGetValue(uo, out m) ? m : v; }
+            if (!ReferenceEquals(uo, null)) { Object m; if (map.TryGetValue(uo, out m)) r = m; return true; }
             Type t = v.GetType();
-            if (t.IsPrimitive || t.IsEnum || v is string || v is Delegate || depth > 6) return v;
+            if (t.IsValueType || v is string) return true;
+            if (v is Delegate || depth > 6) return false;
             if (t.IsArray)
             {
                 Array a = (Array)v;
                 Array b = Array.CreateInstance(t.GetElementType(), a.Length);
-                for (int i = 0; i < a.Length; i++) b.SetValue(CopyValue(a.GetValue(i), map, depth + 1), i);
-                return b;
+                for (int i = 0; i < a.Length; i++) { object e; if (CopyValue(a.GetValue(i), t.GetElementType(), map, depth + 1, out e)) b.SetValue(e, i); }
+                r = b;
+                return true;
             }
             if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
             {
-                IList a = (IList)v;
                 IList b = (IList)Activator.CreateInstance(t);
-                foreach (object e in a) b.Add(CopyValue(e, map, depth + 1));
-                return b;
+                Type et = t.GetGenericArguments()[0];
+                foreach (object e in (IList)v) { object c; b.Add(CopyValue(e, et, map, depth + 1, out c) ? c : null); }
+                r = b;
+                return true;
             }
-            if (t.IsValueType) return v;
+            if (t.Namespace != null && t.Namespace.StartsWith("System")) return false;
             if (t.IsDefined(typeof(SerializableAttribute), false) && t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
             {
                 object n = Activator.CreateInstance(t, true);
-                foreach (FieldInfo f in SerializedFields(t)) f.SetValue(n, CopyValue(f.GetValue(v), map, depth + 1));
-                return n;
+                foreach (FieldInfo f in SerializedFields(t)) { object c; if (CopyValue(f.GetValue(v), f.FieldType, map, depth + 1, out c)) f.SetValue(n, c); }
+                r = n;
+                return true;
             }
-            return v;
+            return false;
         }
     }
 }

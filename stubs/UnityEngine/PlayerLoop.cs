@@ -16,6 +16,8 @@ namespace UnityEngine
         static readonly List<InvokeEntry> s_invokes = new List<InvokeEntry>();
         static readonly List<KeyValuePair<float, Action>> s_delayed = new List<KeyValuePair<float, Action>>();
         static readonly Queue<Action> s_mainThread = new Queue<Action>();
+        internal static readonly List<Action> s_endOfFrame = new List<Action>();
+        internal static bool s_inFrame;
 
         /// <summary>Set when Application.Quit was called.</summary>
         public static bool quitRequested;
@@ -83,6 +85,13 @@ namespace UnityEngine
         public static void RunFrame()
         {
             Time.BeginFrame(FrameTime);
+            s_inFrame = true;
+            try { Frame(); }
+            finally { s_inFrame = false; }
+        }
+
+        static void Frame()
+        {
             lock (s_mainThread) while (s_mainThread.Count > 0) { Action a = s_mainThread.Dequeue(); Safe(a); }
 
             MonoBehaviour[] all = s_behaviours.ToArray();
@@ -118,6 +127,10 @@ namespace UnityEngine
                 s_destroyQueue.Clear();
                 foreach (Object o in q) o.DoDestroy();
             }
+            Action[] late = s_endOfFrame.ToArray();
+            s_endOfFrame.Clear();
+            s_inFrame = false;
+            foreach (Action a in late) Safe(a);
             Input.EndFrame();
         }
 
@@ -135,6 +148,13 @@ namespace UnityEngine
                 if (Live(mb)) Messages.Call(mb, "OnApplicationPause", paused, true);
         }
 
+        /// <summary>Sends OnApplicationFocus(focus) to every active behaviour.</summary>
+        public static void SendApplicationFocus(bool focus)
+        {
+            foreach (MonoBehaviour mb in s_behaviours.ToArray())
+                if (Live(mb)) Messages.Call(mb, "OnApplicationFocus", focus, true);
+        }
+
         static void Safe(Action a)
         {
             try { a(); } catch (Exception e) { Debug.LogException(e is TargetInvocationException && e.InnerException != null ? e.InnerException : e); }
@@ -146,7 +166,8 @@ namespace UnityEngine
             foreach (GameObject g in GameObject.s_all.ToArray()) if (!g.m_destroyed) g.DoDestroy();
             GameObject.s_all.Clear();
             s_behaviours.Clear(); s_tickers.Clear(); s_coroutines.Clear(); s_destroyQueue.Clear();
-            s_invokes.Clear(); s_delayed.Clear();
+            s_invokes.Clear(); s_delayed.Clear(); s_endOfFrame.Clear();
+            SceneManagement.SceneManager.Reset();
             lock (s_mainThread) s_mainThread.Clear();
             quitRequested = false;
             onLateFrame = null;

@@ -51,9 +51,16 @@ namespace UnityEngine.SceneManagement
         public static int sceneCount { get { return 1; } }
 
         public static Scene GetActiveScene() { return s_active; }
+        internal static void Reset() { s_active = new Scene { m_name = "", m_index = 0 }; }
         public static void LoadScene(string sceneName) { LoadScene(sceneName, LoadSceneMode.Single); }
         public static void LoadScene(int sceneBuildIndex) { LoadScene(sceneBuildIndex.ToString(), LoadSceneMode.Single); }
+        /// <summary>Inside a frame the load happens at its end, as in Unity; outside one, at once.</summary>
         public static void LoadScene(string sceneName, LoadSceneMode mode)
+        {
+            if (PlayerLoop.s_inFrame) { PlayerLoop.s_endOfFrame.Add(() => LoadNow(sceneName, mode)); return; }
+            LoadNow(sceneName, mode);
+        }
+        static void LoadNow(string sceneName, LoadSceneMode mode)
         {
             GameObject view = Resources.Load<GameObject>("Scenes/" + sceneName);
             if (view == null) { Debug.LogError("Scene '" + sceneName + "' couldn't be loaded: no Resources/Scenes/" + sceneName + ".prefab"); return; }
@@ -79,7 +86,7 @@ namespace UnityEngine.SceneManagement
         {
             AsyncOperation op = new AsyncOperation();
             op.m_progress = 0.9f;
-            PlayerLoop.Post(() => { LoadScene(sceneName, mode); op.Complete(); });
+            PlayerLoop.Post(() => { LoadNow(sceneName, mode); op.Complete(); });
             return op;
         }
         public static AsyncOperation UnloadSceneAsync(string sceneName) { AsyncOperation op = new AsyncOperation(); op.Complete(); return op; }
