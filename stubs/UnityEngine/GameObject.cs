@@ -54,7 +54,7 @@ namespace UnityEngine
                 return m_active && (p == null || p.gameObject.activeInHierarchy);
             }
         }
-        [Obsolete] public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
+        public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
         public bool isStatic { get; set; }
         public bool CompareTag(string t) { return tag == t; }
 

@@ -57,7 +57,7 @@ namespace UnityEngine.Networking
             Task.Run(() => Fetch(u));
             return m_op;
         }
-        [Obsolete] public UnityWebRequestAsyncOperation Send() { return SendWebRequest(); }
+        public UnityWebRequestAsyncOperation Send() { return SendWebRequest(); }
 
         void Fetch(string u)
         {

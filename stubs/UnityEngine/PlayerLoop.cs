@@ -175,7 +175,7 @@ namespace UnityEngine
             Time.Reset();
             Input.Reset();
             Resources.ClearCache();
-            Application.s_openedUrls.Clear();
+            Application.openedUrls.Clear();
             Physics.s_pairs.Clear();
         }
     }

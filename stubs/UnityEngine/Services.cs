@@ -47,7 +47,7 @@ namespace UnityEngine
         public delegate void AdvertisingIdentifierCallback(string advertisingId, bool trackingEnabled, string errorMsg);
 
         /// <summary>Every URL the code opened, in order (the stand-in opens nothing).</summary>
-        public static readonly List<string> s_openedUrls = new List<string>();
+        public static readonly List<string> openedUrls = new List<string>();
         public static event LogCallback logMessageReceived;
         public static event LowMemoryCallback lowMemory;
 
@@ -78,7 +78,7 @@ namespace UnityEngine
         }
         static string Trim(string p) { return p.Replace('\\', '/').TrimEnd('/'); }
 
-        public static void OpenURL(string url) { s_openedUrls.Add(url); Debug.Log("OpenURL " + url); }
+        public static void OpenURL(string url) { openedUrls.Add(url); Debug.Log("OpenURL " + url); }
         public static void Quit()
         {
             if (PlayerLoop.quitRequested) return;
@@ -86,9 +86,9 @@ namespace UnityEngine
             foreach (MonoBehaviour mb in PlayerLoop.s_behaviours.ToArray())
                 if (!mb.m_destroyed && mb.isActiveAndEnabled) Messages.Call(mb, "OnApplicationQuit", null, false);
         }
-        [Obsolete] public static void LoadLevel(string name) { SceneManagement.SceneManager.LoadScene(name); }
-        [Obsolete] public static AsyncOperation LoadLevelAsync(string name) { return SceneManagement.SceneManager.LoadSceneAsync(name); }
-        [Obsolete] public static string loadedLevelName { get { return SceneManagement.SceneManager.GetActiveScene().name; } }
+        public static void LoadLevel(string name) { SceneManagement.SceneManager.LoadScene(name); }
+        public static AsyncOperation LoadLevelAsync(string name) { return SceneManagement.SceneManager.LoadSceneAsync(name); }
+        public static string loadedLevelName { get { return SceneManagement.SceneManager.GetActiveScene().name; } }
 
         internal static void RaiseLog(string msg, string stack, LogType t)
         {
