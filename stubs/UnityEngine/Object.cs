@@ -124,7 +124,11 @@ namespace UnityEngine
             List<GameObject> made = new List<GameObject>();
             GameObject root = CloneTree(srcGo, map, made);
             foreach (KeyValuePair<Object, Object> kv in new List<KeyValuePair<Object, Object>>(map))
-                if (kv.Key is Component && !(kv.Key is Transform)) CopyFields(kv.Key, kv.Value, map);
+                if (kv.Key is Component && !(kv.Key is Transform))
+                {
+                    CopyFields(kv.Key, kv.Value, map);
+                    if (kv.Key is Behaviour) ((Behaviour)kv.Value).m_enabled = ((Behaviour)kv.Key).m_enabled;
+                }
             root.name = srcGo.name + "(Clone)";
             if (parent != null) root.transform.SetParent(parent, false);
             foreach (GameObject g in made) g.m_building = false;

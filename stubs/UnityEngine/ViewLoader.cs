@@ -10,7 +10,8 @@ namespace UnityEngine
     /// <summary>
     /// Two spaces of indent make a child; "!" before a name starts it inactive; after ":" come component type names;
     /// "- Type.field = value" under an object sets a field (or property) of that component: a number, true/false,
-    /// text, "@path" (an object of the same view, or its component of the field's type) or "@a, @b" for arrays.
+    /// text, "@path" (an object of the same view, or its component of the field's type) or "@a, @b" for arrays;
+    /// a field that holds an asset takes its Resources path (comma-separated for arrays).
     /// </summary>
     public static partial class ViewLoader
     {
@@ -151,6 +152,25 @@ namespace UnityEngine
 
         static object Value(string text, Type type, Resolver r)
         {
+            if (text == "null" && !type.IsValueType) return null;
+            Type et0 = type.IsArray ? type.GetElementType() : (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? type.GetGenericArguments()[0] : type);
+            if (r != null && !text.StartsWith("@") && typeof(Object).IsAssignableFrom(et0))
+            {
+                // an asset outside the view: its Resources path (a prefab, a table, blank art)
+                string[] paths = text.Split(',');
+                Array a = Array.CreateInstance(et0, paths.Length);
+                for (int i = 0; i < paths.Length; i++)
+                {
+                    Object o = Resources.Load(paths[i].Trim(), et0);
+                    if (o == null) throw new ArgumentException("no asset " + paths[i].Trim() + " of type " + et0.Name);
+                    a.SetValue(o, i);
+                }
+                if (et0 == type) return a.GetValue(0);
+                if (type.IsArray) return a;
+                IList l = (IList)Activator.CreateInstance(type);
+                foreach (object e in a) l.Add(e);
+                return l;
+            }
             if (r != null && text.StartsWith("@"))
             {
                 if (type.IsArray || (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)))
