@@ -1,11 +1,10 @@
--- The entry script: LuaManager runs this file, then calls Main().
-require "StaticDataMgr"
-require "UIPanelManager"
-require "SoundManager"
-require "Fish3DMsg"
-require "NetMesageHandler"
-require "OpenInstall"
-
+-- The entry script: LuaManager runs this file, then Main(), which loads the modules that the C#
+-- side calls by name.
 function Main()
-    print("lua main start")
+    require "StaticDataMgr"
+    require "UIPanelManager"
+    require "SoundManager"
+    require "Fish3DMsg"
+    require "NetMesageHandler"
+    require "OpenInstall"
 end

@@ -4,7 +4,10 @@ StaticDataMgr = {}
 -- 18 is the weapon table (its columns: ID, ServerIndex, Name, BulletRelativeMuzzlePos,
 -- BulletBaseSpeed, fireRate, fishnetSize, BombSize, ...)
 local names = { [18] = "WeaponInfo" }
+-- the column a table's rows are found by: the weapon table by the server's weapon type
+local keyColumns = { WeaponInfo = 2 }
 local tables = {}
+local keys = {}
 
 local function tableName(id)
     if names[id] then return names[id] end
@@ -37,13 +40,14 @@ function StaticDataMgr.GetTable(id)
         rows = readCsv(asset.text)
     end
     tables[id] = rows
+    keys[id] = keyColumns[name] or 1
     return rows
 end
 
--- the cell (a string) of column col in the row whose first column is id
+-- the cell (a string) of column col in the row whose key column holds key
 function StaticDataMgr.GetValue(id, key, col)
     for _, row in ipairs(StaticDataMgr.GetTable(id)) do
-        if row[1] == tostring(key) then return row[col] end
+        if row[keys[id]] == tostring(key) then return row[col] end
     end
 end
 
