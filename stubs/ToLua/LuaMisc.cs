@@ -282,7 +282,7 @@ namespace LuaInterface
             try
             {
                 Lua s = Lua.FromIntPtr(L);
-                string name = s.ToString(Lua.UpValueIndex(1));
+                string name = s.ToString(Lua.UpValueIndex(1), false);
                 bool isStatic = s.ToBoolean(Lua.UpValueIndex(2));
                 int first = isStatic ? 1 : 2;
                 object self = ToLua.ToObject(L, isStatic ? Lua.UpValueIndex(3) : 1);

@@ -132,11 +132,11 @@ function tolua.traceback(m) return debug.traceback(tostring(m), 2) end
         {
             lua.NewTable();
             toluaRef = lua.Ref(LuaRegistry.Index);
-            if (lua.LoadString(Prelude, "@tolua") != LuaStatus.OK) throw new LuaException(lua.ToString(-1));
+            if (lua.LoadString(Prelude, "@tolua") != LuaStatus.OK) throw new LuaException(lua.ToString(-1, false));
             PushRef(toluaRef);
             lua.PushCFunction(gcFunction);
             lua.PushCFunction(reflectFunction);
-            if (lua.PCall(3, 0, 0) != LuaStatus.OK) throw new LuaException(lua.ToString(-1));
+            if (lua.PCall(3, 0, 0) != LuaStatus.OK) throw new LuaException(lua.ToString(-1, false));
             PushRef(toluaRef);
             lua.PushString("ERR");
             lua.RawGet(-2);
@@ -225,7 +225,7 @@ function tolua.traceback(m) return debug.traceback(tostring(m), 2) end
             lua.Remove(fn);
             if (st != LuaStatus.OK)
             {
-                string msg = lua.ToString(-1);
+                string msg = lua.ToString(-1, false);
                 lua.Pop(1);
                 throw new LuaException(msg);
             }
@@ -316,7 +316,7 @@ function tolua.traceback(m) return debug.traceback(tostring(m), 2) end
                     else ToLua.PushVarObject(l, arr.GetValue(i));
                     return s.ToBoolean(4) ? 0 : 1;
                 }
-                string key = s.Type(2) == LuaType.String ? s.ToString(2) : null;
+                string key = s.Type(2) == LuaType.String ? s.ToString(2, false) : null;
                 if (o == null || key == null) return 0;
                 if (s.ToBoolean(4)) return LuaMisc.SetMember(l, o, key, 3);
                 return LuaMisc.GetMember(l, o, key);
@@ -333,7 +333,7 @@ function tolua.traceback(m) return debug.traceback(tostring(m), 2) end
           {
             LuaState st = Get(l);
             Lua s = Lua.FromIntPtr(l);
-            string name = s.ToString(1);
+            string name = s.ToString(1, false);
             string path;
             byte[] src = st.ReadFile(name, out path);
             if (src == null) return 0;
@@ -526,7 +526,7 @@ function tolua.traceback(m) return debug.traceback(tostring(m), 2) end
         LuaState DoString(string chunk, string chunkName, LuaState argPushed)
         {
             // the argument is already on the stack: load, move below it, call
-            if (lua.LoadString(chunk, chunkName) != LuaStatus.OK) throw new LuaException(lua.ToString(-1));
+            if (lua.LoadString(chunk, chunkName) != LuaStatus.OK) throw new LuaException(lua.ToString(-1, false));
             lua.Insert(-2);
             PCall(1, 0);
             return this;
@@ -537,7 +537,7 @@ function tolua.traceback(m) return debug.traceback(tostring(m), 2) end
             int top = lua.GetTop();
             if (lua.LoadBuffer(chunk, chunkName) != LuaStatus.OK)
             {
-                string msg = lua.ToString(-1);
+                string msg = lua.ToString(-1, false);
                 lua.SetTop(top);
                 throw new LuaException(msg);
             }
