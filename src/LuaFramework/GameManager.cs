@@ -1,8 +1,11 @@
 namespace LuaFramework {
     /// <summary>
-    /// The last manager StartUpCommand adds; it starts the game side (the Lua start comes with
-    /// LuaManager's state).
+    /// The last manager StartUpCommand adds; once every manager is there it starts Lua: the entry
+    /// script and its Main().
     /// </summary>
     public class GameManager : Manager {
+        void Start() {
+            AppFacade.Instance.GetManager<LuaManager>(ManagerName.Lua).InitStart();
+        }
     }
 }
