@@ -3,7 +3,7 @@ using cn.sharesdk.unity3d;
 using UnityEngine;
 
 /// <summary>
-/// The part of Global that reaches the net pump, the scenes, the SDKs and the shop.
+/// The part of Global that reaches the net pump, the scenes and the SDKs.
 /// </summary>
 public partial class Global
 {
@@ -11,11 +11,6 @@ public partial class Global
     /// Seconds without a heartbeat after which the connection counts as down (see waitNextHeart).
     /// </summary>
     public static float HeartOutTime = 30f;
-
-    /// <summary>
-    /// The shop tab to open once the real-name check is passed (RealNameType 3).
-    /// </summary>
-    public emShopTab GlobalEmShopTab = emShopTab.em_Shop_Coin;
 
     /// <summary>
     /// Starts the net pump (its own object, kept over scene loads) and puts ShareSDK on this object,
@@ -28,11 +23,6 @@ public partial class Global
         {
             gameObject.AddComponent<ShareSDK>();
         }
-    }
-
-    partial void ResetParts()
-    {
-        GlobalEmShopTab = emShopTab.em_Shop_Coin;
     }
 
     /// <summary>

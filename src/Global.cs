@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// Session-wide flags and helpers, on one object that lives through scene loads. Main calls Init
 /// once at the start; Reset clears the session flags when the player leaves (logout, lost net).
-/// The members that reach other parts of the game (net, scenes, SDK, shop tab) are in Global.2.cs.
+/// The members that reach other parts of the game (net, scenes, SDK) are in Global.2.cs.
 /// </summary>
 public partial class Global : MonoSingleton<Global>
 {
@@ -43,6 +43,7 @@ public partial class Global : MonoSingleton<Global>
 
     public bool Centification = false;     //已实名认证
     public int RealNameType = 0;           //实名认证后要做的事：1 兑换 2 赠送 3 打开商店
+    public emShopTab GlobalEmShopTab = emShopTab.em_Shop_Coin;   //RealNameType 3 时打开的商店页
     public int GLoginDays = 0;             //连续登录天数
     public bool IsShowLoginAward = false;
     public bool IsOneKeyWxLogin = false;
@@ -65,7 +66,6 @@ public partial class Global : MonoSingleton<Global>
     public bool SevenShow = false;
 
     partial void InitParts();
-    partial void ResetParts();
 
     /// <summary>
     /// Keeps this object over scene loads, starts the game event queue and the parts in Global.2.cs
@@ -110,7 +110,7 @@ public partial class Global : MonoSingleton<Global>
         mWeaponType = 0;
         OpenFormPriateTreasure = false;
         SevenShow = false;
-        ResetParts();
+        GlobalEmShopTab = emShopTab.em_Shop_Coin;
     }
 
     /// <summary>
