@@ -48,7 +48,7 @@ namespace UnityEngine
         public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
         public Coroutine StartCoroutine(string methodName, object value)
         {
-            MethodInfo m = Messages.Find(GetType(), methodName);
+            MethodInfo m = Messages.Find(GetType(), methodName, value != null) ?? Messages.Find(GetType(), methodName, true);
             if (m == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
             object[] args = m.GetParameters().Length == 0 ? null : new object[] { value };
             IEnumerator e = m.Invoke(this, args) as IEnumerator;
@@ -85,28 +85,32 @@ namespace UnityEngine
     {
         static readonly Dictionary<Type, Dictionary<string, MethodInfo>> s_cache = new Dictionary<Type, Dictionary<string, MethodInfo>>();
 
-        internal static MethodInfo Find(Type type, string name)
+        /// <summary>A method of that name with no parameter, or (withArg) preferably one with one parameter.</summary>
+        internal static MethodInfo Find(Type type, string name, bool withArg)
         {
             Dictionary<string, MethodInfo> d;
             if (!s_cache.TryGetValue(type, out d)) s_cache[type] = d = new Dictionary<string, MethodInfo>();
+            string key = withArg ? name + "/1" : name;
             MethodInfo m;
-            if (d.TryGetValue(name, out m)) return m;
+            if (d.TryGetValue(key, out m)) return m;
             for (Type t = type; t != null && m == null && t != typeof(MonoBehaviour); t = t.BaseType)
             {
                 foreach (MethodInfo mi in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (mi.Name == name && mi.GetParameters().Length <= 1 && !mi.IsGenericMethodDefinition)
-                    {
-                        if (m == null || mi.GetParameters().Length == 0) m = mi;
-                    }
+                {
+                    if (mi.Name != name || mi.IsGenericMethodDefinition) continue;
+                    int n = mi.GetParameters().Length;
+                    if (n == 0 && m == null) m = mi;
+                    else if (n == 1 && withArg) { m = mi; break; }
+                }
             }
-            d[name] = m;
+            d[key] = m;
             return m;
         }
 
         /// <summary>Calls the method; exceptions are logged as Unity does. Returns whether a receiver existed.</summary>
         internal static bool Call(object target, string name, object arg, bool withArg)
         {
-            MethodInfo m = Find(target.GetType(), name);
+            MethodInfo m = Find(target.GetType(), name, withArg);
             if (m == null) return false;
             ParameterInfo[] ps = m.GetParameters();
             object[] args = null;

@@ -11,7 +11,7 @@ namespace UnityEngine
         public bool enabled { get { return m_enabled; } set { m_enabled = value; } }
         public Rigidbody attachedRigidbody { get { return GetComponent<Rigidbody>(); } }
         /// <summary>The world-space box around the collider.</summary>
-        public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
+        public virtual Bounds bounds { get { Vector3 s = transform.lossyScale; return new Bounds(transform.position, new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z))); } }
         internal bool Live { get { return m_enabled && !m_destroyed && gameObject.activeInHierarchy; } }
         public Vector3 ClosestPointOnBounds(Vector3 p)
         {
