@@ -166,9 +166,11 @@ namespace UnityEngine
             }
             return default(T);
         }
+        /// <summary>Active by its own and its parents' flags; what a prefab asset's children report.</summary>
+        internal bool ActiveChain { get { Transform p = m_transform.m_parent; return m_active && (p == null || p.gameObject.ActiveChain); } }
         internal void Collect(Type type, bool includeInactive, List<Component> r)
         {
-            if (!includeInactive && !activeInHierarchy) return;
+            if (!includeInactive && !(m_isAsset ? ActiveChain : activeInHierarchy)) return;
             foreach (Component c in m_components) if (!c.m_destroyed && type.IsInstanceOfType(c)) r.Add(c);
             foreach (Transform t in m_transform.m_children) t.gameObject.Collect(type, includeInactive, r);
         }
