@@ -176,6 +176,9 @@ namespace UnityEngine
             Input.Reset();
             Resources.ClearCache();
             Application.openedUrls.Clear();
+            Application.platform = RuntimePlatform.Android;
+            Screen.SetResolution(1280, 720, true);
+            Random.InitState(1);
             Physics.s_pairs.Clear();
         }
     }
