@@ -163,7 +163,10 @@ namespace UnityEngine
                 {
                     string line;
                     if (realTime ? lines.TryTake(out line) : lines.TryTake(out line, Timeout.Infinite))
-                        waitFrames = Execute(line, output);
+                    {
+                        try { waitFrames = Execute(line, output); }
+                        catch (Exception e) { Debug.LogException(e); waitFrames = 1; }
+                    }
                     else if (lines.IsCompleted) { Application.Quit(); break; }
                     else break;
                 }
