@@ -229,7 +229,7 @@ namespace LuaInterface
             {
                 LuaState state = LuaState.Get(L);
                 Lua s = Lua.FromIntPtr(L);
-                state.PushRef(state.toluaRef);
+                s.RawGetInteger(LuaRegistry.Index, state.toluaRef);
                 s.PushString("wrap");
                 s.RawGet(-2);
                 s.Remove(-2);

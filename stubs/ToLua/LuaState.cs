@@ -162,6 +162,7 @@ function tolua.traceback(m) return debug.traceback(tostring(m), 2) end
 
         // ---- stack helpers -------------------------------------------------------------
 
+        // on the main thread's stack: for C# code that is not called from Lua
         internal void PushRef(int r) { lua.RawGetInteger(LuaRegistry.Index, r); }
 
         /// <summary>Pushes a C# function behind the Lua wrapper that raises its error marker.</summary>
@@ -191,14 +192,6 @@ function tolua.traceback(m) return debug.traceback(tostring(m), 2) end
             Lua s = Lua.FromIntPtr(l);
             s.RawGetInteger(LuaRegistry.Index, errRef);
             s.PushString(msg ?? "error");
-        }
-
-        internal bool IsErrorMarker(int idx)
-        {
-            PushRef(errRef);
-            bool r = lua.RawEqual(idx < 0 ? idx - 1 : idx, -1);
-            lua.Pop(1);
-            return r;
         }
 
         /// <summary>Calls tolua.name(args on the stack) under pcall; leaves nret results.</summary>
