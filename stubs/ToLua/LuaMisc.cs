@@ -20,7 +20,7 @@ namespace LuaInterface
         public MonoPInvokeCallbackAttribute(Type t) { }
     }
 
-    /// <summary>Marks a byte[] member that crosses to Lua as a string (every byte[] does here).</summary>
+    /// <summary>Marks a byte[] field that reaches Lua as a string.</summary>
     [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property | AttributeTargets.Parameter | AttributeTargets.ReturnValue)]
     public sealed class LuaByteBufferAttribute : Attribute
     {
@@ -29,7 +29,7 @@ namespace LuaInterface
     public static class Debugger
     {
         public static bool useLog = true;
-        public static Action<string> LogHandler = Console.WriteLine;
+        public static Action<string> LogHandler = UnityEngine.Debug.Log;
 
         public static void Log(string msg, params object[] args) { if (useLog) LogHandler(args.Length > 0 ? string.Format(msg, args) : msg); }
         public static void LogWarning(string msg, params object[] args) { Log("[Lua warning] " + msg, args); }
@@ -222,7 +222,10 @@ namespace LuaInterface
             FieldInfo fi = t.GetField(key, f);
             if (fi != null)
             {
-                ToLua.PushVarObject(L, fi.GetValue(o is Type ? null : o));
+                object v = fi.GetValue(o is Type ? null : o);
+                // a [LuaByteBuffer] byte[] reaches Lua as a string
+                if (v is byte[] && fi.IsDefined(typeof(LuaByteBufferAttribute), false)) Lua.FromIntPtr(L).PushBuffer((byte[])v);
+                else ToLua.PushVarObject(L, v);
                 return 1;
             }
             if (key == "New" && o is Type || HasMethod(t, key, f))
