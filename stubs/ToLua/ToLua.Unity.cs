@@ -13,7 +13,7 @@ namespace LuaInterface
             PushHook = (L, o) =>
             {
                 UnityEngine.Object uo = o as UnityEngine.Object;
-                if (uo == null || uo != null) return false;
+                if ((object)uo == null || uo != null) return false;
                 S(L).PushNil();
                 return true;
             };

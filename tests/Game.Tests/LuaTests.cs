@@ -61,6 +61,10 @@ public class LuaTests
             Assert.Same(fish, ((TideFishInfo)r[0]).FishInfo);
             Assert.Equal(new object[] { 5, 6, -1, true, 42, cert.Thumbprint, "CN=lua-test" }, r[1..]);
         }
+        // an engine object that was destroyed reaches Lua as nil, as it equals null in C#
+        GameObject gone = new GameObject("gone");
+        UnityEngine.Object.DestroyImmediate(gone);
+        Assert.Equal(true, ((LuaFunction)RunLua(luaMgr, "return function(o) return o == nil end")[0]).Call(gone)[0]);
         // a member reached by reflection from inside a coroutine (its own Lua stack)
         Assert.Equal(new Vector3(1, 2, 3), RunLua(luaMgr, "return coroutine.wrap(function() coroutine.yield(UnityEngine.Vector3.New(1, 2, 3)) end)()")[0]);
     }
