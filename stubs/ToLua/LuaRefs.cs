@@ -29,6 +29,12 @@ namespace LuaInterface
         {
             if (IsAlive) luaState.ReleaseRef(this);
             reference = 0;
+            GC.SuppressFinalize(this);
+        }
+
+        ~LuaBaseRef()
+        {
+            if (reference != 0 && luaState != null) luaState.RefCollected(reference);
         }
 
         public override bool Equals(object o)
@@ -48,6 +54,7 @@ namespace LuaInterface
         public object[] Call(params object[] args)
         {
             if (!IsAlive) throw new LuaException("the Lua function was disposed");
+            luaState.ReleaseCollected();
             Lua lua = luaState.lua;
             int top = lua.GetTop();
             Push(luaState.L);

@@ -91,7 +91,9 @@ function tolua.traceback(m) return debug.traceback(tostring(m), 2) end
         readonly Dictionary<object, int> objectIds = new Dictionary<object, int>(ReferenceEqualityComparer.Instance);
         int nextId = 1;
         readonly Dictionary<Type, int> classRefs = new Dictionary<Type, int>();
-        readonly Dictionary<int, LuaBaseRef> refs = new Dictionary<int, LuaBaseRef>();
+        // the LuaFunction/LuaTable of each registry ref, held weakly: a collected one queues its ref
+        readonly Dictionary<int, WeakReference<LuaBaseRef>> refs = new Dictionary<int, WeakReference<LuaBaseRef>>();
+        readonly List<int> collectedRefs = new List<int>();
         readonly Dictionary<string, LuaDelegate> delegates = new Dictionary<string, LuaDelegate>();
         readonly List<LuaBaseRef> delayDispose = new List<LuaBaseRef>();
         readonly Stack<int> tableStack = new Stack<int>();
@@ -527,6 +529,7 @@ function tolua.traceback(m) return debug.traceback(tostring(m), 2) end
 
         public object[] DoBuffer(byte[] chunk, string chunkName)
         {
+            ReleaseCollected();
             int top = lua.GetTop();
             if (lua.LoadBuffer(chunk, chunkName) != LuaStatus.OK)
             {
@@ -623,14 +626,22 @@ function tolua.traceback(m) return debug.traceback(tostring(m), 2) end
             s.PushCopy(pos);
             s.RawGet(-2);
             LuaBaseRef r = null;
-            if (s.IsInteger(-1)) refs.TryGetValue((int)s.ToInteger(-1), out r);
+            WeakReference<LuaBaseRef> weak;
+            if (s.IsInteger(-1) && refs.TryGetValue((int)s.ToInteger(-1), out weak))
+            {
+                int reference = (int)s.ToInteger(-1);
+                if (!weak.TryGetTarget(out r))
+                {
+                    // its C# object was collected before the ref was released: a new one takes it
+                    r = NewRef(reference, s.Type(pos));
+                }
+            }
             s.Pop(1);
             if (r == null)
             {
                 s.PushCopy(pos);
                 int reference = s.Ref(LuaRegistry.Index);
-                r = s.Type(pos) == LuaType.Function ? (LuaBaseRef)new LuaFunction(reference, this) : new LuaTable(reference, this);
-                refs[reference] = r;
+                r = NewRef(reference, s.Type(pos));
                 s.PushCopy(pos);
                 s.PushInteger(reference);
                 s.RawSet(-3);
@@ -639,16 +650,51 @@ function tolua.traceback(m) return debug.traceback(tostring(m), 2) end
             return r;
         }
 
+        LuaBaseRef NewRef(int reference, LuaType type)
+        {
+            LuaBaseRef r = type == LuaType.Function ? (LuaBaseRef)new LuaFunction(reference, this) : new LuaTable(reference, this);
+            refs[reference] = new WeakReference<LuaBaseRef>(r);
+            return r;
+        }
+
         internal void ReleaseRef(LuaBaseRef r)
         {
-            if (lua == null || !refs.ContainsKey(r.reference)) return;
-            refs.Remove(r.reference);
+            Release(r.reference);
+        }
+
+        void Release(int reference)
+        {
+            if (lua == null || !refs.Remove(reference)) return;
             PushRef(refMapRef);
-            PushRef(r.reference);
+            PushRef(reference);
             lua.PushNil();
             lua.RawSet(-3);
             lua.Pop(1);
-            lua.Unref(LuaRegistry.Index, r.reference);
+            lua.Unref(LuaRegistry.Index, reference);
+        }
+
+        /// <summary>From a finalizer: the ref is released later, on the main thread.</summary>
+        internal void RefCollected(int reference)
+        {
+            lock (collectedRefs) collectedRefs.Add(reference);
+        }
+
+        /// <summary>Releases the refs whose C# objects were collected (and not taken again).</summary>
+        internal void ReleaseCollected()
+        {
+            int[] list;
+            lock (collectedRefs)
+            {
+                if (collectedRefs.Count == 0) return;
+                list = collectedRefs.ToArray();
+                collectedRefs.Clear();
+            }
+            foreach (int reference in list)
+            {
+                WeakReference<LuaBaseRef> weak;
+                LuaBaseRef alive;
+                if (refs.TryGetValue(reference, out weak) && !weak.TryGetTarget(out alive)) Release(reference);
+            }
         }
 
         // ---- delegates -----------------------------------------------------------------
@@ -686,6 +732,7 @@ function tolua.traceback(m) return debug.traceback(tostring(m), 2) end
 
         public void Collect()
         {
+            ReleaseCollected();
             foreach (LuaBaseRef r in delayDispose) r.Dispose();
             delayDispose.Clear();
             lua.GarbageCollector(KeraLua.LuaGC.Collect, 0);
