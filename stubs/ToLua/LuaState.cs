@@ -96,7 +96,6 @@ function tolua.traceback(m) return debug.traceback(tostring(m), 2) end
         readonly List<int> collectedRefs = new List<int>();
         readonly Dictionary<string, LuaDelegate> delegates = new Dictionary<string, LuaDelegate>();
         readonly List<LuaBaseRef> delayDispose = new List<LuaBaseRef>();
-        readonly Stack<int> tableStack = new Stack<int>();
         readonly Stack<string> moduleStack = new Stack<string>();
         int curClass;
 
