@@ -1,3 +1,8 @@
+using System;
+using System.IO;
+using System.Linq;
+using MileZa.Net;
+using UnityEngine;
 using Xunit;
 
 // The table rules the panels rest on, read through the first commit's loaders and the shipped tables.
@@ -16,9 +21,9 @@ public class DataTests
     [Fact]
     public void CellIsFoundByIdAndColumnName()
     {
-        // the weapon table is keyed by ServerIndex, and its columns are read by their header names
+        // rows are found by column 0, columns by their header; WeaponInfoCsv keys them by ServerIndex
         WeaponInfoCsv weapons = new WeaponInfoCsv("WeaponInfo");
-        Assert.Equal("4", weapons.GetFiledData(3, "LevelOffset"));
+        Assert.Equal("24", weapons.GetFiledData(6, "ServerIndex"));
         Assert.Equal(4, weapons.Dict[3].LevelOffset);
         Assert.Equal("1:1:1", weapons.Dict[23].BatteryScale);
         Assert.Equal(string.Empty, weapons.GetFiledData(3, "NoSuchColumn"));
@@ -28,11 +33,11 @@ public class DataTests
     [Fact]
     public void EmptyCellReadsAsEmptyText()
     {
-        CoinTurnCsv coins = new CoinTurnCsv("csv_coinTurn");
-        Assert.Equal(6, coins.GetAniCount(1));
-        InstructCsv help = new InstructCsv("Instruct");
-        Assert.Equal(string.Empty, help.Dict[3].multiplyingPower);
-        Assert.Equal(0, help.Dict[1].descrition);
+        // a normal cannon has no bomb size: the cell is empty and the loader reads it as 0
+        WeaponInfoCsv weapons = new WeaponInfoCsv("WeaponInfo");
+        Assert.Equal(string.Empty, weapons.GetFiledData(1, "BombSize"));
+        Assert.Equal(0, weapons.Dict[0].BombSize);
+        Assert.Equal(12, weapons.Dict[23].BombSize);
     }
 
     [Fact]
@@ -41,5 +46,65 @@ public class DataTests
         ItemCsv items = new ItemCsv("Item");
         Assert.Equal("bag,room", items.m_dicItem[41].m_showPosition);
         Assert.Equal("Bronze bomb", items.GetItemName(41));
+    }
+
+    static MsgEntityLogin LoginReply()
+    {
+        MsgEntityLogin entity = new MsgEntityLogin();
+        entity.user.id = 1001;
+        entity.user.nickName = "tester";
+        entity.user.coin = 12345;
+        entity.user.diamond = 50;
+        entity.user.level = 3;
+        entity.user.maxExp = 100;
+        entity.isBind = 1;
+        entity.jjhgameid = 77;
+        // by weapon type: 0, 2 and 4 owned, 1 is no weapon of the table, 3 not owned
+        entity.weaponforceinfo = new int[] { 2, 0, 1, -1, 0 };
+        entity.awardCount = 1;
+        entity.awards[0] = new net.CAward { id = 9, type = (int)gameConfig.AwardType.Login, param1 = 2, param2 = 1 };
+        entity.daojus = new int[] { 1, 2, 3, 4 };
+        return entity;
+    }
+
+    /// <summary>
+    /// The login reply as netManager.parseMessage hands it on: mGameInfo.handleLogin((MsgEntityLogin)table["obj"]).
+    /// gameInfo joins the build with the lobby and room panels it refers to (PersonalInfoUI, GuidePanelUI...);
+    /// until then Game.csproj must list it as not yet built.
+    /// </summary>
+    [Fact]
+    public void LoginReplyTakesTheAccountAndLeadsToTheLobby()
+    {
+        Type type = typeof(config.csvloader).Assembly.GetType("gameInfo");
+        if (type == null)
+        {
+            string dir = AppContext.BaseDirectory;
+            while (dir != null && !File.Exists(Path.Combine(dir, "Game.csproj")))
+            {
+                dir = Path.GetDirectoryName(dir);
+            }
+            Assert.NotNull(dir);
+            Assert.Contains("<NotYetBuilt Include=\"src/gameInfo.cs\"", File.ReadAllText(Path.Combine(dir, "Game.csproj")));
+            return;
+        }
+        PlayerLoop.Reset();
+        dynamic info = type.GetMethod("getInstance").Invoke(null, null);
+        info.CurrentState = gameConfig.GameState.OnLogin;
+
+        info.handleLogin(LoginReply());
+
+        Assert.Equal("tester", (string)info.UserSelf.NickName);
+        Assert.Equal(12345L, (long)info.UserSelf.CoinCount);
+        Assert.Equal(1001, (int)info.UserId);
+        Assert.Equal(77, (int)info.NORDETIAGameId);
+        Assert.Equal(3, (int)info.UserSelf.PropAmount[2]);
+        System.Collections.Generic.IEnumerable<byte> owned = info.WeaponInfo.Keys;
+        Assert.Equal(new byte[] { 0, 2, 4 }, owned.OrderBy(k => k).ToArray());
+        Assert.Equal(2, (int)info.WeaponInfo[(byte)0].Level);
+        Assert.Equal(9, (int)info.LoginAward.Id);
+        Assert.Equal(2, (int)info.LoginAward.LastDays);
+        // the reply leads to the lobby through the loading scene
+        Assert.Equal(gameConfig.GameState.OnLoadingScene, (gameConfig.GameState)info.CurrentState);
+        Assert.Equal("middleScene", (string)typeof(config.csvloader).Assembly.GetType("LoadingScene").GetField("NEXTSCENENAME").GetValue(null));
     }
 }
