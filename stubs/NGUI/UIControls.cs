@@ -278,6 +278,7 @@ public class UIInput : MonoBehaviour, IScreenText
 
     void Awake()
     {
+        if (PlayerLoop.onType == null) UICamera.Hook();
         if (label == null) label = GetComponentInChildren<UILabel>();
         if (label != null && string.IsNullOrEmpty(mDefaultText)) mDefaultText = label.text;
         UpdateLabel();
@@ -364,6 +365,8 @@ public class UIEventListener : MonoBehaviour
     public delegate void KeyCodeDelegate(GameObject go, KeyCode key);
 
     public object parameter;
+
+    void Awake() { if (PlayerLoop.onTap == null) UICamera.Hook(); }
 
     public VoidDelegate onSubmit;
     public VoidDelegate onClick;

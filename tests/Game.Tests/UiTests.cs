@@ -33,14 +33,14 @@ public class UiTests
         t[0].value = true;
         heard.Clear();
 
-        PlayerLoop.onTap(t[2].gameObject);
+        PlayerLoop.Tap(t[2].gameObject);
         Assert.True(t[2].value);
         Assert.False(t[0].value);
         Assert.Equal(new[] { "Tab0=False", "Tab2=True" }, heard.ToArray());
 
         // In a group without optionCanBeNone the active toggle stays on when tapped again.
         heard.Clear();
-        PlayerLoop.onTap(t[2].gameObject);
+        PlayerLoop.Tap(t[2].gameObject);
         Assert.True(t[2].value);
         Assert.Empty(heard);
         Assert.Null(UIToggle.current);
@@ -58,14 +58,14 @@ public class UiTests
         int changes = 0;
         EventDelegate.Add(input.onChange, () => changes++);
 
-        PlayerLoop.onType(go, "-1a2.3 45");
+        PlayerLoop.TypeText(go, "-1a2.3 45");
         Assert.Equal("1234", input.value);
         Assert.Equal(1, changes);
 
         input.validation = UIInput.Validation.Username;
         input.characterLimit = 0;
         input.value = "";
-        PlayerLoop.onType(go, "Bob_7!");
+        PlayerLoop.TypeText(go, "Bob_7!");
         Assert.Equal("bob_7", input.value);
     }
 
