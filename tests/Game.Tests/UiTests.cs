@@ -3,7 +3,6 @@ using UnityEngine;
 using Xunit;
 
 // The NGUI rules the panels rest on, and a panel's open/close path through UIMgr and its view.
-[Collection("engine")]
 public class UiTests
 {
     static GameObject Make(string name, Transform parent = null)

@@ -1,0 +1,90 @@
+using System;
+using System.IO;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+using LuaFramework;
+using LuaInterface;
+using UnityEngine;
+using Xunit;
+
+public class LuaTests
+{
+    // The start as the first scene runs it; GameManager starts Lua on its first frame.
+    static LuaManager StartGame()
+    {
+        PlayerLoop.Reset();
+        GameObject go = new GameObject("Main");
+        Main main = go.AddComponent<Main>();
+        main.appConfig = Resources.Load<AppConfig>("appConfig");
+        PlayerLoop.RunFrame();
+        PlayerLoop.RunFrame();
+        return AppFacade.Instance.GetManager<LuaManager>(ManagerName.Lua);
+    }
+
+    static object[] RunLua(LuaManager luaMgr, string chunk)
+    {
+        string file = Path.Combine(Path.GetTempPath(), "luatest_" + Guid.NewGuid().ToString("N") + ".lua");
+        File.WriteAllText(file, chunk);
+        try { return luaMgr.DoFile(file); }
+        finally { File.Delete(file); }
+    }
+
+    [Fact]
+    public void StartBindsWrapsAndRunsEntryScript()
+    {
+        LuaManager luaMgr = StartGame();
+        // Main.lua loaded the modules: Util.CallMethod reaches one
+        Assert.Equal(true, LuaFramework.Util.CallMethod("NetMesageHandler", "HasHanlder", "HasHanlder")[0]);
+        Assert.Equal(false, LuaFramework.Util.CallMethod("NetMesageHandler", "HasHanlder", "NoSuchHandler")[0]);
+        object[] r = RunLua(luaMgr, "return type(System.Int32.Parse), type(TideFishInfo.New), " +
+            "type(System.Security.Cryptography.X509Certificates.X509Certificate2.New), type(UIInput.InputType.IntToEnum), UIInput.InputType.Password");
+        Assert.Equal(new object[] { "function", "function", "function", "function", (int)UIInput.InputType.Password }, r);
+    }
+
+    [Fact]
+    public void LuaCreatesAndCallsWrappedObjects()
+    {
+        LuaManager luaMgr = StartGame();
+        using (RSA rsa = RSA.Create(1024))
+        {
+            X509Certificate2 cert = new CertificateRequest("CN=lua-test", rsa, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1)
+                .CreateSelfSigned(DateTimeOffset.Now.AddDays(-1), DateTimeOffset.Now.AddDays(1));
+            net.CFish fish = new net.CFish();
+            fish.id = 5;
+            fish.num = 2;
+            LuaFunction f = (LuaFunction)RunLua(luaMgr,
+                "return function(fish, cert) local tide = TideFishInfo.New(fish) " +
+                "local copy = System.Security.Cryptography.X509Certificates.X509Certificate2.New(cert.RawData) " +
+                "return tide, tide:GetNextID(), tide:GetNextID(), tide:GetNextID(), tide.FishInfo == fish, " +
+                "System.Int32.Parse('41') + 1, copy.Thumbprint, cert.Subject end")[0];
+            object[] r = f.Call(fish, cert);
+            Assert.Same(fish, ((TideFishInfo)r[0]).FishInfo);
+            Assert.Equal(new object[] { 5, 6, -1, true, 42, cert.Thumbprint, "CN=lua-test" }, r[1..]);
+        }
+    }
+
+    [Fact]
+    public void CSharpExceptionBecomesLuaError()
+    {
+        LuaManager luaMgr = StartGame();
+        object[] r = RunLua(luaMgr, "local ok, e = pcall(System.Int32.Parse, 'not a number') " +
+            "local ok2, e2 = pcall(TideFishInfo.New) return ok, e, ok2, e2");
+        Assert.Equal(false, r[0]);
+        Assert.Contains("format", ((string)r[1]).ToLower());
+        Assert.Equal(false, r[2]);
+        Assert.Contains("invalid arguments to ctor method: TideFishInfo.New", (string)r[3]);
+        LuaException ex = Assert.Throws<LuaException>(() => RunLua(luaMgr, "System.Int32.CompareTo(1)"));
+        Assert.Contains("invalid arguments to method: System.Int32.CompareTo", ex.Message);
+        Assert.Equal(7, RunLua(luaMgr, "return 3 + 4")[0]);
+    }
+
+    [Fact]
+    public void DelegateFromLuaFunction()
+    {
+        LuaManager luaMgr = StartGame();
+        LuaFunction f = (LuaFunction)RunLua(luaMgr, "local n = 10 return function(x) n = n + x return n end")[0];
+        Func<int, int> add = (Func<int, int>)LuaMisc.ConvertTo(f, typeof(Func<int, int>));
+        Assert.Equal(15, add(5));
+        Assert.Equal(17, add(2));
+    }
+}
