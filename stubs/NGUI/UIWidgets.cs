@@ -182,16 +182,16 @@ public class UISpriteData
 public class UIAtlas : MonoBehaviour
 {
     [SerializeField] List<UISpriteData> mSprites = new List<UISpriteData>();
-    // The sprite names of the atlas view, comma-separated (the atlas art itself is not shipped).
-    public string spriteNames = "";
+    // The sprite names of the atlas view (the atlas art itself is not shipped).
+    public string[] spriteNames = new string[0];
 
     public List<UISpriteData> spriteList
     {
         get
         {
-            if (mSprites.Count == 0 && !string.IsNullOrEmpty(spriteNames))
+            if (mSprites.Count == 0 && spriteNames != null)
             {
-                foreach (string n in spriteNames.Split(','))
+                foreach (string n in spriteNames)
                 {
                     UISpriteData d = new UISpriteData();
                     d.name = n.Trim();
