@@ -108,9 +108,20 @@ public class HawkResource : Singleton<HawkResource>
         return GetWeaponInfo(id).namePic;
     }
 
+    /// <summary>
+    /// The weapons the warehouse lists: the special batteries (Util.IsSpecialBattery) are not among them.
+    /// </summary>
     public int GetWeaponCount()
     {
-        return Tables.m_WeaponInfoCsv.Dict.Count;
+        int count = 0;
+        foreach (int type in Tables.m_WeaponInfoCsv.Dict.Keys)
+        {
+            if (!Util.IsSpecialBattery(type))
+            {
+                count++;
+            }
+        }
+        return count;
     }
 
     public WeaponFocusStruct LoadWeaponFocus(int level)
