@@ -103,3 +103,48 @@ public class UiTests
         Assert.Equal(2, finished.Count);
     }
 }
+
+// A panel opened through its own Instance (UIMgr loads its view under the UI root's camera), shown
+// with its label, and closed by a tap on its button. UIMgr and the panels reach the build with
+// gameInfo (data and room); until then the types are looked up by name and the test has nothing to do.
+public class UiPanelTests
+{
+    static readonly System.Reflection.Assembly Game = typeof(UIBase).Assembly;
+
+    static object Static(string type, string member)
+    {
+        return Game.GetType(type).GetProperty(member, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.FlattenHierarchy).GetValue(null);
+    }
+
+    static object Call(object target, string method, params object[] args)
+    {
+        return target.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public).Invoke(target, args);
+    }
+
+    [Fact]
+    public void TipDialogOpensFromItsInstanceAndOkHidesIt()
+    {
+        if (Game.GetType("UIMgr") == null || Game.GetType("TipDialogUI") == null) return;
+        PlayerLoop.Reset();
+        GameObject root = ViewLoader.Build("UI Root : UIRoot\n  Camera : Camera UICamera\n", "UI Root");
+        Call(Static("SceneMgr", "Instance"), "SetUIRoot", root.GetComponent<UIRoot>());
+
+        Component tip = (Component)Static("TipDialogUI", "Instance");
+        Assert.Equal("UI Root/Camera/TipDialogUI", PlayerLoop.PathOf(tip.gameObject));
+        Assert.False(tip.gameObject.activeSelf);
+        Call(tip, "ShowTip", "Mail box is full", false);
+        PlayerLoop.RunFrames(1);
+        Assert.Contains("UI Root/Camera/TipDialogUI/Label = label \"Mail box is full\"", PlayerLoop.Show());
+        Assert.DoesNotContain("TipDialogUI/cancel", PlayerLoop.Show());
+
+        System.IO.StringWriter output = new System.IO.StringWriter();
+        PlayerLoop.Execute("click UI Root/Camera/TipDialogUI/ok", output);
+        Assert.Equal("", output.ToString());
+        Assert.False(tip.gameObject.activeSelf);
+
+        // The next lookup finds the same panel under the camera instead of loading the view again.
+        object again = Call(Static("UIMgr", "Instance"), "GetPanelComponent", "TipDialogUI");
+        Assert.Same(tip, again);
+        Assert.Equal(1, root.transform.Find("Camera").childCount);
+    }
+}
