@@ -147,4 +147,39 @@ public class UiPanelTests
         Assert.Same(tip, again);
         Assert.Equal(1, root.transform.Find("Camera").childCount);
     }
+
+    [Fact]
+    public void LoadingWaitsPerRequestTypeUntilItsReplyOrTimeout()
+    {
+        if (Game.GetType("UIMgr") == null || Game.GetType("LoadingUI") == null) return;
+        PlayerLoop.Reset();
+        GameObject root = ViewLoader.Build("UI Root : UIRoot\n  Camera : Camera UICamera\n", "UI Root");
+        Call(Static("SceneMgr", "Instance"), "SetUIRoot", root.GetComponent<UIRoot>());
+        Component loading = (Component)Static("LoadingUI", "Instance");
+        System.Func<bool> isLoading = () => (bool)loading.GetType().GetProperty("IsLoading").GetValue(loading);
+
+        Call(loading, "ShowLoading", 2f, LoadingTypeE.em_Type_Mail);
+        Call(loading, "ShowLoading", 0f, LoadingTypeE.em_Type_Chat);
+        Assert.True(loading.gameObject.activeSelf);
+        PlayerLoop.RunSeconds(2.1f);
+        // The chat reply closes its own wait; the mail wait has timed out meanwhile.
+        Call(loading, "CloseLoading", LoadingTypeE.em_Type_Chat);
+        Assert.False(isLoading());
+        Assert.False(loading.gameObject.activeSelf);
+
+        // A wait without a timeout stays until its own reply, whatever else replies.
+        Call(loading, "ShowLoading", 0f, LoadingTypeE.em_Type_Chat);
+        PlayerLoop.RunSeconds(5f);
+        Call(loading, "CloseLoading", LoadingTypeE.em_Type_Mail);
+        Assert.True(isLoading());
+        Assert.True(loading.gameObject.activeSelf);
+        Call(loading, "CloseLoading", LoadingTypeE.em_Type_Chat);
+        Assert.False(isLoading());
+
+        Call(loading, "ShowLoading", 0f, LoadingTypeE.em_Type_Shop);
+        Call(loading, "ShowLoading", 0f, LoadingTypeE.em_Type_Rank);
+        Call(loading, "CloseLoading", LoadingTypeE.em_Type_Force);
+        Assert.False(isLoading());
+        Assert.False(loading.gameObject.activeSelf);
+    }
 }
