@@ -1,7 +1,7 @@
 /// <summary>
-/// The lottery tiers of the pirate treasure exchange (1-based, as UIPirateTreasure.Show takes them).
+/// Where an exchange panel is opened from; the value is passed to the panel's Show.
 /// </summary>
 public enum emExchange
 {
-    em_BoyExchange_Mohe = 1,
+    em_BoyExchange_Mohe = 1,  //魔盒兑换
 }
