@@ -100,7 +100,7 @@ public class UISprite : UIBasicSprite, IScreenText
     public UIAtlas atlas { get { return mAtlas; } set { mAtlas = value; } }
     public string spriteName { get { return mSpriteName; } set { mSpriteName = value; } }
 
-    public virtual string ScreenText { get { return "sprite " + mSpriteName; } }
+    public virtual string ScreenText { get { return string.IsNullOrEmpty(mSpriteName) ? null : "sprite " + mSpriteName; } }
 }
 
 public class UITexture : UIBasicSprite, IScreenText
@@ -150,7 +150,7 @@ public class UILabel : UIWidget, IScreenText
         mHeight = (int)s.y;
     }
 
-    public string ScreenText { get { return "label \"" + mText.Replace("\n", "\\n") + "\""; } }
+    public string ScreenText { get { return mText.Length == 0 ? null : "label \"" + mText.Replace("\n", "\\n") + "\""; } }
 }
 
 public class UIPanel : UIRect
