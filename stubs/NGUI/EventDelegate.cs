@@ -6,12 +6,9 @@ public class EventDelegate
     public delegate void Callback();
 
     Callback mCallback;
-    public bool oneShot = false;
 
     public EventDelegate() { }
     public EventDelegate(Callback call) { mCallback = call; }
-
-    public bool isValid { get { return mCallback != null; } }
 
     public void Set(Callback call) { mCallback = call; }
 
@@ -32,25 +29,11 @@ public class EventDelegate
 
     public override int GetHashCode() { return mCallback == null ? 0 : mCallback.GetHashCode(); }
 
-    // Runs each entry in order; one-shot entries leave the list after their run.
+    // Runs each entry in order (over a copy: a callback may change the list).
     public static void Execute(List<EventDelegate> list)
     {
         if (list == null) return;
-        EventDelegate[] copy = list.ToArray();
-        for (int i = 0; i < copy.Length; ++i)
-        {
-            EventDelegate del = copy[i];
-            if (del == null) continue;
-            del.Execute();
-            if (del.oneShot) list.Remove(del);
-        }
-    }
-
-    public static bool IsValid(List<EventDelegate> list)
-    {
-        if (list == null) return false;
-        foreach (EventDelegate d in list) if (d != null && d.isValid) return true;
-        return false;
+        foreach (EventDelegate del in list.ToArray()) if (del != null) del.Execute();
     }
 
     // Replaces the list with the one callback.
@@ -71,25 +54,19 @@ public class EventDelegate
     }
 
     // Appends the callback unless an equal one is there already; returns the entry.
-    public static EventDelegate Add(List<EventDelegate> list, Callback callback) { return Add(list, callback, false); }
-
-    public static EventDelegate Add(List<EventDelegate> list, Callback callback, bool oneShot)
+    public static EventDelegate Add(List<EventDelegate> list, Callback callback)
     {
         if (list == null) return null;
         foreach (EventDelegate d in list) if (d != null && d.Equals(callback)) return d;
         EventDelegate del = new EventDelegate(callback);
-        del.oneShot = oneShot;
         list.Add(del);
         return del;
     }
 
-    public static void Add(List<EventDelegate> list, EventDelegate ev) { Add(list, ev, ev.oneShot); }
-
-    public static void Add(List<EventDelegate> list, EventDelegate ev, bool oneShot)
+    public static void Add(List<EventDelegate> list, EventDelegate ev)
     {
         if (list == null || ev == null) return;
         foreach (EventDelegate d in list) if (d != null && d.Equals(ev)) return;
-        ev.oneShot = oneShot;
         list.Add(ev);
     }
 

@@ -23,16 +23,10 @@ public class UICamera : MonoBehaviour
     public static UICamera current;
     public static Camera currentCamera;
     public static MouseOrTouch currentTouch;
-    public static int currentTouchID = -1;
     public static GameObject hoveredObject;
     public static GameObject selectedObject;
-    public static Vector2 lastTouchPosition = Vector2.zero;
     public static OnScreenResize onScreenResize;
     public static OnCustomInput onCustomInput;
-
-    public bool useMouse = true;
-    public bool useTouch = true;
-    public LayerMask eventReceiverMask = -1;
 
     public Camera cachedCamera { get { return GetComponent<Camera>(); } }
 
@@ -70,7 +64,6 @@ public class UICamera : MonoBehaviour
                                   : new Vector2(Screen.width * 0.5f, Screen.height * 0.5f);
 
         if (currentTouch == null) currentTouch = new MouseOrTouch();
-        currentTouchID = 0;
         currentTouch.lastPos = currentTouch.pos;
         currentTouch.pos = pos;
         currentTouch.delta = Vector2.zero;
@@ -79,7 +72,6 @@ public class UICamera : MonoBehaviour
         currentTouch.current = go;
         currentTouch.pressed = go;
         currentTouch.clickTime = Time.time;
-        lastTouchPosition = pos;
 
         if (hoveredObject != go)
         {

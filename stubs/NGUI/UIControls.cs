@@ -7,9 +7,6 @@ public class UIWidgetContainer : MonoBehaviour { }
 public class UIButtonColor : UIWidgetContainer
 {
     public GameObject tweenTarget;
-    public Color hover = Color.white;
-    public Color pressed = Color.white;
-    public Color disabledColor = Color.grey;
 }
 
 public class UIButton : UIButtonColor
@@ -129,14 +126,6 @@ public class UIToggle : UIWidgetContainer, IScreenText
         }
     }
 
-    public bool isChecked { get { return value; } set { this.value = value; } }
-
-    public static UIToggle GetActiveToggle(int group)
-    {
-        foreach (UIToggle t in list) if (t != null && t.group == group && t.mIsActive) return t;
-        return null;
-    }
-
     // A value set by code before the object first woke stays; otherwise it starts as startsActive.
     void Awake()
     {
@@ -191,9 +180,6 @@ public class UIProgressBar : UIWidgetContainer
 
     public OnDragFinished onDragFinished;
     public List<EventDelegate> onChange = new List<EventDelegate>();
-    public UIWidget foregroundWidget;
-    public FillDirection fillDirection = FillDirection.LeftToRight;
-    public int numberOfSteps = 0;
 
     [SerializeField] protected float mValue = 1f;
 
@@ -212,8 +198,6 @@ public class UIProgressBar : UIWidgetContainer
             current = prev;
         }
     }
-
-    public float sliderValue { get { return value; } set { this.value = value; } }
 }
 
 public class UISlider : UIProgressBar, IScreenText
@@ -231,7 +215,6 @@ public class UIInput : MonoBehaviour, IScreenText
     public delegate char OnValidate(string text, int charIndex, char addedChar);
 
     public static UIInput current;
-    public static UIInput selection;
 
     public UILabel label;
     public InputType inputType = InputType.Standard;
@@ -268,14 +251,6 @@ public class UIInput : MonoBehaviour, IScreenText
         }
     }
 
-    public string text { get { return value; } set { this.value = value; } }
-
-    public bool isSelected
-    {
-        get { return selection == this; }
-        set { if (value) selection = this; else if (selection == this) selection = null; }
-    }
-
     void Awake()
     {
         if (PlayerLoop.onType == null) UICamera.Hook();
@@ -295,7 +270,6 @@ public class UIInput : MonoBehaviour, IScreenText
     // Typed characters: each passes the validation and the character limit, as a keyboard gives them.
     public void Insert(string typed)
     {
-        isSelected = true;
         string s = mValue;
         foreach (char ch in typed)
         {
@@ -304,14 +278,6 @@ public class UIInput : MonoBehaviour, IScreenText
             if (c != 0) s += c;
         }
         value = s;
-    }
-
-    public void Submit()
-    {
-        if (current != null) return;
-        current = this;
-        EventDelegate.Execute(onSubmit);
-        current = null;
     }
 
     protected char Validate(string text, int pos, char ch)
@@ -364,8 +330,6 @@ public class UIEventListener : MonoBehaviour
     public delegate void ObjectDelegate(GameObject go, GameObject obj);
     public delegate void KeyCodeDelegate(GameObject go, KeyCode key);
 
-    public object parameter;
-
     void Awake() { if (PlayerLoop.onTap == null) UICamera.Hook(); }
 
     public VoidDelegate onSubmit;
@@ -412,9 +376,6 @@ public class UIEventListener : MonoBehaviour
 // Drag and drop of an item: a press starts the drag, the release drops it on the surface under it.
 public class UIDragDropItem : MonoBehaviour
 {
-    public bool cloneOnDrag = false;
-    public bool restriction = false;
-
     protected Transform mParent;
     protected bool mDragging = false;
 

@@ -185,16 +185,6 @@ public class SpringPanel : MonoBehaviour
         }
     }
 
-    public static SpringPanel Begin(GameObject go, Vector3 pos, float strength)
-    {
-        SpringPanel sp = go.GetComponent<SpringPanel>();
-        if (sp == null) sp = go.AddComponent<SpringPanel>();
-        sp.target = pos;
-        sp.strength = strength;
-        sp.onFinished = null;
-        sp.enabled = true;
-        return sp;
-    }
 }
 
 public static class NGUITools
@@ -217,16 +207,10 @@ public static class NGUITools
         return go;
     }
 
-    public static GameObject AddChild(GameObject parent) { return AddChild(parent, null); }
-
     public static void SetActive(GameObject go, bool state)
     {
         if (go != null) go.SetActive(state);
     }
 
-    public static void SetActive(GameObject go, bool state, bool compatibilityMode) { SetActive(go, state); }
-
     public static bool GetActive(GameObject go) { return go != null && go.activeInHierarchy; }
-
-    public static bool GetActive(Behaviour mb) { return mb != null && mb.enabled && mb.gameObject.activeInHierarchy; }
 }

@@ -12,7 +12,6 @@ public abstract class UITweener : MonoBehaviour
 
     public Method method = Method.Linear;
     public Style style = Style.Once;
-    public bool ignoreTimeScale = true;
     public float delay = 0f;
     public float duration = 1f;
     public int tweenGroup = 0;
@@ -23,7 +22,7 @@ public abstract class UITweener : MonoBehaviour
     float mAmountPerDelta = 1f;
     float mFactor = 0f;
 
-    public float amountPerDelta
+    float amountPerDelta
     {
         get
         {
@@ -33,11 +32,6 @@ public abstract class UITweener : MonoBehaviour
     }
 
     public float tweenFactor { get { return mFactor; } set { mFactor = Mathf.Clamp01(value); } }
-
-    public AnimationOrTween.Direction direction
-    {
-        get { return mAmountPerDelta < 0f ? AnimationOrTween.Direction.Reverse : AnimationOrTween.Direction.Forward; }
-    }
 
     // Waits out the delay, then moves the factor; at the end of a Once tween it stops and runs
     // onFinished with current set to this tween.
@@ -92,7 +86,6 @@ public abstract class UITweener : MonoBehaviour
     public void SetOnFinished(EventDelegate del) { EventDelegate.Set(onFinished, del); }
     public void AddOnFinished(EventDelegate.Callback del) { EventDelegate.Add(onFinished, del); }
     public void AddOnFinished(EventDelegate del) { EventDelegate.Add(onFinished, del); }
-    public void RemoveOnFinished(EventDelegate del) { EventDelegate.Remove(onFinished, del); }
 
     public void Sample(float factor, bool isFinished)
     {
@@ -103,7 +96,6 @@ public abstract class UITweener : MonoBehaviour
         OnUpdate(val, isFinished);
     }
 
-    public void Play() { Play(true); }
     public void PlayForward() { Play(true); }
     public void PlayReverse() { Play(false); }
 
@@ -111,13 +103,6 @@ public abstract class UITweener : MonoBehaviour
     {
         mAmountPerDelta = Mathf.Abs(amountPerDelta);
         if (!forward) mAmountPerDelta = -mAmountPerDelta;
-        enabled = true;
-    }
-
-    public void Toggle()
-    {
-        if (mFactor > 0f) mAmountPerDelta = -amountPerDelta;
-        else mAmountPerDelta = Mathf.Abs(amountPerDelta);
         enabled = true;
     }
 
@@ -263,8 +248,6 @@ public class UIPlayTween : MonoBehaviour
     public GameObject tweenTarget;
     public int tweenGroup = 0;
     public bool includeChildren = false;
-    public AnimationOrTween.Direction playDirection = AnimationOrTween.Direction.Forward;
-    public bool resetOnPlay = false;
     public List<EventDelegate> onFinished = new List<EventDelegate>();
 
     List<UITweener> mTweens = new List<UITweener>();
@@ -276,12 +259,10 @@ public class UIPlayTween : MonoBehaviour
         if (!go.activeSelf) go.SetActive(true);
         mTweens.Clear();
         UITweener[] tws = includeChildren ? go.GetComponentsInChildren<UITweener>() : go.GetComponents<UITweener>();
-        bool fwd = playDirection == AnimationOrTween.Direction.Reverse ? !forward : forward;
         foreach (UITweener tw in tws)
         {
             if (tw.tweenGroup != tweenGroup) continue;
-            if (resetOnPlay) tw.ResetToBeginning();
-            tw.Play(fwd);
+            tw.Play(forward);
             mTweens.Add(tw);
         }
         mPlaying = true;

@@ -73,8 +73,6 @@ public class UIWidget : UIRect
         set { if (mHeight != value) { mHeight = value; if (onChange != null) onChange(); } }
     }
 
-    public Vector2 localSize { get { return new Vector2(mWidth, mHeight); } }
-
     public void SetDimensions(int w, int h)
     {
         if (mWidth == w && mHeight == h) return;
@@ -169,8 +167,6 @@ public class UIPanel : UIRect
 public class UIRoot : MonoBehaviour
 {
     public int manualHeight = 720;
-    public int minimumHeight = 320;
-    public int maximumHeight = 1536;
 }
 
 public class UISpriteData
@@ -203,11 +199,6 @@ public class UIAtlas : MonoBehaviour
         set { mSprites = value; }
     }
 
-    public UISpriteData GetSprite(string name)
-    {
-        foreach (UISpriteData d in spriteList) if (d.name == name) return d;
-        return null;
-    }
 }
 
 public class UIFont : MonoBehaviour
@@ -217,24 +208,12 @@ public class UIFont : MonoBehaviour
 
 public class UIStretch : MonoBehaviour
 {
-    public enum Style { None, Horizontal, Vertical, Both, BasedOnHeight, FillKeepingRatio, FitInternalKeepingRatio }
-
-    public Camera uiCamera;
-    public GameObject container;
-    public Style style = Style.None;
     // A field, not a property: callers write relativeSize.x directly.
     public Vector2 relativeSize = Vector2.one;
-    public Vector2 initialSize = Vector2.one;
 }
 
 public class UIAnchor : MonoBehaviour
 {
-    public enum Side { BottomLeft, Left, TopLeft, Top, TopRight, Right, BottomRight, Bottom, Center }
-
-    public Camera uiCamera;
-    public GameObject container;
-    public Side side = Side.Center;
-    public Vector2 relativeOffset = Vector2.zero;
 }
 
 // Steps the sprite name of its UISprite through the atlas frames that start with namePrefix.
@@ -251,9 +230,6 @@ public class UISpriteAnimation : MonoBehaviour
     protected List<string> mSpriteNames = new List<string>();
 
     public int framesPerSecond { get { return mFPS; } set { mFPS = value; } }
-    public string namePrefix { get { return mPrefix; } set { if (mPrefix != value) { mPrefix = value; RebuildSpriteList(); } } }
-    public bool loop { get { return mLoop; } set { mLoop = value; } }
-    public bool isPlaying { get { return mActive; } }
 
     protected virtual void Start() { RebuildSpriteList(); }
 
@@ -283,15 +259,6 @@ public class UISpriteAnimation : MonoBehaviour
             if (string.IsNullOrEmpty(mPrefix) || d.name.StartsWith(mPrefix)) mSpriteNames.Add(d.name);
         mSpriteNames.Sort();
     }
-
-    public void Play() { mActive = true; }
-    public void Pause() { mActive = false; }
-    public void ResetToBeginning()
-    {
-        mActive = true;
-        mIndex = 0;
-        if (mSprite != null && mSpriteNames.Count > 0) mSprite.spriteName = mSpriteNames[0];
-    }
 }
 
 // A chat-like list of lines shown through a label (this project adds onDrag, fed the scroll value).
@@ -300,7 +267,7 @@ public class UITextList : MonoBehaviour, IScreenText
     public delegate void TextListOnDrag(float scrollValue);
 
     public UILabel textLabel;
-    public int paragraphHistory = 100;
+    public int paragraphHistory = 50;
     public TextListOnDrag onDrag;
 
     protected List<string> mParagraphs = new List<string>();
