@@ -27,6 +27,8 @@ public class LocalDataMgr
 	
 	private static readonly string MAIN_URL = "http://config.example/ip2.txt";
 	public static readonly string CENTERIPURL = "hub.example";
+	// GAME_MAIN_URL, when set, points the centre file at another host (runs and tests use 127.0.0.1).
+	private static string MainUrl { get { return Environment.GetEnvironmentVariable("GAME_MAIN_URL") ?? MAIN_URL; } }
 	private static readonly string TAG_CENTER_ADRRESS = "CenterAddress";
 	private static readonly string TAG_DOWNLOAD_URL = "DownloadUrl";
 	private static readonly string PLATFORM_VERSION = "PlatformVersion-" + CLIENT_SRC_TYPE +" clientCode:" + gameInfo.getInstance().VerCode;
@@ -90,7 +92,7 @@ public class LocalDataMgr
 	public static void SynCenterDataRoot()
 	{
 		try{
-			parseCenterDataRoot(RequestWebClient(MAIN_URL));
+			parseCenterDataRoot(RequestWebClient(MainUrl));
 		}catch(Exception e){
 			if(LoadingUI.Instance != null)
 			{
@@ -210,7 +212,7 @@ public class LocalDataMgr
 	{
 		String text = null;
 		try{
-			text = RequestWebClient(MAIN_URL);
+			text = RequestWebClient(MainUrl);
 		}catch(Exception)
 		{
 			return null;

@@ -94,6 +94,10 @@ namespace MileZa.Net
         EC_NOT_FOUND_FRIEND = 79,
         EC_NOT_YOUR_FRIEND_CANNOT_SEND_GIFT = 80,
         EC_CAN_NOT_REQUEST_SELF_FOR_FRIEND = 81,
+        /// <summary>
+        /// iOS purchase timed out; netManager closes the iOS purchase loading screen for it.
+        /// </summary>
+        em_ERROR_Ios_TimeOut = 82,
     }
 
     /// <summary>

@@ -1,0 +1,18 @@
+// Part of the game server stand-in: its command line, `GameServer <port> [heartbeat seconds]`.
+using System;
+using System.Threading;
+
+namespace GameServer
+{
+    public static class Program
+    {
+        public static void Main(string[] args)
+        {
+            int port = args.Length > 0 ? int.Parse(args[0]) : 0;
+            double heart = args.Length > 1 ? double.Parse(args[1]) : 5;
+            Server server = new Server(port, heart);
+            Console.WriteLine("GameServer on 127.0.0.1:" + server.Port + " (centre file http://127.0.0.1:" + server.Port + "/ip2.txt)");
+            Thread.Sleep(Timeout.Infinite);
+        }
+    }
+}

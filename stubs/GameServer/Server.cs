@@ -1,0 +1,164 @@
+// Part of the game server stand-in: one 127.0.0.1 port that serves the centre file (HTTP GET) and GFSocket's protocol (TCP frames).
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+
+namespace GameServer
+{
+    public class Session
+    {
+        public Socket Socket;
+        public Account Account;
+        public Desk Desk;
+        public byte Seat;
+        public int WeaponType;
+        // Bullets fired and not yet spent on a hit: ball id to the value paid for it.
+        public Dictionary<int, int> Balls = new Dictionary<int, int>();
+        private readonly object sendLock = new object();
+
+        public void Send(string handler, params object[] v)
+        {
+            byte[] frame = Wire.Frame(handler, v);
+            try
+            {
+                lock (sendLock)
+                {
+                    Socket.Send(frame);
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+    }
+
+    public class Server
+    {
+        private readonly TcpListener listener;
+        private readonly World world;
+        private readonly Timer heart;
+        private readonly Timer tick;
+        private volatile bool stopped;
+
+        public int Port { get; private set; }
+
+        /// <summary>Listens on 127.0.0.1:port (0 picks a free port); a heartbeat goes to every client each heartSeconds.</summary>
+        public Server(int port, double heartSeconds = 5, int seed = 1)
+        {
+            listener = new TcpListener(IPAddress.Loopback, port);
+            listener.Start();
+            Port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            world = new World(Port, seed);
+            new Thread(AcceptLoop) { IsBackground = true }.Start();
+            heart = new Timer(_ => world.Heartbeat(), null, TimeSpan.FromSeconds(heartSeconds), TimeSpan.FromSeconds(heartSeconds));
+            tick = new Timer(_ => world.Tick(), null, 2000, 2000);
+        }
+
+        public World World { get { return world; } }
+
+        public void Stop()
+        {
+            stopped = true;
+            heart.Dispose();
+            tick.Dispose();
+            listener.Stop();
+            world.CloseAll();
+        }
+
+        private void AcceptLoop()
+        {
+            while (!stopped)
+            {
+                Socket socket;
+                try
+                {
+                    socket = listener.AcceptSocket();
+                }
+                catch (Exception)
+                {
+                    return;
+                }
+                new Thread(() => Serve(socket)) { IsBackground = true }.Start();
+            }
+        }
+
+        private void Serve(Socket socket)
+        {
+            socket.NoDelay = true;
+            byte[] buf = new byte[8192];
+            List<byte> pending = new List<byte>();
+            Session session = null;
+            try
+            {
+                while (true)
+                {
+                    int n = socket.Receive(buf);
+                    if (n <= 0)
+                    {
+                        break;
+                    }
+                    for (int i = 0; i < n; i++)
+                    {
+                        pending.Add(buf[i]);
+                    }
+                    // "GET " cannot start a frame (it would be a length of over 1 GB): it is the centre file request.
+                    if (session == null && pending.Count >= 4 && Encoding.ASCII.GetString(pending.GetRange(0, 4).ToArray()) == "GET ")
+                    {
+                        ServeHttp(socket, pending, buf);
+                        return;
+                    }
+                    if (session == null && pending.Count >= 4)
+                    {
+                        session = world.Open(socket);
+                    }
+                    foreach (KeyValuePair<string, object[]> msg in Wire.Take(pending))
+                    {
+                        try
+                        {
+                            world.Handle(session, msg.Key, msg.Value);
+                        }
+                        catch (Exception e)
+                        {
+                            Console.Error.WriteLine("bad " + msg.Key + ": " + e.Message);
+                        }
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                Console.Error.WriteLine("connection dropped: " + e.Message);
+            }
+            if (session != null)
+            {
+                world.Close(session);
+            }
+            socket.Close();
+        }
+
+        private void ServeHttp(Socket socket, List<byte> pending, byte[] buf)
+        {
+            while (!Encoding.ASCII.GetString(pending.ToArray()).Contains("\r\n\r\n"))
+            {
+                int n = socket.Receive(buf);
+                if (n <= 0)
+                {
+                    socket.Close();
+                    return;
+                }
+                for (int i = 0; i < n; i++)
+                {
+                    pending.Add(buf[i]);
+                }
+            }
+            string path = Encoding.ASCII.GetString(pending.ToArray()).Split(' ')[1];
+            string body = path.EndsWith("ip2.txt") ? world.CentreFile() : null;
+            string head = body == null ? "HTTP/1.1 404 Not Found\r\nContent-Length: 0\r\n" : "HTTP/1.1 200 OK\r\nContent-Type: text/plain\r\nContent-Length: " + Encoding.ASCII.GetByteCount(body) + "\r\n";
+            socket.Send(Encoding.ASCII.GetBytes(head + "Connection: close\r\n\r\n" + (body ?? "")));
+            socket.Shutdown(SocketShutdown.Both);
+            socket.Close();
+        }
+    }
+}

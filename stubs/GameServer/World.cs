@@ -1,0 +1,673 @@
+// Part of the game server stand-in: accounts, desks and fish in memory, and the answer to each command the client sends.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Text;
+using net;
+
+namespace GameServer
+{
+    public class Mail
+    {
+        public int Id;
+        public byte Status;   // 0 unread, 1 read, 2 attachment taken
+        public string Sender, Title, Content, Time;
+        public int[][] Attachment;
+    }
+
+    public class Account
+    {
+        public int Id;
+        public string User, PwdMd5, Nick, Phone = "", Sign = "", Guide = "";
+        public long Coin = 10000, Bank, Charm;
+        public int Diamond = 50, Level = 1, Exp, Vip, ImageIdx, Sex;
+        public string BankPwd;
+        public int[] Props = new int[4];
+        public Dictionary<int, int> Items = new Dictionary<int, int>();
+        public List<Mail> Mails = new List<Mail>();
+        public HashSet<int> Friends = new HashSet<int>();
+        public HashSet<int> Requests = new HashSet<int>();
+        public Session Online;
+    }
+
+    public class Fish
+    {
+        public CFish Data;
+        public DateTime Born;
+    }
+
+    public class Desk
+    {
+        public int Id, Scene;
+        public Session[] Seats = new Session[4];
+        public Dictionary<int, Fish> Fish = new Dictionary<int, Fish>();
+        public IEnumerable<Session> Players { get { return Seats.Where(s => s != null); } }
+    }
+
+    public class World
+    {
+        // Item ids of Defines.PropType: props 0-3, diamond 4, coin 5, pearl 14.
+        private const int ItemDiamond = 4, ItemCoin = 5, ItemPearl = 14;
+        // LOCAL_ERROR_CODE values the checks answer with.
+        private const byte EC_Login_1 = 1, EC_registerUserInfo_1 = 9, EC_drawCoin_2 = 15, EC_drawCoin_3 = 16,
+            EC_depositCoin_2 = 18, EC_NoUser = 19, EC_Jinbi_NotEnough = 36, EC_Zuanshi_NotEnough = 37,
+            EC_Register_SMS_TimeOut = 52, EC_Register_Phone_Registered = 53, EC_ALREADY_FRIEND = 78, EC_NOT_FOUND_FRIEND = 79,
+            EC_CAN_NOT_REQUEST_SELF_FOR_FRIEND = 81;
+
+        private readonly object gate = new object();
+        private readonly int port;
+        private readonly Random random;
+        private readonly List<Session> sessions = new List<Session>();
+        private readonly Dictionary<int, Account> accounts = new Dictionary<int, Account>();
+        private readonly Dictionary<string, Account> byUser = new Dictionary<string, Account>();
+        private readonly Dictionary<string, string> smsCodes = new Dictionary<string, string>();
+        private readonly List<Desk> desks = new List<Desk>();
+        private int nextAccount = 10001, nextMail = 1, nextFish = 1, nextDesk = 1;
+
+        public World(int port, int seed)
+        {
+            this.port = port;
+            random = new Random(seed);
+            // The stand-in account for the account login (c21).
+            Account a = NewAccount("player1", Md5("123456"));
+            a.Nick = "Player One";
+        }
+
+        public static string Md5(string text)
+        {
+            return string.Concat(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(text)).Select(b => b.ToString("x2")));
+        }
+
+        /// <summary>The ip2.txt text LocalDataMgr parses: centre addresses, then the download URL.</summary>
+        public string CentreFile()
+        {
+            return "CenterAddress 127.0.0.1:" + port + "\nDownloadUrl http://127.0.0.1:" + port + "/client.apk\n";
+        }
+
+        public Account NewAccount(string user, string pwdMd5)
+        {
+            lock (gate)
+            {
+                Account a = new Account { Id = nextAccount++, User = user, PwdMd5 = pwdMd5 };
+                a.Nick = "Player" + a.Id;
+                a.Items[ItemPearl] = 0;
+                a.Mails.Add(new Mail { Id = nextMail++, Sender = "System", Title = "Welcome", Content = "Starting gift", Time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), Attachment = new[] { new[] { ItemCoin, 1000 }, new[] { ItemPearl, 5 } } });
+                accounts[a.Id] = a;
+                if (user != null)
+                {
+                    byUser[user] = a;
+                }
+                return a;
+            }
+        }
+
+        public Session Open(Socket socket)
+        {
+            Session s = new Session { Socket = socket };
+            lock (gate)
+            {
+                sessions.Add(s);
+            }
+            s.Send("DoConnect", 0);
+            return s;
+        }
+
+        public void Close(Session s)
+        {
+            lock (gate)
+            {
+                sessions.Remove(s);
+                LeaveDesk(s);
+                if (s.Account != null && s.Account.Online == s)
+                {
+                    s.Account.Online = null;
+                }
+            }
+        }
+
+        public void CloseAll()
+        {
+            lock (gate)
+            {
+                foreach (Session s in sessions.ToArray())
+                {
+                    try { s.Socket.Close(); } catch (Exception) { }
+                }
+            }
+        }
+
+        public void Heartbeat()
+        {
+            lock (gate)
+            {
+                foreach (Session s in sessions)
+                {
+                    s.Send("DoHeart");
+                }
+            }
+        }
+
+        /// <summary>Each desk with players gets new fish; fish that swam their path out go.</summary>
+        public void Tick()
+        {
+            lock (gate)
+            {
+                foreach (Desk d in desks.Where(d => d.Players.Any()))
+                {
+                    foreach (int id in d.Fish.Where(f => (DateTime.Now - f.Value.Born).TotalSeconds > 60).Select(f => f.Key).ToList())
+                    {
+                        d.Fish.Remove(id);
+                    }
+                    Broadcast(d, null, "SynCreateNewFish", (object)NewFish(d, 3));
+                }
+            }
+        }
+
+        private CFish[] NewFish(Desk d, int n)
+        {
+            CFish[] fish = new CFish[n];
+            for (int i = 0; i < n; i++)
+            {
+                int type = random.Next(1, 9);
+                fish[i] = new CFish { id = nextFish++, type = type, rate = 2 * type, num = 1, itemId = -1, pathId = random.Next(1, 11), ext = "" };
+                d.Fish[fish[i].id] = new Fish { Data = fish[i], Born = DateTime.Now };
+            }
+            return fish;
+        }
+
+        private static void Broadcast(Desk d, Session except, string handler, params object[] v)
+        {
+            foreach (Session s in d.Players)
+            {
+                if (s != except)
+                {
+                    s.Send(handler, v);
+                }
+            }
+        }
+
+        private static void Error(Session s, byte code, string msg = "")
+        {
+            s.Send("DoException", "", code, msg);
+        }
+
+        private static T At<T>(object[] v, int i, T otherwise = default(T))
+        {
+            return v != null && i < v.Length && v[i] != null ? (T)Convert.ChangeType(v[i], typeof(T)) : otherwise;
+        }
+
+        public void Handle(Session s, string cmd, object[] v)
+        {
+            lock (gate)
+            {
+                // Everything but the centre request, the logins and the SMS request needs a logged-in account.
+                bool open = cmd == "cs0" || cmd == "c1" || cmd == "c19" || cmd == "c20" || cmd == "c21" || cmd == "c22" || cmd == "c52" || cmd == "c86";
+                if (s.Account == null && !open)
+                {
+                    Error(s, EC_Login_1);
+                    return;
+                }
+                Account a = s.Account;
+                switch (cmd)
+                {
+                    case "cs0":   // [uuid, version]: the version info, then the work server (this one)
+                        s.Send("OnSynVerInfo", At<int>(v, 1), At<int>(v, 1), 0, 0);
+                        s.Send("DoGetServerIP", "127.0.0.1", port);
+                        break;
+                    case "c0":
+                        LeaveDesk(s);
+                        a.Online = null;
+                        s.Account = null;
+                        break;
+                    case "c1":    // guest
+                        Login(s, NewAccount(null, null), 0);
+                        break;
+                    case "c19":   // [token, loginType]: the SDK vouched for the token; its account is made on first sight
+                    case "c86":
+                        string token = At<string>(v, 0);
+                        if (string.IsNullOrEmpty(token))
+                        {
+                            Error(s, EC_Login_1);
+                            break;
+                        }
+                        Account sdk;
+                        if (!byUser.TryGetValue("sdk:" + token, out sdk))
+                        {
+                            sdk = NewAccount("sdk:" + token, null);
+                        }
+                        Login(s, sdk, At<int>(v, 1));
+                        break;
+                    case "c21":   // [user, md5(pwd)]
+                        Account known;
+                        if (!byUser.TryGetValue(At<string>(v, 0) ?? "", out known) || known.PwdMd5 == null)
+                        {
+                            Error(s, EC_NoUser);
+                        }
+                        else if (known.PwdMd5 != At<string>(v, 1))
+                        {
+                            Error(s, EC_Login_1);
+                        }
+                        else
+                        {
+                            Login(s, known, 0);
+                        }
+                        break;
+                    case "c52":   // [phone, type]: the code goes to the console, as an SMS gateway would send it
+                        string phone = At<string>(v, 0) ?? "";
+                        if (byUser.ContainsKey(phone))
+                        {
+                            s.Send("OnSynGetSMS", 1);
+                            break;
+                        }
+                        smsCodes[phone] = random.Next(1000, 10000).ToString();
+                        Console.WriteLine("SMS to " + phone + ": " + smsCodes[phone]);
+                        s.Send("OnSynGetSMS", 0);
+                        break;
+                    case "c22":   // [phone, md5(pwd), smsCode, user]
+                        string regPhone = At<string>(v, 0) ?? "", user = At<string>(v, 3) ?? regPhone, code;
+                        if (byUser.ContainsKey(user) || byUser.ContainsKey(regPhone))
+                        {
+                            Error(s, EC_Register_Phone_Registered);
+                        }
+                        else if (!smsCodes.TryGetValue(regPhone, out code) || code != At<string>(v, 2))
+                        {
+                            Error(s, EC_Register_SMS_TimeOut);
+                        }
+                        else
+                        {
+                            smsCodes.Remove(regPhone);
+                            Account reg = NewAccount(user, At<string>(v, 1));
+                            reg.Phone = regPhone;
+                            Login(s, reg, 0);
+                        }
+                        break;
+                    case "c2":    // [scene, weapon]
+                        EnterDesk(s, At<int>(v, 0), At<int>(v, 1));
+                        break;
+                    case "c30":   // the room is ready: the others at the desk, and the fish swimming
+                        if (s.Desk == null) break;
+                        foreach (Session o in s.Desk.Players.Where(o => o != s))
+                        {
+                            s.Send("DoInDeskOther", Cust(o.Account), Weapon(o));
+                            o.Send("DoInDeskOther", Cust(a), Weapon(s));
+                        }
+                        CFish[] swimming = s.Desk.Fish.Values.Select(f => f.Data).ToArray();
+                        s.Send("SynCreateNewFish", (object)(swimming.Length > 0 ? swimming : NewFish(s.Desk, 5)));
+                        break;
+                    case "c5":
+                        LeaveDesk(s);
+                        break;
+                    case "c3":    // [paoValue, CBall[], lock] or [desk, seat, paoValue, n, CBall[], lock]
+                        Fire(s, v);
+                        break;
+                    case "c4":    // [bulletId, fishId (, int[] others)]
+                        Hit(s, At<int>(v, 0), At<int>(v, 1));
+                        break;
+                    case "c10":   // [weapon type]
+                        s.WeaponType = At<int>(v, 0);
+                        if (s.Desk != null) Broadcast(s.Desk, s, "DoSwitchWeaponOther", s.Seat, (byte)s.WeaponType, 0);
+                        break;
+                    case "c12":   // [fishId, type]
+                        if (s.Desk != null) Broadcast(s.Desk, null, "DoLockFish", s.Desk.Id, (int)s.Seat, At<int>(v, 0), At<int>(v, 1));
+                        break;
+                    case "c14":   // [prop]: a prop costs 10 diamonds
+                        int prop = At<int>(v, 0);
+                        if (prop < 0 || prop > 3) break;
+                        if (a.Diamond < 10)
+                        {
+                            Error(s, EC_Zuanshi_NotEnough);
+                            break;
+                        }
+                        a.Diamond -= 10;
+                        s.Send("DoPaydaoju", prop);
+                        s.Send("SynAddOrDelItem", new int[0], new int[0], -1L, a.Diamond);
+                        break;
+                    case "c15":   // [text]
+                        if (s.Desk != null) Broadcast(s.Desk, null, "DoChatinfo", (int)s.Seat, At<string>(v, 0) ?? "", DateTime.Now.ToString("HH:mm"));
+                        break;
+                    case "c23":
+                        a.ImageIdx = At<int>(v, 0);
+                        s.Send("DoModifyImageindex", a.ImageIdx);
+                        break;
+                    case "c24":   // [nick, sex, phone]
+                        a.Nick = At<string>(v, 0) ?? a.Nick;
+                        a.Sex = At<int>(v, 1);
+                        a.Phone = At<string>(v, 2) ?? "";
+                        s.Send("DoModifyPersonalInfo", a.Nick, a.Sex, a.Phone);
+                        break;
+                    case "c26":
+                        s.Send("DoQueryGold", a.Bank);
+                        s.Send("SynGetBankState", 1, "");
+                        break;
+                    case "c28":   // [amount]
+                        long deposit = At<long>(v, 0);
+                        if (deposit <= 0 || deposit > a.Coin)
+                        {
+                            Error(s, EC_depositCoin_2);
+                            break;
+                        }
+                        a.Coin -= deposit;
+                        a.Bank += deposit;
+                        s.Send("DoDepositGold", a.Bank);
+                        s.Send("SynAddOrDelItem", new int[0], new int[0], a.Coin, -1);
+                        break;
+                    case "c27":   // [amount, md5(bank password)]
+                        long fetch = At<long>(v, 0);
+                        if (a.BankPwd != null && a.BankPwd != At<string>(v, 1))
+                        {
+                            Error(s, EC_drawCoin_3);
+                        }
+                        else if (fetch <= 0 || fetch > a.Bank)
+                        {
+                            Error(s, EC_drawCoin_2);
+                        }
+                        else
+                        {
+                            a.Bank -= fetch;
+                            a.Coin += fetch;
+                            s.Send("DoFetchGold", a.Bank);
+                            s.Send("SynAddOrDelItem", new int[0], new int[0], a.Coin, -1);
+                        }
+                        break;
+                    case "c57":   // [md5(bank password)]: 1 set, 2 already set
+                        if (a.BankPwd != null)
+                        {
+                            s.Send("OnSetBankPwd", 2);
+                            break;
+                        }
+                        a.BankPwd = At<string>(v, 0);
+                        s.Send("OnSetBankPwd", 1);
+                        break;
+                    case "c36":
+                        s.Send("DoQueryCharmValue", a.Charm, 3);
+                        break;
+                    case "c32":   // online award: 100 coins
+                        a.Coin += 100;
+                        s.Send("DoOnlineAward", 100, 300);
+                        s.Send("SynAddOrDelItem", new int[0], new int[0], a.Coin, -1);
+                        break;
+                    case "c41":   // [rank type 1 coin]: the richest accounts
+                        int rankType = At<int>(v, 0);
+                        CRank[] rank = accounts.Values.OrderByDescending(x => x.Coin).Take(20)
+                            .Select((x, i) => new CRank { custId = x.Id, name = x.Nick, icon = x.ImageIdx.ToString(), rank = i + 1, itemId = ItemCoin, num = x.Coin }).ToArray();
+                        s.Send("OnGetRankInfo", rankType, rank);
+                        break;
+                    case "c42":   // [item id]
+                        int itemId = At<int>(v, 0);
+                        s.Send("SynAddOrDelItem", new[] { itemId }, new[] { Count(a, itemId) }, -1L, -1);
+                        break;
+                    case "c44":
+                        s.Send("SynMailData", (object)a.Mails.Select(m => new CMsg { status = m.Status, custMsgId = m.Id, type = 1, sender = m.Sender, title = m.Title, content = m.Content, crtTime = m.Time, attachment = m.Attachment }).ToArray());
+                        break;
+                    case "c45":
+                        Mail read = a.Mails.FirstOrDefault(m => m.Id == At<int>(v, 0));
+                        if (read != null && read.Status == 0) read.Status = 1;
+                        break;
+                    case "c46":
+                        a.Mails.RemoveAll(m => m.Id == At<int>(v, 0));
+                        break;
+                    case "c47":   // [mail id, how]: 1 taken, 0 no such mail, 4 taken before
+                        Mail mail = a.Mails.FirstOrDefault(m => m.Id == At<int>(v, 0));
+                        if (mail == null)
+                        {
+                            s.Send("SynGetMailAttachment", 0, At<int>(v, 0), 0);
+                            break;
+                        }
+                        if (mail.Status == 2)
+                        {
+                            s.Send("SynGetMailAttachment", 4, mail.Id, 2);
+                            break;
+                        }
+                        mail.Status = 2;
+                        foreach (int[] att in mail.Attachment ?? new int[0][])
+                        {
+                            Add(a, att[0], att[1]);
+                        }
+                        int[] got = (mail.Attachment ?? new int[0][]).Select(x => x[0]).Where(x => x != ItemCoin && x != ItemDiamond).ToArray();
+                        s.Send("SynGetMailAttachment", 1, mail.Id, 2);
+                        s.Send("SynAddOrDelItem", got, got.Select(x => Count(a, x)).ToArray(), a.Coin, a.Diamond);
+                        break;
+                    case "c49":   // [item, num]: each sells for 100 coins
+                        int sell = At<int>(v, 0), sellNum = At<int>(v, 1);
+                        if (sellNum <= 0 || Count(a, sell) < sellNum)
+                        {
+                            s.Send("SynSellItem", 0);
+                            break;
+                        }
+                        Add(a, sell, -sellNum);
+                        a.Coin += 100L * sellNum;
+                        s.Send("SynSellItem", 1);
+                        s.Send("SynAddOrDelItem", new[] { sell }, new[] { Count(a, sell) }, a.Coin, -1);
+                        break;
+                    case "c53":   // [shop, ver, good, channel (, ext)]: no payment channel here, so the answer is 0 (failed)
+                        s.Send("SynShopTestMaxBuy", 0, At<int>(v, 2), At<int>(v, 3), "", "", 0);
+                        break;
+                    case "c54":
+                        s.Send("SynShopLayout", 1, 1, new[] { new CShopTag { id = 1, name = "Coin", vKey = "1" }, new CShopTag { id = 2, name = "Diamond", vKey = "2" }, new CShopTag { id = 3, name = "Prop", vKey = "3" } });
+                        break;
+                    case "c55":   // [shop, ver, tag, force]
+                        int tag = At<int>(v, 2);
+                        CGoods[] goods = Enumerable.Range(1, 3).Select(i => new CGoods { id = tag * 100 + i, name = "Goods " + (tag * 100 + i), shopId = 1, price = 6 * i, finalPrice = 6 * i, priceType = 1, discount = 1f, vKey = tag + ",icon,icon", tagId = tag, extId = "", goodsItemArray = new[] { new CGoodsItem { itemId = tag == 2 ? ItemDiamond : ItemCoin, itemName = "", num = 1000 * i } } }).ToArray();
+                        s.Send("SynShopGoodsData", 1, 1, tag, goods);
+                        break;
+                    case "c56":   // [guide state]
+                        a.Guide = At<string>(v, 0) ?? "";
+                        s.Send("OnGetGuideState", a.Guide);
+                        break;
+                    case "c73":   // [player id]
+                        Account signOf;
+                        accounts.TryGetValue(At<int>(v, 0), out signOf);
+                        s.Send("onGetSignInfo", signOf != null ? signOf.Sign : "");
+                        break;
+                    case "c74":   // [sign]: costs 10 diamonds
+                        if (a.Diamond < 10)
+                        {
+                            s.Send("onSendAlterSignInfo", 2, 10);
+                            break;
+                        }
+                        a.Diamond -= 10;
+                        a.Sign = At<string>(v, 0) ?? "";
+                        s.Send("onSendAlterSignInfo", 1, 10);
+                        s.Send("SynAddOrDelItem", new int[0], new int[0], -1L, a.Diamond);
+                        break;
+                    case "c75":   // seven-day sign-in is not running
+                        s.Send("MSGENTITY_TYPE_SEVEN_DAY_STATUS", -1);
+                        break;
+                    case "c88":   // broke: a top-up of 1000 coins when below 100
+                        if (a.Coin >= 100)
+                        {
+                            Error(s, EC_Jinbi_NotEnough);
+                            break;
+                        }
+                        a.Coin += 1000;
+                        s.Send("MSGENTITY_TYPE_GOBROKE", 1, "x=1000;");
+                        s.Send("SynAddOrDelItem", new int[0], new int[0], a.Coin, -1);
+                        break;
+                    case "c89":   // [type, channel]: no lotto page here
+                        break;
+                    case "c90":   // real-name check: passed
+                        s.Send("MSGENTITY_TYPE_THEREALNAMESYSTEM", 0, "");
+                        break;
+                    case "c96":   // [nordetia id or account id]
+                        Account found;
+                        if (accounts.TryGetValue(At<int>(v, 0), out found))
+                            s.Send("MSGENTITY_TYPE_FRIEND_QUERY", Friend(found));
+                        else
+                            Error(s, EC_NOT_FOUND_FRIEND);
+                        break;
+                    case "c97":
+                        s.Send("MSGENTITY_TYPE_FRIEND_LIST", a.Friends.Select(id => (object)Friend(accounts[id])).ToArray());
+                        break;
+                    case "c98":
+                        s.Send("MSGENTITY_TYPE_FRIEND_REQUEST_LIST", a.Requests.Select(id => (object)Friend(accounts[id])).ToArray());
+                        break;
+                    case "c105":
+                        s.Send("MSGENTITY_TYPE_FRIEND_RECOMMEND_LIST", accounts.Values.Where(x => x != a && !a.Friends.Contains(x.Id) && x.Online != null).Take(10).Select(x => (object)Friend(x)).ToArray());
+                        break;
+                    case "c99":   // [id]: a request to that account
+                        Account to;
+                        if (!accounts.TryGetValue(At<int>(v, 0), out to)) Error(s, EC_NOT_FOUND_FRIEND);
+                        else if (to == a) Error(s, EC_CAN_NOT_REQUEST_SELF_FOR_FRIEND);
+                        else if (a.Friends.Contains(to.Id)) Error(s, EC_ALREADY_FRIEND);
+                        else
+                        {
+                            to.Requests.Add(a.Id);
+                            if (to.Online != null) to.Online.Send("MSGENTITY_TYPE_FRIEND_REQUEST", Friend(a));
+                        }
+                        break;
+                    case "c100":  // [id]: accept
+                        Account from;
+                        if (!a.Requests.Remove(At<int>(v, 0)) || !accounts.TryGetValue(At<int>(v, 0), out from)) break;
+                        a.Friends.Add(from.Id);
+                        from.Friends.Add(a.Id);
+                        s.Send("MSGENTITY_TYPE_FRIEND_NEW", Friend(from));
+                        if (from.Online != null) from.Online.Send("MSGENTITY_TYPE_FRIEND_NEW", Friend(a));
+                        break;
+                    case "c101":
+                        a.Requests.Remove(At<int>(v, 0));
+                        break;
+                    case "c102":
+                        int del = At<int>(v, 0);
+                        a.Friends.Remove(del);
+                        Account other;
+                        if (accounts.TryGetValue(del, out other)) other.Friends.Remove(a.Id);
+                        s.Send("MSGENTITY_TYPE_FRIEND_DEL", del);
+                        break;
+                    case "c107":
+                        s.Send("MSGENTITY_TYPE_FRIEND_REDPOINT", a.Requests.Count);
+                        s.Send("MSGENTITY_TYPE_MAILREDPOINT", a.Mails.Count(m => m.Status == 0));
+                        break;
+                    default:
+                        Console.Error.WriteLine("no answer for " + cmd);
+                        break;
+                }
+            }
+        }
+
+        private void Login(Session s, Account a, int loginType)
+        {
+            int onlineType = 0;
+            if (a.Online != null && a.Online != s)
+            {
+                // Logged in elsewhere: that connection is dropped.
+                onlineType = 2;
+                Session old = a.Online;
+                LeaveDesk(old);
+                old.Account = null;
+                try { old.Socket.Close(); } catch (Exception) { }
+            }
+            a.Online = s;
+            s.Account = a;
+            s.Send("DoLogin", onlineType, 300, 0, Cust(a), a.PwdMd5 != null ? 1 : 0, loginType, a.Guide == "1" ? 1 : 0, 0, a.Id,
+                new int[5], 0, 10, 0, new CAward[0], (int[])a.Props.Clone());
+            s.Send("DoVip", new CVip { userid = a.Id, viplevel = a.Vip, curvipexp = 0, upneedvipexp = 100, bankruptcyopen = 1, vipcharmcount = 0 });
+            s.Send("onBankStateChanged", 1);
+            s.Send("MSGENTITY_TYPE_MAILREDPOINT", a.Mails.Count(m => m.Status == 0));
+        }
+
+        private static CCust Cust(Account a)
+        {
+            return new CCust { id = a.Id, coin = a.Coin, weaponVal = 1, nickName = a.Nick, exp = a.Exp, maxExp = 100 * a.Level, diamond = a.Diamond, level = a.Level, vipLevel = a.Vip, phone = a.Phone, imageIdx = a.ImageIdx, sex = a.Sex, weaponModeIdx = 0 };
+        }
+
+        private static CWeapon Weapon(Session s)
+        {
+            return new CWeapon { seatNo = s.Seat, type = (byte)s.WeaponType, level = 1, modeIdx = 0, liziWeaponRate = 0 };
+        }
+
+        private static CFriendInfo Friend(Account a)
+        {
+            return new CFriendInfo { avatar = a.ImageIdx, friendId = a.Id, nordetiaGameId = a.Id, nickname = a.Nick, sign = a.Sign, level = a.Level, nearestLoginTime = 0 };
+        }
+
+        private static int Count(Account a, int item)
+        {
+            if (item == ItemCoin) return (int)Math.Min(a.Coin, int.MaxValue);
+            if (item == ItemDiamond) return a.Diamond;
+            if (item >= 0 && item < 4) return a.Props[item];
+            int n;
+            return a.Items.TryGetValue(item, out n) ? n : 0;
+        }
+
+        private static void Add(Account a, int item, int n)
+        {
+            if (item == ItemCoin) a.Coin += n;
+            else if (item == ItemDiamond) a.Diamond += n;
+            else if (item >= 0 && item < 4) a.Props[item] += n;
+            else a.Items[item] = Count(a, item) + n;
+        }
+
+        private void EnterDesk(Session s, int scene, int weapon)
+        {
+            LeaveDesk(s);
+            Desk d = desks.FirstOrDefault(x => x.Scene == scene && x.Seats.Any(seat => seat == null));
+            if (d == null)
+            {
+                d = new Desk { Id = nextDesk++, Scene = scene };
+                desks.Add(d);
+            }
+            s.Seat = (byte)Array.IndexOf(d.Seats, null);
+            d.Seats[s.Seat] = s;
+            s.Desk = d;
+            s.WeaponType = weapon;
+            s.Balls.Clear();
+            s.Send("DoInDeskOwn", d.Id, 0, Weapon(s));
+            s.Send("MSGENTITY_TYPE_COMMONFIELD", s.Account.Coin, s.Account.Diamond, new[] { 1, 1, 1, 1, 1 });
+        }
+
+        private void LeaveDesk(Session s)
+        {
+            Desk d = s.Desk;
+            if (d == null) return;
+            d.Seats[s.Seat] = null;
+            s.Desk = null;
+            Broadcast(d, null, "DoQuit", s.Seat, s.Account != null ? s.Account.Id : 0);
+        }
+
+        private void Fire(Session s, object[] v)
+        {
+            if (s.Desk == null) return;
+            bool longForm = v.Length >= 6;
+            int value = At<int>(v, longForm ? 2 : 0);
+            CBall[] balls = v[longForm ? 4 : 1] as CBall[];
+            int lockFish = At<int>(v, longForm ? 5 : 2);
+            Account a = s.Account;
+            if (balls == null || balls.Length == 0 || value <= 0) return;
+            if (a.Coin < value)
+            {
+                Error(s, EC_Jinbi_NotEnough);
+                return;
+            }
+            a.Coin -= value;
+            foreach (CBall b in balls)
+            {
+                s.Balls[b.id] = value / balls.Length;
+            }
+            int last = balls[0].type == 4 && balls.Length > 2 ? balls[2].id : balls[0].id;
+            s.Send("DoFaPaoOwn", a.Coin, last);
+            Broadcast(s.Desk, s, "DoFaPaoOther", s.Seat, a.Coin, value, (byte)balls.Length, lockFish, balls);
+        }
+
+        private void Hit(Session s, int ballId, int fishId)
+        {
+            int value;
+            if (s.Desk == null || !s.Balls.TryGetValue(ballId, out value)) return;
+            s.Balls.Remove(ballId);
+            Fish fish;
+            if (!s.Desk.Fish.TryGetValue(fishId, out fish)) return;
+            // A fish of rate r is caught by one bullet in r and pays r times the bullet.
+            int rate = fish.Data.rate;
+            if (random.Next(rate) != 0) return;
+            s.Desk.Fish.Remove(fishId);
+            int won = value * rate;
+            Account a = s.Account;
+            a.Coin += won;
+            s.Send("SynFishDeadOwn", value, a.Coin, 0, won, 0, 1, null, 1, (byte)0, 1, null,
+                new[] { fishId }, -1, new int[0], new int[0], new int[0]);
+            Broadcast(s.Desk, s, "SynFishDeadOther", s.Seat, value, a.Coin, 0, won, 0, (byte)1, 1, (byte)0, 1, null, null,
+                new[] { fishId }, -1);
+        }
+    }
+}
