@@ -110,7 +110,6 @@ namespace GameServer
             {
                 sessions.Add(s);
             }
-            s.Send("DoConnect", 0);
             return s;
         }
 

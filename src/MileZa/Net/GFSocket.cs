@@ -247,6 +247,12 @@ namespace MileZa.Net
             {
                 return;
             }
+            // The server's own connect results (4 maintenance with its tip, 5 full).
+            if (name == "DoConnect")
+            {
+                DoConnect(Convert.ToInt32(Arg(v, 0) ?? 0), Arg(v, 1) as string ?? "");
+                return;
+            }
             MethodInfo handler = GetHandler(name);
             if (handler != null)
             {

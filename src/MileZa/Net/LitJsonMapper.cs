@@ -151,7 +151,9 @@ namespace MileZa.Net
                 Type objType = obj.GetType();
                 if (TYPE_STRING == objType)
                 {
-                    sb_objs.Append("{\"" + TYPENAME_STRING + "\":" + JsonMapper.ToJson(obj) + "}");
+                    // LitJson writes no bare value at the top level: the string goes as an array's only element, brackets cut off.
+                    string strJson = JsonMapper.ToJson(new string[] { (string)obj });
+                    sb_objs.Append("{\"" + TYPENAME_STRING + "\":" + strJson.Substring(1, strJson.Length - 2) + "}");
                 }
                 else if (TYPE_INT8 == objType)
                 {
