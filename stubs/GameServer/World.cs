@@ -29,6 +29,9 @@ namespace GameServer
         public List<Mail> Mails = new List<Mail>();
         public HashSet<int> Friends = new HashSet<int>();
         public HashSet<int> Requests = new HashSet<int>();
+        public string QuickReply = "";
+        public int QuickReplyState;
+        public int CharmTimes = 3;
         public Session Online;
     }
 
@@ -53,6 +56,7 @@ namespace GameServer
         // LOCAL_ERROR_CODE values the checks answer with.
         private const byte EC_Login_1 = 1, EC_registerUserInfo_1 = 9, EC_drawCoin_2 = 15, EC_drawCoin_3 = 16,
             EC_depositCoin_2 = 18, EC_NoUser = 19, EC_Jinbi_NotEnough = 36, EC_Zuanshi_NotEnough = 37,
+            EC_ExchangeCharm_TooManyTimes = 47, EC_ExchangeCharm_1 = 48, EC_ExchangeCharm_2 = 49, EC_Pearl_NotEnough = 51,
             EC_Register_SMS_TimeOut = 52, EC_Register_Phone_Registered = 53, EC_ALREADY_FRIEND = 78, EC_NOT_FOUND_FRIEND = 79,
             EC_CAN_NOT_REQUEST_SELF_FOR_FRIEND = 81;
 
@@ -64,6 +68,10 @@ namespace GameServer
         private readonly Dictionary<string, Account> byUser = new Dictionary<string, Account>();
         private readonly Dictionary<string, string> smsCodes = new Dictionary<string, string>();
         private readonly List<Desk> desks = new List<Desk>();
+        private readonly List<CRankChatInfo> chats = new List<CRankChatInfo>();
+        // The exchange centre: good id to price in pearls and what is left (virtual goods, coins each).
+        private readonly Dictionary<int, int[]> exchange = new Dictionary<int, int[]> { { 1, new[] { 10, 100, 10000 } }, { 2, new[] { 50, 20, 60000 } } };
+        private readonly List<CExchgDeal> deals = new List<CExchgDeal>();
         private int nextAccount = 10001, nextMail = 1, nextFish = 1, nextDesk = 1;
 
         public World(int port, int seed)
@@ -194,7 +202,8 @@ namespace GameServer
 
         private static T At<T>(object[] v, int i, T otherwise = default(T))
         {
-            return v != null && i < v.Length && v[i] != null ? (T)Convert.ChangeType(v[i], typeof(T)) : otherwise;
+            if (v == null || i >= v.Length || v[i] == null) return otherwise;
+            return v[i] is T ? (T)v[i] : (T)Convert.ChangeType(v[i], typeof(T));
         }
 
         public void Handle(Session s, string cmd, object[] v)
@@ -380,7 +389,7 @@ namespace GameServer
                         s.Send("OnSetBankPwd", 1);
                         break;
                     case "c36":
-                        s.Send("DoQueryCharmValue", a.Charm, 3);
+                        s.Send("DoQueryCharmValue", a.Charm, a.CharmTimes);
                         break;
                     case "c32":   // online award: 100 coins
                         a.Coin += 100;
@@ -537,6 +546,109 @@ namespace GameServer
                     case "c107":
                         s.Send("MSGENTITY_TYPE_FRIEND_REDPOINT", a.Requests.Count);
                         s.Send("MSGENTITY_TYPE_MAILREDPOINT", a.Mails.Count(m => m.Status == 0));
+                        break;
+                    case "c6":    // [CAward]: a login award is taken
+                        CAward award = At<CAward>(v, 0);
+                        if (award == null) break;
+                        if (award.type == ItemCoin || award.type == ItemDiamond) Add(a, award.type, award.param1);
+                        s.Send("DoGetAwardOK", award);
+                        s.Send("SynAddOrDelItem", new int[0], new int[0], a.Coin, a.Diamond);
+                        break;
+                    case "c13":   // a prop is used: nothing to answer
+                        break;
+                    case "c37":   // [charm, md5(bank password)]: charm turns into coins one to one
+                        long charm = At<long>(v, 0);
+                        if (a.BankPwd != null && a.BankPwd != At<string>(v, 1)) Error(s, EC_ExchangeCharm_2);
+                        else if (a.CharmTimes <= 0) Error(s, EC_ExchangeCharm_TooManyTimes);
+                        else if (charm <= 0 || charm > a.Charm) Error(s, EC_ExchangeCharm_1);
+                        else
+                        {
+                            a.Charm -= charm;
+                            a.Coin += charm;
+                            a.CharmTimes--;
+                            s.Send("DoExchangeCharmValue", a.Charm, a.CharmTimes);
+                            s.Send("SynAddOrDelItem", new int[0], new int[0], a.Coin, -1);
+                        }
+                        break;
+                    case "c39":   // [kind]: 1 the deals made, 2 real goods (none here), 3 virtual goods
+                        byte kind = At<byte>(v, 0);
+                        if (kind == 1) s.Send("OnSynExchangeData", kind, deals.ToArray());
+                        else s.Send("OnSynExchangeData", kind, kind == 2 ? new CExchgInfo[0] : exchange.Select(e => new CExchgInfo { eid = e.Key, price = e.Value[0], discount = 1f, restNum = e.Value[1] }).ToArray());
+                        break;
+                    case "c40":   // [type, good (, name, md5)]: paid in pearls
+                        int goodId = At<int>(v, 1);
+                        int[] good;
+                        if (!exchange.TryGetValue(goodId, out good) || good[1] <= 0)
+                        {
+                            s.Send("OnSynPearlExchangeCallback", (byte)0, goodId, good != null ? good[1] : 0);
+                            break;
+                        }
+                        if (Count(a, ItemPearl) < good[0])
+                        {
+                            Error(s, EC_Pearl_NotEnough);
+                            break;
+                        }
+                        Add(a, ItemPearl, -good[0]);
+                        good[1]--;
+                        a.Coin += good[2];
+                        deals.Add(new CExchgDeal { eid = goodId, crtTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), realPrice = good[0], status = 1 });
+                        s.Send("OnSynPearlExchangeCallback", (byte)1, goodId, good[1]);
+                        s.Send("SynAddOrDelItem", new[] { ItemPearl }, new[] { Count(a, ItemPearl) }, a.Coin, -1);
+                        break;
+                    case "c58":   // [code, password]: no redeem codes are out
+                        s.Send("SynRedeemCode", 0);
+                        break;
+                    case "c91":   // [mobile]: the code is sent (to the console)
+                        Console.WriteLine("SMS to " + At<string>(v, 0) + ": " + random.Next(1000, 10000));
+                        s.Send("MSGENTITY_TYPE_THEREALNAMESYSTEMCODE", 1);
+                        break;
+                    case "c92":   // [name, id number, mobile, code]
+                        s.Send("MSGENTITY_TYPE_THEREALNAMESYSTEMINFO", string.IsNullOrEmpty(At<string>(v, 0)) || string.IsNullOrEmpty(At<string>(v, 1)) ? 1 : 5, "");
+                        break;
+                    case "c79":   // [before chat id]: the last message with each player, by day
+                        long before = At<long>(v, 0);
+                        CRankChatBill[] bills = chats.Where(c => (c.sendCustId == a.Id || c.toCustId == a.Id) && (before == 0 || c.id < before))
+                            .GroupBy(c => c.sendCustId == a.Id ? c.toCustId : c.sendCustId).Select(g => g.Last())
+                            .GroupBy(c => c.chatDateStr).Select(g => new CRankChatBill { dateStr = g.Key, bill = g.Select(c => new CBill { id = c.id, chatDateStr = c.chatDateStr, wCustId = c.sendCustId == a.Id ? c.toCustId : c.sendCustId, wCustNickName = c.sendCustId == a.Id ? c.toCustNickName : c.sendCustNickName, content = c.content }).ToArray() }).ToArray();
+                        s.Send("AllChatRecordEventArgs", (object)bills);
+                        break;
+                    case "c80":   // [player, before chat id]
+                        int with = At<int>(v, 0);
+                        long upTo = At<long>(v, 1);
+                        s.Send("PlayerChatRecordEventArgs", (object)chats.Where(c => (c.sendCustId == a.Id && c.toCustId == with || c.sendCustId == with && c.toCustId == a.Id) && (upTo == 0 || c.id < upTo)).ToArray());
+                        break;
+                    case "c81":   // [player]: their messages to this one are read
+                        foreach (CRankChatInfo c in chats.Where(c => c.sendCustId == At<int>(v, 0) && c.toCustId == a.Id)) c.status = 1;
+                        break;
+                    case "c84":   // [player, text]
+                        Account target;
+                        string text = At<string>(v, 1) ?? "";
+                        if (!accounts.TryGetValue(At<int>(v, 0), out target) || text.Length == 0)
+                        {
+                            s.Send("SelfChatContentEventArgs", 0, text);
+                            break;
+                        }
+                        CRankChatInfo chat = new CRankChatInfo { id = chats.Count + 1, chatDateStr = DateTime.Now.ToString("yyyy-MM-dd"), chatTime = DateTime.Now.ToString("HH:mm:ss"), sendCustId = a.Id, sendCustNickName = a.Nick, toCustId = target.Id, toCustNickName = target.Nick, content = text, status = 0, type = 0 };
+                        chats.Add(chat);
+                        s.Send("SelfChatContentEventArgs", 1, text);
+                        if (target.Online != null) target.Online.Send("PlayerChatContentEventArgs", chat);
+                        if (target.QuickReplyState == 1 && target.QuickReply.Length > 0)
+                        {
+                            chats.Add(new CRankChatInfo { id = chats.Count + 1, chatDateStr = chat.chatDateStr, chatTime = chat.chatTime, sendCustId = target.Id, sendCustNickName = target.Nick, toCustId = a.Id, toCustNickName = a.Nick, content = target.QuickReply, type = 1 });
+                            s.Send("PlayerChatContentEventArgs", chats[chats.Count - 1]);
+                        }
+                        break;
+                    case "c82":   // [state]: 2 when there is no reply text to turn on
+                        a.QuickReplyState = At<int>(v, 0);
+                        s.Send("QuickReplyStateEventArgs", a.QuickReplyState == 1 && a.QuickReply.Length == 0 ? 2 : a.QuickReplyState);
+                        break;
+                    case "c83":   // [reply text]
+                        a.QuickReply = At<string>(v, 0) ?? "";
+                        s.Send("QuickReplyContentEventArgs", 1, a.QuickReply);
+                        break;
+                    case "c85":   // [player]
+                        Account who;
+                        if (accounts.TryGetValue(At<int>(v, 0), out who)) s.Send("ChatPlayerInfoEventArgs", who.Id, who.Nick, who.ImageIdx);
                         break;
                     default:
                         Console.Error.WriteLine("no answer for " + cmd);
