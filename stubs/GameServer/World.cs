@@ -178,7 +178,9 @@ namespace GameServer
             for (int i = 0; i < n; i++)
             {
                 int type = random.Next(1, 9);
-                fish[i] = new CFish { id = nextFish++, type = type, rate = 2 * type, num = 1, itemId = -1, pathId = random.Next(1, 11), ext = "" };
+                // The client keeps fish ids below 10000.
+                nextFish = nextFish % 9999 + 1;
+                fish[i] = new CFish { id = nextFish, type = type, rate = 2 * type, num = 1, itemId = -1, pathId = random.Next(1, 11), ext = "" };
                 d.Fish[fish[i].id] = new Fish { Data = fish[i], Born = DateTime.Now };
             }
             return fish;

@@ -37,6 +37,7 @@ namespace MileZa.Net
         private int m_iPort;
         private volatile bool m_bStart = false;
         private volatile bool m_bClosed = false;
+        private int m_iLost = 0;
         private Thread m_RecvThread;
         private readonly object m_SendLock = new object();
         private static readonly Dictionary<string, MethodInfo> s_Handlers = new Dictionary<string, MethodInfo>();
@@ -227,7 +228,7 @@ namespace MileZa.Net
         private void LinkLost()
         {
             // A close by SocketClose is meant and reports nothing.
-            if (m_bClosed || !m_bStart)
+            if (m_bClosed || Interlocked.Exchange(ref m_iLost, 1) == 1)
             {
                 return;
             }
