@@ -223,6 +223,7 @@ namespace GameServer
                 switch (cmd)
                 {
                     case "cs0":   // [uuid, version]: the version info, then the work server (this one)
+                        s.Device = At<string>(v, 0);
                         s.Send("OnSynVerInfo", At<int>(v, 1), At<int>(v, 1), 0, 0);
                         s.Send("DoGetServerIP", "127.0.0.1", port);
                         break;
@@ -231,8 +232,16 @@ namespace GameServer
                         a.Online = null;
                         s.Account = null;
                         break;
-                    case "c1":    // guest
-                        Login(s, NewAccount(null, null), 0);
+                    case "c1":    // guest: one account a device, when the device named itself (cs0, c20)
+                        Account guest;
+                        if (s.Device == null || !byUser.TryGetValue("guest:" + s.Device, out guest))
+                        {
+                            guest = NewAccount(s.Device == null ? null : "guest:" + s.Device, null);
+                        }
+                        Login(s, guest, 0);
+                        break;
+                    case "c20":   // [device id (, source type, customer id)]
+                        s.Device = At<string>(v, 0);
                         break;
                     case "c19":   // [token, loginType]: the SDK vouched for the token; its account is made on first sight
                     case "c86":
