@@ -56,9 +56,12 @@ namespace GameServer
         // LOCAL_ERROR_CODE values the checks answer with.
         private const byte EC_Login_1 = 1, EC_registerUserInfo_1 = 9, EC_drawCoin_2 = 15, EC_drawCoin_3 = 16,
             EC_depositCoin_2 = 18, EC_NoUser = 19, EC_Jinbi_NotEnough = 36, EC_Zuanshi_NotEnough = 37,
-            EC_ExchangeCharm_TooManyTimes = 47, EC_ExchangeCharm_1 = 48, EC_ExchangeCharm_2 = 49, EC_Pearl_NotEnough = 51,
+            EC_Daojutype_ERROR = 33, EC_ExchangeCharm_TooManyTimes = 47, EC_ExchangeCharm_1 = 48, EC_ExchangeCharm_2 = 49, EC_Pearl_NotEnough = 51,
             EC_Register_SMS_TimeOut = 52, EC_Register_Phone_Registered = 53, EC_ALREADY_FRIEND = 78, EC_NOT_FOUND_FRIEND = 79,
             EC_CAN_NOT_REQUEST_SELF_FOR_FRIEND = 81;
+
+        // emItemMsgResult values.
+        private const int ItemNotExist = 2, ItemNotEnough = 3;
 
         private readonly object gate = new object();
         private readonly int port;
@@ -452,7 +455,7 @@ namespace GameServer
                         int sell = At<int>(v, 0), sellNum = At<int>(v, 1);
                         if (sellNum <= 0 || Count(a, sell) < sellNum)
                         {
-                            s.Send("SynSellItem", 0);
+                            s.Send("SynSellItem", ItemNotEnough);
                             break;
                         }
                         Add(a, sell, -sellNum);
@@ -660,6 +663,49 @@ namespace GameServer
                     case "c85":   // [player]
                         Account who;
                         if (accounts.TryGetValue(At<int>(v, 0), out who)) s.Send("ChatPlayerInfoEventArgs", who.Id, who.Nick, who.ImageIdx);
+                        break;
+                    case "c51":   // [mail id]: whom a gift would go to (the mail id is the account id)
+                        Account mailTo;
+                        if (accounts.TryGetValue(At<int>(v, 0), out mailTo))
+                            s.Send("SynUserInfoByMailID", mailTo.Id, mailTo.Id, mailTo.Nick);
+                        else
+                            s.Send("SynUserInfoByMailID", At<int>(v, 0), 0, "");
+                        break;
+                    case "c48":   // [to mail id, items, nums, sms code]: the items go to the other account by mail
+                        Account receiver;
+                        int[] giveIds = At<int[]>(v, 1) ?? new int[0], giveNums = At<int[]>(v, 2) ?? new int[0];
+                        if (!accounts.TryGetValue(At<int>(v, 0), out receiver) || receiver == a)
+                        {
+                            s.Send("SynItemFreeGive", ItemNotExist, a.Level);
+                            break;
+                        }
+                        if (giveIds.Length == 0 || giveIds.Length != giveNums.Length || giveIds.Where((id, i) => giveNums[i] <= 0 || Count(a, id) < giveNums[i]).Any())
+                        {
+                            s.Send("SynItemFreeGive", ItemNotEnough, a.Level);
+                            break;
+                        }
+                        for (int i = 0; i < giveIds.Length; i++) Add(a, giveIds[i], -giveNums[i]);
+                        receiver.Mails.Add(new Mail { Id = nextMail++, Sender = a.Nick, Title = "Gift", Content = "A gift from " + a.Nick, Time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), Attachment = giveIds.Select((id, i) => new[] { id, giveNums[i] }).ToArray() });
+                        if (receiver.Online != null) receiver.Online.Send("MSGENTITY_TYPE_MAILREDPOINT", receiver.Mails.Count(m => m.Status == 0));
+                        s.Send("SynItemFreeGive", 1, a.Level);
+                        s.Send("SynAddOrDelItem", giveIds, giveIds.Select(id => Count(a, id)).ToArray(), a.Coin, a.Diamond);
+                        break;
+                    case "c50":   // [bomb item, ext]: a bomb of tier n (items 41-45) pays n x 10000
+                        int bomb = At<int>(v, 0);
+                        if (bomb < 41 || bomb > 45 || Count(a, bomb) <= 0)
+                        {
+                            Error(s, EC_Daojutype_ERROR);
+                            break;
+                        }
+                        Add(a, bomb, -1);
+                        int bombCoin = 10000 * (bomb - 40);
+                        a.Coin += bombCoin;
+                        s.Send("DoBombGetCoin", bomb, bombCoin, a.Coin);
+                        s.Send("SynAddOrDelItem", new[] { bomb }, new[] { Count(a, bomb) }, -1L, -1);
+                        if (s.Desk != null) Broadcast(s.Desk, s, "DoBombOther", bomb, s.Seat, "");
+                        break;
+                    case "c35":   // [shop, good, channel, pay type (, ext)]: an order is made; only the payment channel could credit it, and there is none
+                        s.Send("DoPayInfo", "", "order-" + a.Id + "-" + At<int>(v, 1) + "-" + DateTime.Now.Ticks);
                         break;
                     default:
                         Console.Error.WriteLine("no answer for " + cmd);
