@@ -215,7 +215,15 @@ namespace MileZa.Net
                         }
                         byte[] body = pending.GetRange(4, len).ToArray();
                         pending.RemoveRange(0, 4 + len);
-                        Dispatch(AMFSerialize.byteToObj(body) as Dictionary<string, object>);
+                        try
+                        {
+                            Dispatch(AMFSerialize.byteToObj(body) as Dictionary<string, object>);
+                        }
+                        catch (Exception e)
+                        {
+                            // A message that does not read is dropped; the link stays.
+                            DoDebugInfo(0, e.ToString());
+                        }
                     }
                 }
             }
