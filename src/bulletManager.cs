@@ -1195,7 +1195,7 @@ public class bulletManager : MonoSingleton<bulletManager>
         lockAutoFireRunning = false;
 		isLockFire = false;
 		fishContext context = fishContext.getInstace();
-        fish3DData data = context.fish3DData;
+        LuaInterface.LuaTable data = context.fish3DData;
 	    object[] objs = context.CallFish3DDataMethod("SendLockFish", new object[] { data, mGameInfo.UserGameInfo.TableId, ownDeskIndex, fishId, 1 });
         if (mfishTable.ContainsKey(lockFishId[ownDeskIndex]))
         {

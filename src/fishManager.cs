@@ -507,7 +507,7 @@ public class fishManager : MonoSingleton<fishManager>
 
         fishTable[fishId].hideSpecialHandle();
         fishTable[fishId].dieFromHit(times);
-        fishContext.getInstace().CallPanelGameMethod("OnFishDie", fishContext.getInstace().fish3DPanelGame, fishTable[fishId]);
+        fishContext.getInstace().CallPanelGameMethod("OnFishDie", new object[] { fishContext.getInstace().fish3DPanelGame, fishTable[fishId] });
 
         // With no delay the entry is removed at once. With a delay the fish stays in fishTable
         // until times + 0.8 s, so the death animation can still look it up. For example, times =

@@ -1023,8 +1023,8 @@ public class tideFishManager : MonoSingleton<tideFishManager>
         int smallFishTypeCount = 30;
         while (smallFishTypeIndex < smallFishTypeCount)
         {
-            spawnTideNormalFish(leftArtTidePaths, crossLittleFishTypes[0]);
-            spawnTideNormalFish(rightArtTidePaths, crossLittleFishTypes[0]);
+            spawnTideNormalFish(leftArtTidePaths, crossLittleFishTypes[0], -1);
+            spawnTideNormalFish(rightArtTidePaths, crossLittleFishTypes[0], -1);
             smallFishTypeIndex++;
 
             yield return new WaitForSeconds(1.5f);

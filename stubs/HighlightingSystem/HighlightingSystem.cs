@@ -1,0 +1,2 @@
+// Stand-in for the HighlightingSystem library: the game only imports its namespace.
+namespace HighlightingSystem { }

@@ -1,0 +1,2 @@
+// Stand-in for the UIWidgets library: the game only imports its namespace.
+namespace UIWidgets { }
