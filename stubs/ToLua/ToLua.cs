@@ -20,6 +20,8 @@ namespace LuaInterface
         public static Func<IntPtr, int, object> TableToValue;
         /// <summary>Pushes C# values that a hook knows (Vector3...); returns false to fall through.</summary>
         public static Func<IntPtr, object, bool> PushHook;
+        /// <summary>Converts a Lua table to a value type asked for (Vector3...), or null.</summary>
+        public static Func<IntPtr, int, Type, object> TableToType;
 
         // ---- Lua → C# -------------------------------------------------------------------
 
@@ -166,6 +168,7 @@ namespace LuaInterface
             {
                 object v = ToVarObject(L, pos);
                 if (t.IsInstanceOfType(v)) { result = v; return true; }
+                if (TableToType != null && (result = TableToType(L, pos, t)) != null) return true;
                 if (t.IsArray)
                 {
                     result = TableToArray(L, pos, t.GetElementType());
@@ -258,11 +261,6 @@ namespace LuaInterface
             return (LuaFunction)CheckObject(L, pos, typeof(LuaFunction));
         }
 
-        public static LuaTable CheckLuaTable(IntPtr L, int pos)
-        {
-            return (LuaTable)CheckObject(L, pos, typeof(LuaTable));
-        }
-
         public static IntPtr CheckIntPtr(IntPtr L, int pos)
         {
             Lua s = S(L);
@@ -286,12 +284,6 @@ namespace LuaInterface
         public static void Push(IntPtr L, Enum e) { PushVarObject(L, e); }
         public static void Push(IntPtr L, Array a) { PushVarObject(L, a); }
         public static void Push(IntPtr L, LuaBaseRef r) { PushVarObject(L, r); }
-        public static void Push(IntPtr L, string s) { LuaDLL.lua_pushstring(L, s); }
-        public static void Push(IntPtr L, bool b) { S(L).PushBoolean(b); }
-        public static void Push(IntPtr L, int n) { S(L).PushInteger(n); }
-        public static void Push(IntPtr L, long n) { S(L).PushInteger(n); }
-        public static void Push(IntPtr L, float n) { S(L).PushNumber(n); }
-        public static void Push(IntPtr L, double n) { S(L).PushNumber(n); }
 
         public static void PushObject(IntPtr L, object o)
         {
