@@ -1,5 +1,4 @@
 using MileZa.Net;
-using HotUpdate;
 using System;
 using System.Collections;
 using System.Collections.Generic;
