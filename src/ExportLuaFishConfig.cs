@@ -196,4 +196,6 @@ public enum emSDKType
     em_TYPE_AIQIYI,
     em_TYPE_SAMSUNG,
     em_TYPE_MEIZU,
+    AiQiYISDK = em_TYPE_AIQIYI,
+    BAIDUSDK = em_TYPE_BAIDU,
 }

@@ -11,7 +11,7 @@ public interface ISdk
     void DoSdkSwitchAccountCallback(string info);    
     void PayToServer(int shopId, int goodsId, int channelId, string ext);
     void DoSdkPay(SdkPayInfo payInfo);
-    void DoSDKGarlaRixRegister();
+    void DoSDKGaoGaoRegister();
     void DoSdkLogout(string info);
     void DoUploadUserInfo(string userInfo);    
     void DoSdkExit();

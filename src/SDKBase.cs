@@ -3,8 +3,6 @@ using UnityEngine;
 
 using MileZa;
 using MileZa.Net;
-using MileZa.GCommand;
-using PublicData;
 using GameX;
 
 

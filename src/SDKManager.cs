@@ -3,7 +3,6 @@ using System.Collections;
 using UnityEngine;
 
 using MileZa;
-using PublicData;
 using GameX;
 
 /// <summary>

@@ -1,0 +1,55 @@
+// Stand-in for the ULiteWebView Unity plugin (Jing.ULiteWebView): a web view that records the page it shows and can deliver a page's JS action.
+using System;
+using System.Collections.Generic;
+
+namespace Jing.ULiteWebView
+{
+    public class ULiteWebView
+    {
+        public static readonly ULiteWebView Ins = new ULiteWebView();
+
+        readonly Dictionary<string, Action<string>> m_actions = new Dictionary<string, Action<string>>();
+
+        /// <summary>Whether the view is shown, and the page it shows (null when none).</summary>
+        public bool isShown { get; private set; }
+        public string url { get; private set; }
+
+        public void Show(int top, int bottom, int left, int right)
+        {
+            isShown = true;
+        }
+
+        public void LoadUrl(string url)
+        {
+            this.url = url;
+        }
+
+        public void Close()
+        {
+            isShown = false;
+            url = null;
+        }
+
+        public void RegistJsInterfaceAction(string name, Action<string> action)
+        {
+            Action<string> old;
+            m_actions.TryGetValue(name, out old);
+            m_actions[name] = old + action;
+        }
+
+        public void UnregistJsInterfaceAction(string name, Action<string> action)
+        {
+            Action<string> old;
+            if (m_actions.TryGetValue(name, out old))
+                m_actions[name] = old - action;
+        }
+
+        /// <summary>What the shown page does when its script calls the named action (e.g. "CloseWebView").</summary>
+        public void CallJsAction(string name, string info)
+        {
+            Action<string> action;
+            if (isShown && m_actions.TryGetValue(name, out action) && action != null)
+                action(info);
+        }
+    }
+}
