@@ -79,4 +79,5 @@ public enum soundEffectType
     /// this enum needs 57 entries.
     /// </summary>
     dianman = 56,                           //点满
+    killBXBossSound = 57,                   //宝箱boss死亡
 }

@@ -602,7 +602,7 @@ public class bulletObject : MonoBehaviour
                     animationManager.getInstance().handleFishDead(0, minaFishs[0],
                         10, 10, 0, 0);
                     MonoSingleton<fishManager>.Instance.handleFishDead(createMinaFish(minaFishs).ToArray(),
-                        (byte) minaFishs.Count);
+                        (byte) minaFishs.Count, null, 0);
 
                     MonoSingleton<GuideScene>.Instance.updateUserInfo(0, gameConfig.userInfoChangeType.CoinChanged, 10L);
                     if (Singleton<GuideDataMgr>.Instance.nowIndex > 5)
