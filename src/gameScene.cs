@@ -230,6 +230,8 @@ public class gameScene : MonoSingleton<gameScene>
         mGameInfo.CurrentState = gameConfig.GameState.OnGame;
 
         mGameInfo.GameScene = this;
+        // The room's Lua side (Lua/fish/Fish3D.lua) fills fishContext and hands the seats to the bullet manager.
+        LuaFramework.Util.CallMethod("Fish3D", "OnRoomOpen", this, bulletManager.Instance, MileZa.Net.NetMgr.GetSingletonPtr());
         initScene();
         StartCoroutine(waitDisableBatteryTip());
 
