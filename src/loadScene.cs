@@ -1,0 +1,42 @@
+using System.Collections;
+using MileZa.Net;
+using UnityEngine;
+
+/// <summary>
+/// The first scene after the start: it reads the centre file and connects (NetMgr.StartNet), asks
+/// the centre for the version and the work server (cs0: VerInfo goes to gameInfo.checkVersion,
+/// GETWORKIP to netManager, which connects there), and once the work server is connected the login
+/// scene follows.
+/// </summary>
+public class loadScene : MonoBehaviour
+{
+    void Start()
+    {
+        SceneMgr.Instance.SetUIRoot(GetComponentInChildren<UIRoot>());
+        gameInfo.getInstance().CurrentState = gameConfig.GameState.OnLoad;
+        Singleton<NetStateHandle>.Instance.HasConnectService = false;
+        GFSocket.ISCONNECT_CENTER = true;
+        NetMgr.GetSingletonPtr().StartNet(MonoSingleton<netManager>.Instance.getUDID());
+        StartCoroutine(WaitConnect());
+    }
+
+    IEnumerator WaitConnect()
+    {
+        while (!Singleton<NetStateHandle>.Instance.HasConnectService)
+        {
+            yield return null;
+        }
+        NetMgr.GetSingletonPtr().SendGetGameServerIP(MonoSingleton<netManager>.Instance.getUDID(), gameInfo.getInstance().VerCode);
+        // DoGetServerIP clears the flag; netManager then connects to the work server
+        while (GFSocket.ISCONNECT_CENTER)
+        {
+            yield return null;
+        }
+        Singleton<NetStateHandle>.Instance.HasConnectService = false;
+        while (!Singleton<NetStateHandle>.Instance.HasConnectService)
+        {
+            yield return null;
+        }
+        SceneMgr.Instance.EnterAsyncSceneByName(gameInfo.LoginSceneName);
+    }
+}
