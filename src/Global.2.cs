@@ -23,6 +23,8 @@ public partial class Global
         {
             gameObject.AddComponent<ShareSDK>();
         }
+        // the start's own scene has done its part: on to the load scene (centre file, connect, login)
+        SceneMgr.Instance.EnterToLoadSceneByHeadMov();
     }
 
     /// <summary>

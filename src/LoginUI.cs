@@ -49,10 +49,6 @@ public class LoginUI : UIBase
         UIEventListener.Get(Util.Child(m_NORDETIALogin, "Button_Login")).onClick = onLoginClick;
         UIEventListener.Get(Util.Child(m_NORDETIALogin, "Button_Register")).onClick = onRegisterClick;
         UIEventListener.Get(Util.Child(m_NORDETIALogin, "Sprite_CloseBt")).onClick = onCloseClick;
-        if (PlayerPrefs.HasKey("NORDETIAAccount"))
-        {
-            m_inputAccount.value = PlayerPrefs.GetString("NORDETIAAccount");
-        }
     }
 
     /// <summary>
@@ -91,7 +87,6 @@ public class LoginUI : UIBase
             TipDialogUI.Instance.ShowTip(Util.LoadStringCsvFromDict(2002));
             return;
         }
-        PlayerPrefs.SetString("NORDETIAAccount", account);
         LoadingUI.Instance.ShowLoading(5f, LoadingTypeE.em_Type_Login);
         NetMgr.GetSingletonPtr().SendNORDETIALogin(account, password);
     }

@@ -10,6 +10,19 @@ using UnityEngine;
 /// </summary>
 public class loadScene : MonoBehaviour
 {
+    void Awake()
+    {
+        // the sound manager plays the background music on its own object's AudioSource; it is made
+        // here, with the game, and goes with the net when the game starts again (EnterToLoadSceneAsync)
+        if (GameObject.Find("soundManager") == null)
+        {
+            GameObject go = new GameObject("soundManager");
+            go.AddComponent<AudioSource>();
+            DontDestroyOnLoad(go);
+            go.AddComponent<soundManager>();
+        }
+    }
+
     void Start()
     {
         SceneMgr.Instance.SetUIRoot(GetComponentInChildren<UIRoot>());
