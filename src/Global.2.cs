@@ -23,7 +23,13 @@ public partial class Global
         {
             gameObject.AddComponent<ShareSDK>();
         }
-        // the start's own scene has done its part: on to the load scene (centre file, connect, login)
+        // the start's own scene has done its part: on to the load scene (centre file, connect, login);
+        // its NativeInterface, where the Java side sends its callbacks, stays
+        NativeInterface native = FindObjectOfType<NativeInterface>();
+        if (native != null)
+        {
+            DontDestroyOnLoad(native.gameObject);
+        }
         SceneMgr.Instance.EnterToLoadSceneByHeadMov();
     }
 

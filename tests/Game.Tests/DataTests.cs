@@ -69,42 +69,27 @@ public class DataTests
 
     /// <summary>
     /// The login reply as netManager.parseMessage hands it on: mGameInfo.handleLogin((MsgEntityLogin)table["obj"]).
-    /// gameInfo joins the build with the lobby and room panels it refers to (PersonalInfoUI, GuidePanelUI...);
-    /// until then Game.csproj must list it as not yet built.
     /// </summary>
     [Fact]
     public void LoginReplyTakesTheAccountAndLeadsToTheLobby()
     {
-        Type type = typeof(config.csvloader).Assembly.GetType("gameInfo");
-        if (type == null)
-        {
-            string dir = AppContext.BaseDirectory;
-            while (dir != null && !File.Exists(Path.Combine(dir, "Game.csproj")))
-            {
-                dir = Path.GetDirectoryName(dir);
-            }
-            Assert.NotNull(dir);
-            Assert.Contains("<NotYetBuilt Include=\"src/gameInfo.cs\"", File.ReadAllText(Path.Combine(dir, "Game.csproj")));
-            return;
-        }
         PlayerLoop.Reset();
-        dynamic info = type.GetMethod("getInstance").Invoke(null, null);
+        gameInfo info = gameInfo.getInstance();
         info.CurrentState = gameConfig.GameState.OnLogin;
 
         info.handleLogin(LoginReply());
 
-        Assert.Equal("tester", (string)info.UserSelf.NickName);
-        Assert.Equal(12345L, (long)info.UserSelf.CoinCount);
-        Assert.Equal(1001, (int)info.UserId);
-        Assert.Equal(77, (int)info.NORDETIAGameId);
-        Assert.Equal(3, (int)info.UserSelf.PropAmount[2]);
-        System.Collections.Generic.IEnumerable<byte> owned = info.WeaponInfo.Keys;
-        Assert.Equal(new byte[] { 0, 2, 4 }, owned.OrderBy(k => k).ToArray());
-        Assert.Equal(2, (int)info.WeaponInfo[(byte)0].Level);
-        Assert.Equal(9, (int)info.LoginAward.Id);
-        Assert.Equal(2, (int)info.LoginAward.LastDays);
+        Assert.Equal("tester", info.UserSelf.NickName);
+        Assert.Equal(12345L, info.UserSelf.CoinCount);
+        Assert.Equal(1001, info.UserId);
+        Assert.Equal(77, info.NORDETIAGameId);
+        Assert.Equal(3, info.UserSelf.PropAmount[2]);
+        Assert.Equal(new byte[] { 0, 2, 4 }, info.WeaponInfo.Keys.OrderBy(k => k).ToArray());
+        Assert.Equal(2, info.WeaponInfo[(byte)0].Level);
+        Assert.Equal(9, info.LoginAward.Id);
+        Assert.Equal(2, info.LoginAward.LastDays);
         // the reply leads to the lobby through the loading scene
-        Assert.Equal(gameConfig.GameState.OnLoadingScene, (gameConfig.GameState)info.CurrentState);
-        Assert.Equal("middleScene", (string)typeof(config.csvloader).Assembly.GetType("LoadingScene").GetField("NEXTSCENENAME").GetValue(null));
+        Assert.Equal(gameConfig.GameState.OnLoadingScene, info.CurrentState);
+        Assert.Equal("middleScene", LoadingScene.NEXTSCENENAME);
     }
 }
