@@ -28,6 +28,9 @@ public class GuidePanelUI : MonoSingleton<GuidePanelUI>
 
     void Start()
     {
+        // the first tip points at the player's battery; a tap on its mask goes on
+        UIGuide.Instance.Show();
+        UIEventListener.Get(UIGuide.Instance.callbackObj_1).onClick = UIGuide.Instance.ShowNext;
         if (ExitButton != null)
         {
             ExitButton.SetActive(false);

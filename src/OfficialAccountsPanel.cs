@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Customer service (the lobby's service button): the official account's name, which the copy
-/// button puts on the clipboard (PanelOfficialAccountsCp), and a close button, which removes the
-/// panel (MainMenuUI loads a new one each time).
+/// button puts on the clipboard (PanelOfficialAccountsCp), the support contact (ContactDialogUI)
+/// and a close button, which removes the panel (MainMenuUI loads a new one each time).
 /// </summary>
 public class OfficialAccountsPanel : MonoBehaviour
 {
@@ -11,6 +11,19 @@ public class OfficialAccountsPanel : MonoBehaviour
     {
         gameObject.SetActive(true);
         UIEventListener.Get(Util.Child(transform, "Sprite_CloseBt")).onClick = onCloseBtClick;
+        UIEventListener.Get(Util.Child(transform, "Sprite_ContactBt")).onClick = onContactBtClick;
+        UIEventListener.Get(Util.Child(transform, "Sprite_CopyBt")).onClick = onCopyBtClick;
+    }
+
+    private void onCopyBtClick(GameObject go)
+    {
+        GetComponent<PanelOfficialAccountsCp>().CopyToClipBoard();
+    }
+
+    private void onContactBtClick(GameObject go)
+    {
+        MonoSingleton<soundManager>.Instance.playNormalSound(soundEffectType.NormalButton, 1f);
+        ContactDialogUI.Instance.ShowDlg();
     }
 
     private void onCloseBtClick(GameObject go)
