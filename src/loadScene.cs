@@ -28,25 +28,19 @@ public class loadScene : MonoBehaviour
         SceneMgr.Instance.SetUIRoot(GetComponentInChildren<UIRoot>());
         gameInfo.getInstance().CurrentState = gameConfig.GameState.OnLoad;
         Singleton<NetStateHandle>.Instance.HasConnectService = false;
-        GFSocket.ISCONNECT_CENTER = true;
         NetMgr.GetSingletonPtr().StartNet(MonoSingleton<netManager>.Instance.getUDID());
-        StartCoroutine(WaitConnect());
+        StartCoroutine(WaitConnect(NetMgr.GetSingletonPtr().MYGFSOCKET));
     }
 
-    IEnumerator WaitConnect()
+    IEnumerator WaitConnect(GFSocket centre)
     {
         while (!Singleton<NetStateHandle>.Instance.HasConnectService)
         {
             yield return null;
         }
         NetMgr.GetSingletonPtr().SendGetGameServerIP(MonoSingleton<netManager>.Instance.getUDID(), gameInfo.getInstance().VerCode);
-        // DoGetServerIP clears the flag; netManager then connects to the work server
-        while (GFSocket.ISCONNECT_CENTER)
-        {
-            yield return null;
-        }
-        Singleton<NetStateHandle>.Instance.HasConnectService = false;
-        while (!Singleton<NetStateHandle>.Instance.HasConnectService)
+        // on GETWORKIP netManager connects to the work server, where the login goes
+        while (NetMgr.GetSingletonPtr().MYGFSOCKET == centre || !NetMgr.GetSingletonPtr().GetNetConnect())
         {
             yield return null;
         }
