@@ -22,8 +22,8 @@ namespace UnityEngine
 
         /// <summary>Every call into Java, in order.</summary>
         public static readonly List<JavaCall> calls = new List<JavaCall>();
-        /// <summary>The object the activity's SDK callbacks are sent to (the one holding NativeInterface).</summary>
-        public static string nativeObject = "GameManager";
+        /// <summary>The object the activity's SDK callbacks are sent to: the first scene's object, which holds NativeInterface.</summary>
+        public static string nativeObject = "Main";
         /// <summary>The sign-in account the stand-in answers with, "account,password" (the server stand-in accepts it).</summary>
         public static string signInAccount = "player1,123456";
         /// <summary>passOrderResult answers: only a test's own call may set paid.</summary>
