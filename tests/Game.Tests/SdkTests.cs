@@ -131,4 +131,32 @@ public class SdkTests
             srv.Stop();
         }
     }
+
+    [BuiltFact("IPChangeMgr", "NativeInterface", "netManager", "MileZa.Net.GFSocket")]
+    public void CenterIpChangeReconnectsToTheAddressTheActivityGives()
+    {
+        PlayerLoop.Reset();
+        AndroidJavaObject.Reset();
+        server::GameServer.Server srv = new server::GameServer.Server(0);
+        try
+        {
+            new GameObject(AndroidJavaObject.nativeObject).AddComponent(Game.GetType("NativeInterface"));
+            dynamic netMgr = Game.GetType("MileZa.Net.NetMgr").GetMethod("GetSingletonPtr").Invoke(null, null);
+            netMgr.StopNet();
+
+            Instance("IPChangeMgr").ChangeCenterIP("127.0.0.1", srv.Port);
+            Assert.Equal(new object[] { "127.0.0.1", srv.Port }, Called("ChangeCenterIP").args);
+            // The activity answers "ip,port"; NativeInterface adds the device id and IPChangeMgr connects there.
+            PlayerLoop.RunFrame();
+            DateTime end = DateTime.Now.AddSeconds(5);
+            while (!netMgr.GetNetConnect() && DateTime.Now < end)
+                Thread.Sleep(5);
+            Assert.True(netMgr.GetNetConnect());
+            netMgr.StopNet();
+        }
+        finally
+        {
+            srv.Stop();
+        }
+    }
 }
