@@ -14,7 +14,7 @@ namespace io.openinstall.unity
     {
         public delegate void OpenInstallDelegate(OpenInstallData data);
 
-        public void GetInstall(int s, OpenInstallDelegate callback)
+        public void GetInstall(int timeoutSeconds, OpenInstallDelegate callback)
         {
             PlayerLoop.Post(delegate { callback(new OpenInstallData { channelCode = "", bindData = "" }); });
         }

@@ -12,7 +12,6 @@ namespace cn.sharesdk.unity3d
 
     public enum ResponseState
     {
-        Begin,
         Success,
         Fail,
         Cancel,
@@ -30,7 +29,7 @@ namespace cn.sharesdk.unity3d
         int m_reqID;
         readonly Hashtable m_auth = new Hashtable();
 
-        public int GetUserInfo(PlatformType type)
+        public void GetUserInfo(PlatformType type)
         {
             int reqID = ++m_reqID;
             string[] account = AndroidJavaObject.signInAccount.Split(',');
@@ -42,7 +41,6 @@ namespace cn.sharesdk.unity3d
                 if (showUserHandler != null)
                     showUserHandler(reqID, ResponseState.Success, type, user);
             });
-            return reqID;
         }
 
         /// <summary>The token and uid of the platform's last sign-in; empty before it.</summary>

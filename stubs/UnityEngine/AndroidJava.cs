@@ -77,10 +77,6 @@ namespace UnityEngine
             return Value<T>(fieldName);
         }
 
-        public void Dispose()
-        {
-        }
-
         void Record(string method, object[] args)
         {
             calls.Add(new JavaCall { className = m_class, method = method, args = args ?? new object[0] });
