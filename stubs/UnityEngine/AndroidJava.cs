@@ -33,7 +33,7 @@ namespace UnityEngine
 
         readonly string m_class;
 
-        public AndroidJavaObject(string className, params object[] args)
+        public AndroidJavaObject(string className)
         {
             m_class = className;
         }
