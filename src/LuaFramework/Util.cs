@@ -6,9 +6,9 @@ namespace LuaFramework
 {
     /// <summary>
     /// Helpers of the Lua side: calls into Lua modules and tables, the module paths, the bundle
-    /// cipher and the font cache.
+    /// cipher, the font cache and the relinking of loaded prefabs to resident fonts and atlases.
     /// </summary>
-    public static partial class Util
+    public static class Util
     {
         // fonts loaded at start (Main), by name, to relink labels of loaded prefabs to
         static Dictionary<string, Font> cacheFonts = new Dictionary<string, Font>();
@@ -102,6 +102,45 @@ namespace LuaFramework
             {
                 cacheFonts[font.name] = font;
             }
+        }
+
+        /// <summary>
+        /// Points the bitmap fonts of a loaded prefab's labels at the resident atlases, by name.
+        /// </summary>
+        public static void RecoverFont(GameObject go)
+        {
+            if (go == null) return;
+            foreach (UILabel label in go.GetComponentsInChildren<UILabel>(true))
+            {
+                UIFont font = label.bitmapFont;
+                if (font != null && font.atlas != null)
+                {
+                    font.atlas = ResidentAtlas(font.atlas);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Points the sprites of a loaded prefab at the resident atlases, by name.
+        /// </summary>
+        public static void RecoverAtlas(GameObject go)
+        {
+            if (go == null) return;
+            foreach (UISprite sprite in go.GetComponentsInChildren<UISprite>(true))
+            {
+                if (sprite.atlas != null)
+                {
+                    sprite.atlas = ResidentAtlas(sprite.atlas);
+                }
+            }
+        }
+
+        // the atlas of that name under Res/Atlas_V3 (where AtlasMaster loads them), else the same
+        static UIAtlas ResidentAtlas(UIAtlas atlas)
+        {
+            GameObject prefab = Resources.Load<GameObject>("Res/Atlas_V3/" + atlas.name);
+            UIAtlas resident = prefab != null ? prefab.GetComponent<UIAtlas>() : null;
+            return resident != null ? resident : atlas;
         }
     }
 }
