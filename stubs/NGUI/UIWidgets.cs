@@ -100,7 +100,7 @@ public class UISprite : UIBasicSprite, IScreenText
     public UIAtlas atlas { get { return mAtlas; } set { mAtlas = value; } }
     public string spriteName { get { return mSpriteName; } set { mSpriteName = value; } }
 
-    public virtual string ScreenText { get { return "sprite " + mSpriteName; } }
+    public virtual string ScreenText { get { return string.IsNullOrEmpty(mSpriteName) ? null : "sprite " + mSpriteName; } }
 }
 
 public class UITexture : UIBasicSprite, IScreenText
@@ -150,7 +150,7 @@ public class UILabel : UIWidget, IScreenText
         mHeight = (int)s.y;
     }
 
-    public string ScreenText { get { return "label \"" + mText.Replace("\n", "\\n") + "\""; } }
+    public string ScreenText { get { return mText.Length == 0 ? null : "label \"" + mText.Replace("\n", "\\n") + "\""; } }
 }
 
 public class UIPanel : UIRect
@@ -182,16 +182,16 @@ public class UISpriteData
 public class UIAtlas : MonoBehaviour
 {
     [SerializeField] List<UISpriteData> mSprites = new List<UISpriteData>();
-    // The sprite names of the atlas view, comma-separated (the atlas art itself is not shipped).
-    public string spriteNames = "";
+    // The sprite names of the atlas view (the atlas art itself is not shipped).
+    public string[] spriteNames = new string[0];
 
     public List<UISpriteData> spriteList
     {
         get
         {
-            if (mSprites.Count == 0 && !string.IsNullOrEmpty(spriteNames))
+            if (mSprites.Count == 0 && spriteNames != null)
             {
-                foreach (string n in spriteNames.Split(','))
+                foreach (string n in spriteNames)
                 {
                     UISpriteData d = new UISpriteData();
                     d.name = n.Trim();

@@ -3,7 +3,6 @@ using UnityEngine;
 using Xunit;
 
 // The NGUI rules the panels rest on, and a panel's open/close path through UIMgr and its view.
-[Collection("engine")]
 public class UiTests
 {
     static GameObject Make(string name, Transform parent = null)
@@ -33,14 +32,14 @@ public class UiTests
         t[0].value = true;
         heard.Clear();
 
-        PlayerLoop.onTap(t[2].gameObject);
+        PlayerLoop.Tap(t[2].gameObject);
         Assert.True(t[2].value);
         Assert.False(t[0].value);
         Assert.Equal(new[] { "Tab0=False", "Tab2=True" }, heard.ToArray());
 
         // In a group without optionCanBeNone the active toggle stays on when tapped again.
         heard.Clear();
-        PlayerLoop.onTap(t[2].gameObject);
+        PlayerLoop.Tap(t[2].gameObject);
         Assert.True(t[2].value);
         Assert.Empty(heard);
         Assert.Null(UIToggle.current);
@@ -58,14 +57,14 @@ public class UiTests
         int changes = 0;
         EventDelegate.Add(input.onChange, () => changes++);
 
-        PlayerLoop.onType(go, "-1a2.3 45");
+        PlayerLoop.TypeText(go, "-1a2.3 45");
         Assert.Equal("1234", input.value);
         Assert.Equal(1, changes);
 
         input.validation = UIInput.Validation.Username;
         input.characterLimit = 0;
         input.value = "";
-        PlayerLoop.onType(go, "Bob_7!");
+        PlayerLoop.TypeText(go, "Bob_7!");
         Assert.Equal("bob_7", input.value);
     }
 
@@ -102,5 +101,85 @@ public class UiTests
         PlayerLoop.RunSeconds(0.6f);
         Assert.Equal(0f, go.transform.localPosition.x);
         Assert.Equal(2, finished.Count);
+    }
+}
+
+// A panel opened through its own Instance (UIMgr loads its view under the UI root's camera), shown
+// with its label, and closed by a tap on its button. UIMgr and the panels reach the build with
+// gameInfo (data and room); until then the types are looked up by name and the test has nothing to do.
+public class UiPanelTests
+{
+    static readonly System.Reflection.Assembly Game = typeof(UIBase).Assembly;
+
+    static object Static(string type, string member)
+    {
+        return Game.GetType(type).GetProperty(member, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.FlattenHierarchy).GetValue(null);
+    }
+
+    static object Call(object target, string method, params object[] args)
+    {
+        return target.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public).Invoke(target, args);
+    }
+
+    [Fact]
+    public void TipDialogOpensFromItsInstanceAndOkHidesIt()
+    {
+        if (Game.GetType("UIMgr") == null || Game.GetType("TipDialogUI") == null) return;
+        PlayerLoop.Reset();
+        GameObject root = ViewLoader.Build("UI Root : UIRoot\n  Camera : Camera UICamera\n", "UI Root");
+        Call(Static("SceneMgr", "Instance"), "SetUIRoot", root.GetComponent<UIRoot>());
+
+        Component tip = (Component)Static("TipDialogUI", "Instance");
+        Assert.Equal("UI Root/Camera/TipDialogUI", PlayerLoop.PathOf(tip.gameObject));
+        Assert.False(tip.gameObject.activeSelf);
+        Call(tip, "ShowTip", "Mail box is full", false);
+        PlayerLoop.RunFrames(1);
+        Assert.Contains("UI Root/Camera/TipDialogUI/Label = label \"Mail box is full\"", PlayerLoop.Show());
+        Assert.DoesNotContain("TipDialogUI/cancel", PlayerLoop.Show());
+
+        System.IO.StringWriter output = new System.IO.StringWriter();
+        PlayerLoop.Execute("click UI Root/Camera/TipDialogUI/ok", output);
+        Assert.Equal("", output.ToString());
+        Assert.False(tip.gameObject.activeSelf);
+
+        // The next lookup finds the same panel under the camera instead of loading the view again.
+        object again = Call(Static("UIMgr", "Instance"), "GetPanelComponent", "TipDialogUI");
+        Assert.Same(tip, again);
+        Assert.Equal(1, root.transform.Find("Camera").childCount);
+    }
+
+    [Fact]
+    public void LoadingWaitsPerRequestTypeUntilItsReplyOrTimeout()
+    {
+        if (Game.GetType("UIMgr") == null || Game.GetType("LoadingUI") == null) return;
+        PlayerLoop.Reset();
+        GameObject root = ViewLoader.Build("UI Root : UIRoot\n  Camera : Camera UICamera\n", "UI Root");
+        Call(Static("SceneMgr", "Instance"), "SetUIRoot", root.GetComponent<UIRoot>());
+        Component loading = (Component)Static("LoadingUI", "Instance");
+        System.Func<bool> isLoading = () => (bool)loading.GetType().GetProperty("IsLoading").GetValue(loading);
+
+        Call(loading, "ShowLoading", 2f, LoadingTypeE.em_Type_Mail);
+        Call(loading, "ShowLoading", 0f, LoadingTypeE.em_Type_Chat);
+        Assert.True(loading.gameObject.activeSelf);
+        PlayerLoop.RunSeconds(2.1f);
+        // The chat reply closes its own wait; the mail wait has timed out meanwhile.
+        Call(loading, "CloseLoading", LoadingTypeE.em_Type_Chat);
+        Assert.False(isLoading());
+        Assert.False(loading.gameObject.activeSelf);
+
+        // A wait without a timeout stays until its own reply, whatever else replies.
+        Call(loading, "ShowLoading", 0f, LoadingTypeE.em_Type_Chat);
+        PlayerLoop.RunSeconds(5f);
+        Call(loading, "CloseLoading", LoadingTypeE.em_Type_Mail);
+        Assert.True(isLoading());
+        Assert.True(loading.gameObject.activeSelf);
+        Call(loading, "CloseLoading", LoadingTypeE.em_Type_Chat);
+        Assert.False(isLoading());
+
+        Call(loading, "ShowLoading", 0f, LoadingTypeE.em_Type_Shop);
+        Call(loading, "ShowLoading", 0f, LoadingTypeE.em_Type_Rank);
+        Call(loading, "CloseLoading", LoadingTypeE.em_Type_Force);
+        Assert.False(isLoading());
+        Assert.False(loading.gameObject.activeSelf);
     }
 }
