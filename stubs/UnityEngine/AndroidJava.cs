@@ -22,8 +22,8 @@ namespace UnityEngine
 
         /// <summary>Every call into Java, in order.</summary>
         public static readonly List<JavaCall> calls = new List<JavaCall>();
-        /// <summary>The object the activity's SDK callbacks are sent to (the one holding NativeInterface).</summary>
-        public static string nativeObject = "GameManager";
+        /// <summary>The object the activity's SDK callbacks are sent to: the first scene's object, which holds NativeInterface.</summary>
+        public static string nativeObject = "Main";
         /// <summary>The sign-in account the stand-in answers with, "account,password" (the server stand-in accepts it).</summary>
         public static string signInAccount = "player1,123456";
         /// <summary>passOrderResult answers: only a test's own call may set paid.</summary>
@@ -33,7 +33,7 @@ namespace UnityEngine
 
         readonly string m_class;
 
-        public AndroidJavaObject(string className, params object[] args)
+        public AndroidJavaObject(string className)
         {
             m_class = className;
         }
@@ -75,10 +75,6 @@ namespace UnityEngine
         {
             Record(fieldName, null);
             return Value<T>(fieldName);
-        }
-
-        public void Dispose()
-        {
         }
 
         void Record(string method, object[] args)
