@@ -125,7 +125,7 @@ public class hoMove : MonoBehaviour
         int next = index + step;
         if (next < 0 || next >= points.Length)
         {
-            if (looptype == LoopType.None)
+            if (looptype == LoopType.None || points.Length < 2)
             {
                 tween = null;
                 return;
