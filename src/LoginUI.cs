@@ -41,7 +41,8 @@ public class LoginUI : UIBase
         this.transform.GetComponent<UIPanel>().depth = Defines.Def_Panel_Depth.Panel_LoginUI;
 
         UIEventListener.Get(Util.Child(transform, "Button_NORDETIA")).onClick = onNORDETIAClick;
-        UIEventListener.Get(Util.Child(transform, "Button_SDK")).onClick = onSDKLoginClick;
+        UIEventListener.Get(Util.Child(transform, "Button_QQ")).onClick = onSDKLoginClick;
+        UIEventListener.Get(Util.Child(transform, "Button_WeChat")).onClick = onSDKLoginClick;
 
         m_NORDETIALogin = Util.Child(transform, "NORDETIALogin");
         m_inputAccount = Util.Get<UIInput>(m_NORDETIALogin, "Input_Account");
@@ -69,7 +70,8 @@ public class LoginUI : UIBase
     {
         MonoSingleton<soundManager>.Instance.playNormalSound(soundEffectType.NormalButton, 1f);
         LoadingUI.Instance.ShowLoading(5f, LoadingTypeE.em_Type_Login);
-        SDKManager.Instance.DoSdkLogin();
+        // the SDK's login kind: "1" QQ, "2" WeChat
+        SDKManager.Instance.DoSdkLogin(go.name == "Button_QQ" ? "1" : "2");
     }
 
     private void onLoginClick(GameObject go)
