@@ -32,7 +32,6 @@ public class LoginUI : UIBase
         SceneMgr.Instance.SetUIRoot(transform.parent.parent.GetComponent<UIRoot>());
         gameInfo.getInstance().CurrentState = gameConfig.GameState.OnLogin;
         Init();
-        LoadingUI.Instance.CloseLoading(LoadingTypeE.em_Type_Force);
     }
 
     protected override void V_Init()
