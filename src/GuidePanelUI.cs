@@ -28,14 +28,21 @@ public class GuidePanelUI : MonoSingleton<GuidePanelUI>
 
     void Start()
     {
-        // the first tip points at the player's battery; a tap on its mask goes on
-        UIGuide.Instance.Show();
-        UIEventListener.Get(UIGuide.Instance.callbackObj_1).onClick = UIGuide.Instance.ShowNext;
         if (ExitButton != null)
         {
             ExitButton.SetActive(false);
             UIEventListener.Get(ExitButton).onClick = onExitClick;
         }
+        StartCoroutine(ShowFirstTip());
+    }
+
+    // the first tip points at the player's battery; a tap on its mask goes on. It waits a frame,
+    // for GuideScene.Start to set the scene's UI root.
+    IEnumerator ShowFirstTip()
+    {
+        yield return null;
+        UIGuide.Instance.Show();
+        UIEventListener.Get(UIGuide.Instance.callbackObj_1).onClick = UIGuide.Instance.ShowNext;
     }
 
     /// <summary>
