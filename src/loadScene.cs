@@ -1,0 +1,49 @@
+using System.Collections;
+using MileZa.Net;
+using UnityEngine;
+
+/// <summary>
+/// The first scene after the start: it reads the centre file and connects (NetMgr.StartNet), asks
+/// the centre for the version and the work server (cs0: VerInfo goes to gameInfo.checkVersion,
+/// GETWORKIP to netManager, which connects there), and once the work server is connected the login
+/// scene follows.
+/// </summary>
+public class loadScene : MonoBehaviour
+{
+    void Awake()
+    {
+        // the sound manager plays the background music on its own object's AudioSource; it is made
+        // here, with the game, and goes with the net when the game starts again (EnterToLoadSceneAsync)
+        if (GameObject.Find("soundManager") == null)
+        {
+            GameObject go = new GameObject("soundManager");
+            go.AddComponent<AudioSource>();
+            DontDestroyOnLoad(go);
+            go.AddComponent<soundManager>();
+        }
+    }
+
+    void Start()
+    {
+        SceneMgr.Instance.SetUIRoot(GetComponentInChildren<UIRoot>());
+        gameInfo.getInstance().CurrentState = gameConfig.GameState.OnLoad;
+        Singleton<NetStateHandle>.Instance.HasConnectService = false;
+        NetMgr.GetSingletonPtr().StartNet(MonoSingleton<netManager>.Instance.getUDID());
+        StartCoroutine(WaitConnect(NetMgr.GetSingletonPtr().MYGFSOCKET));
+    }
+
+    IEnumerator WaitConnect(GFSocket centre)
+    {
+        while (!Singleton<NetStateHandle>.Instance.HasConnectService)
+        {
+            yield return null;
+        }
+        NetMgr.GetSingletonPtr().SendGetGameServerIP(MonoSingleton<netManager>.Instance.getUDID(), gameInfo.getInstance().VerCode);
+        // on GETWORKIP netManager connects to the work server, where the login goes
+        while (NetMgr.GetSingletonPtr().MYGFSOCKET == centre || !NetMgr.GetSingletonPtr().GetNetConnect())
+        {
+            yield return null;
+        }
+        SceneMgr.Instance.EnterAsyncSceneByName(gameInfo.LoginSceneName);
+    }
+}
