@@ -7,4 +7,5 @@ function Main()
     require "Fish3DMsg"
     require "NetMesageHandler"
     require "OpenInstall"
+    require "fish/Fish3D"
 end

@@ -1,13 +1,29 @@
 using System.Collections;
+using cn.sharesdk.unity3d;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Session-wide flags and helpers, on one object that lives through scene loads. Main calls Init
 /// once at the start; Reset clears the session flags when the player leaves (logout, lost net).
-/// The members that reach other parts of the game (net, scenes, SDK) are in Global.2.cs.
 /// </summary>
-public partial class Global : MonoSingleton<Global>
+public class Global : MonoSingleton<Global>
 {
+    /// <summary>
+    /// The one Global, on its own object made at the first use (Main.Start asks for it before any exists).
+    /// </summary>
+    public static new Global Instance
+    {
+        get
+        {
+            if (MonoSingleton<Global>.Instance == null)
+            {
+                new GameObject("Global").AddComponent<Global>();
+            }
+            return MonoSingleton<Global>.Instance;
+        }
+    }
+
     /// <summary>
     /// Icons of the room UI that coins and effects fly to.
     /// </summary>
@@ -65,11 +81,14 @@ public partial class Global : MonoSingleton<Global>
     public bool OpenFormPriateTreasure = false;
     public bool SevenShow = false;
 
-    partial void InitParts();
+    /// <summary>
+    /// Seconds without a heartbeat after which the connection counts as down (see waitNextHeart).
+    /// </summary>
+    public static float HeartOutTime = 30f;
 
     /// <summary>
-    /// Keeps this object over scene loads, starts the game event queue and the parts in Global.2.cs
-    /// (the net pump).
+    /// Keeps this object over scene loads, starts the game event queue, puts ShareSDK on this object,
+    /// where SDKShare looks for it, and goes on to the load scene, with which the net pump comes.
     /// </summary>
     public void Init()
     {
@@ -78,7 +97,68 @@ public partial class Global : MonoSingleton<Global>
         {
             gameObject.AddComponent<GameEvent>();
         }
-        InitParts();
+        if (GetComponent<ShareSDK>() == null)
+        {
+            gameObject.AddComponent<ShareSDK>();
+        }
+        SceneManager.sceneLoaded -= MakeNetManager;
+        SceneManager.sceneLoaded += MakeNetManager;
+        // the start's own scene has done its part: on to the load scene (centre file, connect, login);
+        // its NativeInterface, where the Java side sends its callbacks, stays
+        NativeInterface native = FindObjectOfType<NativeInterface>();
+        if (native != null)
+        {
+            DontDestroyOnLoad(native.gameObject);
+        }
+        SceneMgr.Instance.EnterToLoadSceneByHeadMov();
+    }
+
+    /// <summary>
+    /// The net pump (netManager) lives from the load scene on, kept over the scenes after it; the load
+    /// scene makes it again when the game starts again (EnterToLoadSceneAsync destroyed it by name).
+    /// </summary>
+    static void MakeNetManager(Scene scene, LoadSceneMode mode)
+    {
+        if (scene.name == "loadScene" && MonoSingleton<netManager>.Instance == null)
+        {
+            GameObject go = new GameObject("netManager");
+            DontDestroyOnLoad(go);
+            go.AddComponent<netManager>();
+        }
+    }
+
+    /// <summary>
+    /// The logged-in player's id, which the heartbeat key carries.
+    /// </summary>
+    public int GetCustID()
+    {
+        return gameInfo.getInstance().UserId;
+    }
+
+    /// <summary>
+    /// Starts the game again from the load scene (after the net was stopped).
+    /// </summary>
+    public void ReloadGame()
+    {
+        SceneMgr.Instance.EnterToLoadSceneAsync();
+    }
+
+    /// <summary>
+    /// Restarted on every heartbeat (NetStateHandle); when no next beat comes in time, the
+    /// connection is handled as down.
+    /// </summary>
+    IEnumerator waitNextHeart()
+    {
+        yield return new WaitForSeconds(HeartOutTime);
+        Singleton<NetStateHandle>.Instance.handleNet(2);
+    }
+
+    /// <summary>
+    /// ShareSDK's user-info answer, handed to the SDK in use.
+    /// </summary>
+    public void DoGetUserInfoCallback(int reqID, ResponseState state, PlatformType type, Hashtable result)
+    {
+        Singleton<SDKManager>.Instance.DoGetUserInfoCallback(reqID, state, type, result);
     }
 
     /// <summary>

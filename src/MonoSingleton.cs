@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Singleton component. Instance returns the awake instance, else one found in the scene, else a new
-/// GameObject named after T that survives scene loads.
+/// Singleton component. Instance returns the awake instance, else one found in the scene, else null:
+/// the code tests scene singletons for null (gameScene, bulletManager, fishManager), so none is made here.
 /// </summary>
 public class MonoSingleton<T> : MonoBehaviour where T : MonoBehaviour
 {
@@ -15,13 +15,6 @@ public class MonoSingleton<T> : MonoBehaviour where T : MonoBehaviour
             if (s_instance == null)
             {
                 s_instance = Object.FindObjectOfType<T>();
-                if (s_instance == null)
-                {
-                    GameObject go = new GameObject(typeof(T).Name);
-                    Object.DontDestroyOnLoad(go);
-                    // AddComponent runs Awake, which registers the instance.
-                    s_instance = go.AddComponent<T>();
-                }
             }
             return s_instance;
         }

@@ -108,7 +108,9 @@ namespace UnityEngine
     /// <summary>Deep clone of a hierarchy as Unity's Instantiate does it.</summary>
     internal static class Cloner
     {
-        internal static Object Clone(Object original, Transform parent)
+        internal static Object Clone(Object original, Transform parent) { return Clone(original, parent, true); }
+        /// <summary>wake false: the clone's Awake/OnEnable wait for the caller's RefreshActive (a scene wakes after all its roots exist).</summary>
+        internal static Object Clone(Object original, Transform parent, bool wake)
         {
             if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject srcGo = original as GameObject;
@@ -132,7 +134,7 @@ namespace UnityEngine
             root.name = srcGo.name + "(Clone)";
             if (parent != null) root.transform.SetParent(parent, false);
             foreach (GameObject g in made) g.m_building = false;
-            root.RefreshActive(true);
+            if (wake) root.RefreshActive(true);
             if (original is GameObject) return root;
             return map[original];
         }

@@ -73,9 +73,8 @@ namespace UnityEngine.SceneManagement
             }
             s_active = new Scene { m_name = sceneName, m_index = ++s_count };
             Time.LevelLoaded();
-            if (view.m_container)
-                foreach (Transform t in view.transform) { GameObject g = Object.Instantiate(t.gameObject); g.name = t.name; }
-            else { GameObject root = Object.Instantiate(view); root.name = view.name; }
+            // as Unity: every root of the scene exists before the first Awake/OnEnable runs
+            foreach (GameObject g in ViewLoader.Roots(view)) g.RefreshActive(true);
             if (sceneLoaded != null) sceneLoaded(s_active, mode);
             if (activeSceneChanged != null && mode == LoadSceneMode.Single) activeSceneChanged(old, s_active);
         }

@@ -30,14 +30,22 @@ namespace UnityEngine
         {
             GameObject t = Parse(text.Replace("\r", "").Split('\n'), name, true, name);
             if (t == null) return null;
-            if (t.m_container)
+            List<GameObject> roots = Roots(t);
+            foreach (GameObject g in roots) g.RefreshActive(true);
+            return roots[0];
+        }
+
+        /// <summary>Live copies of a view's top-level objects (of the view itself when it has one), named as in the view;
+        /// their Awake/OnEnable wait for the caller's RefreshActive, so that all of them exist first.</summary>
+        internal static List<GameObject> Roots(GameObject view)
+        {
+            List<GameObject> r = new List<GameObject>();
+            foreach (Transform c in view.m_container ? view.transform.m_children.ToArray() : new Transform[] { view.transform })
             {
-                GameObject first = null;
-                foreach (Transform c in t.transform) { GameObject g = Object.Instantiate(c.gameObject); g.name = c.name; if (first == null) first = g; }
-                return first;
+                GameObject g = (GameObject)Cloner.Clone(c.gameObject, null, false);
+                g.name = c.name;
+                r.Add(g);
             }
-            GameObject r = Object.Instantiate(t);
-            r.name = t.name;
             return r;
         }
 

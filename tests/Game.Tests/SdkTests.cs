@@ -141,6 +141,8 @@ public class SdkTests
         try
         {
             new GameObject(AndroidJavaObject.nativeObject).AddComponent(Game.GetType("NativeInterface"));
+            // the net pump that the load scene makes (NativeInterface reads the device id from it)
+            new GameObject("netManager").AddComponent(Game.GetType("netManager"));
             dynamic netMgr = Game.GetType("MileZa.Net.NetMgr").GetMethod("GetSingletonPtr").Invoke(null, null);
             netMgr.StopNet();
 
