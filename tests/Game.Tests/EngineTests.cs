@@ -37,6 +37,14 @@ public class EngineProbe : MonoBehaviour
     IEnumerator Named(int n) { for (;;) { log += "n" + n + ";"; yield return null; } }
 }
 
+// looks up another root of its scene at its Awake, as scene code does
+public class EngineSeeker : MonoBehaviour
+{
+    public string seek;
+    public bool found;
+    void Awake() { found = GameObject.Find(seek) != null; }
+}
+
 public class EngineTests : IDisposable
 {
     public EngineTests() { PlayerLoop.Reset(); Resources.root = null; }
@@ -149,5 +157,7 @@ public class EngineTests : IDisposable
         Assert.NotNull(scene);
         Assert.NotNull(GameObject.Find("EngineTestScene/Panel"));
         Assert.Equal("Awake;OnEnable;", scene.GetComponent<EngineProbe>().log);
+        // every root of the scene exists before the first Awake
+        Assert.True(GameObject.Find("Seeker").GetComponent<EngineSeeker>().found);
     }
 }

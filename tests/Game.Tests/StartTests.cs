@@ -1,4 +1,7 @@
+extern alias server;
+using System;
 using System.Collections.Generic;
+using System.Threading;
 using LuaFramework;
 using UnityEngine;
 using Xunit;
@@ -34,6 +37,50 @@ public class StartTests
         Assert.True(AppFacade.Instance.HasCommand("DispatchMessage"));
         Assert.Same(GameObject.Find("Global").GetComponent<Global>(), Global.Instance);
         Assert.NotNull(GameEvent.Instance);
+    }
+
+    // The net pump and the sound manager come with the load scene; when the game starts again
+    // (EnterToLoadSceneAsync destroys both by name) the load scene makes them again, one of each.
+    [Fact]
+    public void TheGameStartsAgainWithNewManagers()
+    {
+        PlayerLoop.Reset();
+        server::GameServer.Server srv = new server::GameServer.Server(0);
+        Environment.SetEnvironmentVariable("GAME_MAIN_URL", "http://127.0.0.1:" + srv.Port + "/ip2.txt");
+        try
+        {
+            Global.Instance.Init();
+            UntilLogin();
+            netManager net = MonoSingleton<netManager>.Instance;
+            soundManager sound = MonoSingleton<soundManager>.Instance;
+            Assert.NotNull(net);
+            Assert.NotNull(sound);
+
+            SceneMgr.Instance.EnterToLoadSceneAsync();
+            PlayerLoop.RunFrames(3);
+            UntilLogin();
+            Assert.True(net == null && sound == null);
+            Assert.Single(UnityEngine.Object.FindObjectsOfType<netManager>());
+            Assert.Single(UnityEngine.Object.FindObjectsOfType<soundManager>());
+            Assert.Null(MonoSingleton<gameScene>.Instance);
+        }
+        finally
+        {
+            MileZa.Net.NetMgr.GetSingletonPtr().StopNet();
+            srv.Stop();
+            PlayerLoop.Reset();
+        }
+    }
+
+    static void UntilLogin()
+    {
+        DateTime end = DateTime.Now.AddSeconds(10);
+        while (PlayerLoop.FindActive("UI Root/Camera/LoginUI") == null)
+        {
+            Assert.True(DateTime.Now < end, "timed out waiting for the login screen");
+            PlayerLoop.RunFrame();
+            Thread.Sleep(2);
+        }
     }
 
     class CountCommand : ControllerCommand
