@@ -17,7 +17,7 @@ public static class LuaBinder
         "fishContext", "LuaTableBehaviour", "UINGUIDrag", "MessgeEvent",
         "LuaFramework.MyResourceManager", "LuaFramework.MudleAssetBundleProgress", "LuaFramework.eLoadMudleResourceStat",
         "LuaFramework.CertificateHandlerWrap", "LuaFramework.AppMessageLooper", "LuaFramework.Util", "LuaFramework.LuaManager",
-        "AppFacade", "AppConfig", "gameInfo", "MileZa.StaticDataType", "soundManager", "TideFishComingUI", "BombRewardUI",
+        "AppFacade", "AppConfig", "gameInfo", "MileZa.StaticDataType", "soundManager", "TideFishComingUI", "BombRewardUI", "MileZa.Net.LitJsonMapper",
         "BombRewardUI_Volcano", "UnityEngine.Resources", "UnityEngine.TextAsset", "UnityEngine.GameObject", "UnityEngine.Transform", "UnityEngine.Vector3", "UnityEngine.AudioClip",
     };
 

@@ -179,6 +179,15 @@ namespace LuaInterface
             if (lt == LuaType.UserData)
             {
                 object o = ToObject(L, pos);
+                if (o is Array && t.IsArray && !t.IsInstanceOfType(o))
+                {
+                    // an object[] where a typed array (CBall[]) is asked for: fits when every element is of that type
+                    Array src = (Array)o, a = Array.CreateInstance(t.GetElementType(), src.Length);
+                    try { Array.Copy(src, a, src.Length); }
+                    catch (Exception e) when (e is InvalidCastException || e is ArrayTypeMismatchException) { return false; }
+                    result = a;
+                    return true;
+                }
                 if (o == null || !t.IsInstanceOfType(o)) return false;
                 result = o;
                 return true;
