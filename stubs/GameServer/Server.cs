@@ -43,6 +43,8 @@ namespace GameServer
         private readonly Timer heart;
         private readonly Timer tick;
         private volatile bool stopped;
+        // Every connection accepted, so that Stop ends those that have sent nothing yet too.
+        private readonly List<Socket> accepted = new List<Socket>();
 
         public int Port { get; private set; }
 
@@ -67,6 +69,13 @@ namespace GameServer
             tick.Dispose();
             listener.Stop();
             world.CloseAll();
+            lock (accepted)
+            {
+                foreach (Socket socket in accepted)
+                {
+                    try { socket.Close(); } catch (Exception) { }
+                }
+            }
         }
 
         private void AcceptLoop()
@@ -81,6 +90,11 @@ namespace GameServer
                 catch (Exception)
                 {
                     return;
+                }
+                lock (accepted)
+                {
+                    accepted.RemoveAll(x => !x.Connected);
+                    accepted.Add(socket);
                 }
                 new Thread(() => Serve(socket)) { IsBackground = true }.Start();
             }

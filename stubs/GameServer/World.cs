@@ -32,6 +32,14 @@ namespace GameServer
         public string QuickReply = "";
         public int QuickReplyState;
         public int CharmTimes = 3;
+        // Pirate treasure draws left today (CVip.vipcharmcount).
+        public int CharmDraws = 3;
+        // The level of each weapon by its server index; -1 not owned (only the free one at first).
+        public int[] Weapons = { 0, -1, -1, -1, -1 };
+        public DateTime Joined = DateTime.Today;
+        public bool[] SevenClaimed = new bool[7];
+        // Goods delivered, by goods id (only a credited payment would add to it).
+        public Dictionary<int, int> Bought = new Dictionary<int, int>();
         public Session Online;
     }
 
@@ -58,7 +66,9 @@ namespace GameServer
             EC_depositCoin_2 = 18, EC_NoUser = 19, EC_Jinbi_NotEnough = 36, EC_Zuanshi_NotEnough = 37,
             EC_Daojutype_ERROR = 33, EC_ExchangeCharm_TooManyTimes = 47, EC_ExchangeCharm_1 = 48, EC_ExchangeCharm_2 = 49, EC_Pearl_NotEnough = 51,
             EC_Register_SMS_TimeOut = 52, EC_Register_Phone_Registered = 53, EC_ALREADY_FRIEND = 78, EC_NOT_FOUND_FRIEND = 79,
-            EC_CAN_NOT_REQUEST_SELF_FOR_FRIEND = 81;
+            EC_CAN_NOT_REQUEST_SELF_FOR_FRIEND = 81, EC_NORDETIABind_Have = 7, EC_Weapontype_ERROR = 26,
+            EC_Weaponforce_Level_ERROR = 31, EC_UserNoWeapon_ERROR = 32, EC_Have_Weapon = 40, EC_Paymoney_DataError = 43,
+            EC_SEVEN_DAY_AWARD_NOT_ENABLE = 71, EC_SEVEN_DAY_AWARD_CLAIMED = 72;
 
         // emItemMsgResult values.
         private const int ItemNotExist = 2, ItemNotEnough = 3;
@@ -76,14 +86,39 @@ namespace GameServer
         private readonly Dictionary<int, int[]> exchange = new Dictionary<int, int[]> { { 1, new[] { 10, 100, 10000 } }, { 2, new[] { 50, 20, 60000 } } };
         private readonly List<CExchgDeal> deals = new List<CExchgDeal>();
         private int nextAccount = 10001, nextMail = 1, nextFish = 1, nextDesk = 1;
+        // The client's tables: weapons by server index, stake levels, pirate treasure slots.
+        private readonly Dictionary<int, Dictionary<string, string>> weapons = new Dictionary<int, Dictionary<string, string>>();
+        private readonly Dictionary<int, Dictionary<string, string>> focus = Tables.Load("WeaponFocus");
+        private readonly Dictionary<int, Dictionary<string, string>> pirate = Tables.Load("PirateTreasure");
+        // The shop's one version; goods of tag 3 (props) may be bought once.
+        private const int ShopVer = 1;
+        // The lucky wheel: coins on each of its eight fields; a spin costs pearls.
+        private static readonly int[] Wheel = { 100, 200, 500, 1000, 2000, 5000, 10000, 50000 };
+        private const int WheelPearls = 5;
+        // The marine baby chests: "item=count" paid, and the "item=count;..." one of which comes out.
+        private static readonly CMarineThing[] Chests =
+        {
+            new CMarineThing { id = 1, needItemInfo = "5=2000", getItemInfo = "0=2;1=2;2=2" },
+            new CMarineThing { id = 2, needItemInfo = "5=10000", getItemInfo = "41=1;0=5;2=5" },
+            new CMarineThing { id = 3, needItemInfo = "5=50000", getItemInfo = "42=1;43=1;44=1" },
+        };
+        // The seven-day sign-in award of each day.
+        private static readonly int[] SevenIds = { 0, 1, 2, 41, 3, 42, 43 }, SevenNums = { 5, 5, 5, 1, 5, 1, 1 };
+        // Path ids the room walks: the client reads normalPaths[pathId - 4], the scene's middle path0..path36.
+        private const int FirstPath = 4, LastPath = 40;
 
         public World(int port, int seed)
         {
             this.port = port;
             random = new Random(seed);
-            // The stand-in account for the account login (c21).
+            foreach (Dictionary<string, string> w in Tables.Load("WeaponInfo").Values)
+            {
+                weapons[Tables.Int(w, "ServerIndex")] = w;
+            }
+            // The stand-in account for the account login (c21), with charm for the pirate treasure.
             Account a = NewAccount("player1", Md5("123456"));
             a.Nick = "Player One";
+            a.Charm = 200000;
         }
 
         public static string Md5(string text)
@@ -180,10 +215,11 @@ namespace GameServer
             CFish[] fish = new CFish[n];
             for (int i = 0; i < n; i++)
             {
-                int type = random.Next(1, 9);
+                // Plain fish (types 3-10: no chain, martin, bomb, boss or tide among them) on one of the room's paths.
+                int type = random.Next(3, 11);
                 // The client keeps fish ids below 10000.
                 nextFish = nextFish % 9999 + 1;
-                fish[i] = new CFish { id = nextFish, type = type, rate = 2 * type, num = 1, itemId = -1, pathId = random.Next(1, 11), ext = "" };
+                fish[i] = new CFish { id = nextFish, type = type, rate = 2 * type, num = 1, itemId = -1, pathId = random.Next(FirstPath, LastPath + 1), ext = "" };
                 d.Fish[fish[i].id] = new Fish { Data = fish[i], Born = DateTime.Now };
             }
             return fish;
@@ -463,16 +499,22 @@ namespace GameServer
                         s.Send("SynSellItem", 1);
                         s.Send("SynAddOrDelItem", new[] { sell }, new[] { Count(a, sell) }, a.Coin, -1);
                         break;
-                    case "c53":   // [shop, ver, good, channel (, ext)]: no payment channel here, so the answer is 0 (failed)
-                        s.Send("SynShopTestMaxBuy", 0, At<int>(v, 2), At<int>(v, 3), "", "", 0);
+                    case "c53":   // [shop, ver, good, channel (, ext)]: 1 the order may go on, 3 the shelf changed, 0 no such goods or its limit reached
+                        int testGood = At<int>(v, 2), testChannel = At<int>(v, 3);
+                        CGoods tested = Goods(testGood);
+                        if (At<int>(v, 1) != ShopVer)
+                            s.Send("SynShopTestMaxBuy", 3, testGood, testChannel, "", "", 100);
+                        else if (tested == null || tested.tagId == 3 && Count(a.Bought, testGood) >= 1)
+                            s.Send("SynShopTestMaxBuy", 0, testGood, testChannel, "", "", 100);
+                        else
+                            s.Send("SynShopTestMaxBuy", 1, testGood, testChannel, "order-" + a.Id + "-" + testGood + "-" + DateTime.Now.Ticks, "", 100);
                         break;
                     case "c54":
-                        s.Send("SynShopLayout", 1, 1, new[] { new CShopTag { id = 1, name = "Coin", vKey = "1" }, new CShopTag { id = 2, name = "Diamond", vKey = "2" }, new CShopTag { id = 3, name = "Prop", vKey = "3" } });
+                        s.Send("SynShopLayout", 1, ShopVer, new[] { new CShopTag { id = 1, name = "Coin", vKey = "1" }, new CShopTag { id = 2, name = "Diamond", vKey = "2" }, new CShopTag { id = 3, name = "Prop", vKey = "3" } });
                         break;
                     case "c55":   // [shop, ver, tag, force]
                         int tag = At<int>(v, 2);
-                        CGoods[] goods = Enumerable.Range(1, 3).Select(i => new CGoods { id = tag * 100 + i, name = "Goods " + (tag * 100 + i), shopId = 1, price = 6 * i, finalPrice = 6 * i, priceType = 1, discount = 1f, vKey = tag + ",icon,icon", tagId = tag, extId = "", goodsItemArray = new[] { new CGoodsItem { itemId = tag == 2 ? ItemDiamond : ItemCoin, itemName = "", num = 1000 * i } } }).ToArray();
-                        s.Send("SynShopGoodsData", 1, 1, tag, goods);
+                        s.Send("SynShopGoodsData", 1, ShopVer, tag, Enumerable.Range(1, 3).Select(i => Goods(tag * 100 + i)).ToArray());
                         break;
                     case "c56":   // [guide state]
                         a.Guide = At<string>(v, 0) ?? "";
@@ -494,8 +536,10 @@ namespace GameServer
                         s.Send("onSendAlterSignInfo", 1, 10);
                         s.Send("SynAddOrDelItem", new int[0], new int[0], -1L, a.Diamond);
                         break;
-                    case "c75":   // seven-day sign-in is not running
-                        s.Send("MSGENTITY_TYPE_SEVEN_DAY_STATUS", -1);
+                    case "c75":   // [today's index from the account's first day, "0;1;..." claimed, award ids, award counts]
+                        int today = (int)(DateTime.Today - a.Joined).TotalDays;
+                        s.Send("MSGENTITY_TYPE_SEVEN_DAY_STATUS", today, string.Join(";", a.SevenClaimed.Select(c => c ? "1" : "0")),
+                            SevenIds.Select(x => x.ToString()).ToArray(), SevenNums.Select(x => x.ToString()).ToArray());
                         break;
                     case "c88":   // broke: a top-up of 1000 coins when below 100
                         if (a.Coin >= 100)
@@ -704,8 +748,55 @@ namespace GameServer
                         s.Send("SynAddOrDelItem", new[] { bomb }, new[] { Count(a, bomb) }, -1L, -1);
                         if (s.Desk != null) Broadcast(s.Desk, s, "DoBombOther", bomb, s.Seat, "");
                         break;
-                    case "c35":   // [shop, good, channel, pay type (, ext)]: an order is made; only the payment channel could credit it, and there is none
-                        s.Send("DoPayInfo", "", "order-" + a.Id + "-" + At<int>(v, 1) + "-" + DateTime.Now.Ticks);
+                    case "c35":   // [shop, good, channel, pay type (, ext)]: an order is made ("order,goods" for the SDK); only the payment channel could credit it, and there is none
+                        int payGood = At<int>(v, 1);
+                        if (Goods(payGood) == null)
+                        {
+                            Error(s, EC_Paymoney_DataError);
+                            break;
+                        }
+                        string order = "order-" + a.Id + "-" + payGood + "-" + DateTime.Now.Ticks;
+                        s.Send("DoPayInfo", order + "," + payGood, order);
+                        break;
+                    case "c38":   // [CIosPayInfo, isLogin]: the receipt cannot be verified here, so nothing is credited and no order is confirmed
+                        s.Send("DoIosPayInfoRtn", 0, new string[0]);
+                        break;
+                    case "c8":    // [big type, weapon]: a weapon bought for its price in diamonds
+                        Buy(s, At<byte>(v, 0), At<int>(v, 1));
+                        break;
+                    case "c9":    // [weapon, level]: one level up, for the level's cost in diamonds; its reward in coins
+                        Upgrade(s, At<int>(v, 0), At<int>(v, 1));
+                        break;
+                    case "c25":   // [user, md5(pwd)]: a platform account for this one
+                        Bind(s, At<string>(v, 0), At<string>(v, 1));
+                        break;
+                    case "c29":   // [phone, md5(pwd), sms code, user]: the same, checked by the SMS code
+                        string bindPhone = At<string>(v, 0) ?? "", bindCode;
+                        if (!smsCodes.TryGetValue(bindPhone, out bindCode) || bindCode != At<string>(v, 2))
+                        {
+                            Error(s, EC_Register_SMS_TimeOut);
+                            break;
+                        }
+                        smsCodes.Remove(bindPhone);
+                        if (Bind(s, At<string>(v, 3) ?? bindPhone, At<string>(v, 1))) a.Phone = bindPhone;
+                        break;
+                    case "c43":   // ["0"] the wheel's fields, ["1"] a spin
+                        Turntable(s, At<string>(v, 0));
+                        break;
+                    case "c111":  // [1]: the chests
+                        s.Send("MSGENTITY_TYPE_MARINEINFO", Chests.Cast<object>().ToArray());
+                        break;
+                    case "c110":  // [chest 1..]: [0] when the price is not there, else [1, "item=count"] won
+                        OpenChest(s, At<int>(v, 0));
+                        break;
+                    case "c76":   // today's award
+                        SevenDay(s, "MSGENTITY_TYPE_SEVEN_DAY_DO_CLAIM", (int)(DateTime.Today - a.Joined).TotalDays, true);
+                        break;
+                    case "c77":   // [day]: a missed day's award, for VIP players
+                        SevenDay(s, "MSGENTITY_TYPE_SEVEN_DAY_FIND_LOST", At<int>(v, 0), false);
+                        break;
+                    case "c78":   // [tier]: a pirate treasure draw for the tier's charm
+                        PirateDraw(s, At<int>(v, 0));
                         break;
                     default:
                         Console.Error.WriteLine("no answer for " + cmd);
@@ -729,8 +820,8 @@ namespace GameServer
             a.Online = s;
             s.Account = a;
             s.Send("DoLogin", onlineType, 300, 0, Cust(a), a.PwdMd5 != null ? 1 : 0, loginType, a.Guide == "1" ? 1 : 0, 0, a.Id,
-                new int[5], 0, 10, 0, new CAward[0], (int[])a.Props.Clone());
-            s.Send("DoVip", new CVip { userid = a.Id, viplevel = a.Vip, curvipexp = 0, upneedvipexp = 100, bankruptcyopen = 1, vipcharmcount = 0 });
+                (int[])a.Weapons.Clone(), 0, 10, 0, new CAward[0], (int[])a.Props.Clone());
+            s.Send("DoVip", new CVip { userid = a.Id, viplevel = a.Vip, curvipexp = 0, upneedvipexp = 100, bankruptcyopen = 1, vipcharmcount = a.CharmDraws });
             s.Send("onBankStateChanged", 1);
             s.Send("MSGENTITY_TYPE_MAILREDPOINT", a.Mails.Count(m => m.Status == 0));
         }
@@ -767,6 +858,170 @@ namespace GameServer
             else a.Items[item] = Count(a, item) + n;
         }
 
+        private static int Count(Dictionary<int, int> d, int key)
+        {
+            int n;
+            return d.TryGetValue(key, out n) ? n : 0;
+        }
+
+        private static CGoods Goods(int id)
+        {
+            int tag = id / 100, i = id % 100;
+            if (tag < 1 || tag > 3 || i < 1 || i > 3) return null;
+            return new CGoods { id = id, name = "Goods " + id, shopId = 1, price = 6 * i, finalPrice = 6 * i, priceType = 1, discount = 1f, vKey = tag + ",icon,icon", tagId = tag, extId = "", goodsItemArray = new[] { new CGoodsItem { itemId = tag == 2 ? ItemDiamond : ItemCoin, itemName = "", num = 1000 * i } } };
+        }
+
+        private void Buy(Session s, byte big, int weapon)
+        {
+            Account a = s.Account;
+            Dictionary<string, string> row;
+            if (weapon < 0 || weapon >= a.Weapons.Length || !weapons.TryGetValue(weapon, out row)) Error(s, EC_Weapontype_ERROR);
+            else if (a.Weapons[weapon] >= 0) Error(s, EC_Have_Weapon);
+            else if (a.Diamond < Tables.Int(row, "Price")) Error(s, EC_Zuanshi_NotEnough);
+            else
+            {
+                a.Diamond -= Tables.Int(row, "Price");
+                a.Weapons[weapon] = 0;
+                s.Send("DoPayCommodity", big, (byte)weapon);
+                s.Send("SynAddOrDelItem", new int[0], new int[0], -1L, a.Diamond);
+            }
+        }
+
+        private void Upgrade(Session s, int weapon, int level)
+        {
+            Account a = s.Account;
+            Dictionary<string, string> row, stake;
+            if (weapon < 0 || weapon >= a.Weapons.Length || !weapons.TryGetValue(weapon, out row) || a.Weapons[weapon] < 0)
+            {
+                Error(s, EC_UserNoWeapon_ERROR);
+                return;
+            }
+            if (level != a.Weapons[weapon] + 1 || !focus.TryGetValue(Tables.Int(row, "LevelOffset") + level, out stake))
+            {
+                Error(s, EC_Weaponforce_Level_ERROR);
+                return;
+            }
+            if (a.Diamond < Tables.Int(stake, "cost"))
+            {
+                Error(s, EC_Zuanshi_NotEnough);
+                return;
+            }
+            a.Diamond -= Tables.Int(stake, "cost");
+            a.Coin += Tables.Int(stake, "reward");
+            a.Weapons[weapon] = level;
+            s.Send("DoWeaponforce", (byte)weapon, (byte)level);
+            s.Send("SynAddOrDelItem", new int[0], new int[0], a.Coin, a.Diamond);
+        }
+
+        private bool Bind(Session s, string user, string pwdMd5)
+        {
+            Account a = s.Account;
+            if (a.PwdMd5 != null)
+            {
+                Error(s, EC_NORDETIABind_Have);
+                return false;
+            }
+            if (string.IsNullOrEmpty(user) || string.IsNullOrEmpty(pwdMd5) || byUser.ContainsKey(user))
+            {
+                Error(s, EC_registerUserInfo_1);
+                return false;
+            }
+            a.User = user;
+            a.PwdMd5 = pwdMd5;
+            byUser[user] = a;
+            s.Send("DoBindNORDETIA", a.Phone, a.Id, 1);
+            return true;
+        }
+
+        private void Turntable(Session s, string type)
+        {
+            Account a = s.Account;
+            if (type != "1")
+            {
+                s.Send("OnGetAllTurntableItems", Wheel.Cast<object>().ToArray());
+                return;
+            }
+            if (Count(a, ItemPearl) < WheelPearls)
+            {
+                Error(s, EC_Pearl_NotEnough);
+                return;
+            }
+            Add(a, ItemPearl, -WheelPearls);
+            int field = random.Next(1, Wheel.Length + 1);
+            a.Coin += Wheel[field - 1];
+            s.Send("OnGetSelectItem", field, 1);
+            s.Send("SynAddOrDelItem", new[] { ItemPearl }, new[] { Count(a, ItemPearl) }, a.Coin, -1);
+        }
+
+        private void OpenChest(Session s, int id)
+        {
+            Account a = s.Account;
+            CMarineThing chest = Chests.FirstOrDefault(c => c.id == id);
+            int[] need = chest == null ? null : chest.needItemInfo.Split('=').Select(int.Parse).ToArray();
+            if (chest == null || Count(a, need[0]) < need[1])
+            {
+                s.Send("MSGENTITY_TYPE_MARINEBABY", 0);
+                return;
+            }
+            Add(a, need[0], -need[1]);
+            string[] prizes = chest.getItemInfo.Split(';');
+            string prize = prizes[random.Next(prizes.Length)];
+            int[] got = prize.Split('=').Select(int.Parse).ToArray();
+            Add(a, got[0], got[1]);
+            s.Send("MSGENTITY_TYPE_MARINEBABY", 1, prize);
+            s.Send("SynAddOrDelItem", new[] { got[0] }, new[] { Count(a, got[0]) }, a.Coin, a.Diamond);
+        }
+
+        /// <summary>A day's award (key 34 in the reply marks it given, then the item and its count).</summary>
+        private void SevenDay(Session s, string reply, int day, bool today)
+        {
+            Account a = s.Account;
+            int current = (int)(DateTime.Today - a.Joined).TotalDays;
+            if (day < 0 || day > 6 || day > current || !today && (day == current || a.Vip == 0))
+            {
+                Error(s, EC_SEVEN_DAY_AWARD_NOT_ENABLE);
+                return;
+            }
+            if (a.SevenClaimed[day])
+            {
+                Error(s, EC_SEVEN_DAY_AWARD_CLAIMED);
+                return;
+            }
+            a.SevenClaimed[day] = true;
+            Add(a, SevenIds[day], SevenNums[day]);
+            s.Send(reply, 34, 1, SevenIds[day], SevenNums[day]);
+            s.Send("SynAddOrDelItem", new[] { SevenIds[day] }, new[] { Count(a, SevenIds[day]) }, -1L, -1);
+        }
+
+        /// <summary>PirateTreasureResultEventArgs(slot, 1) for a prize; (2 charm short, 3 no such tier, 5 no draws left, 0) else.</summary>
+        private void PirateDraw(Session s, int tier)
+        {
+            Account a = s.Account;
+            List<int> slots = pirate.Where(p => Tables.Int(p.Value, "type") == tier).Select(p => p.Key).ToList();
+            if (slots.Count == 0)
+            {
+                s.Send("PirateTreasureResultEventArgs", 3, 0);
+                return;
+            }
+            if (a.CharmDraws <= 0)
+            {
+                s.Send("PirateTreasureResultEventArgs", 5, 0);
+                return;
+            }
+            int charm = Tables.Int(pirate[slots[0]], "needCount");
+            if (a.Charm < charm)
+            {
+                s.Send("PirateTreasureResultEventArgs", 2, 0);
+                return;
+            }
+            int slot = slots[random.Next(slots.Count)];
+            a.Charm -= charm;
+            a.CharmDraws--;
+            a.Coin += Tables.Int(pirate[slot], "itemCount");
+            s.Send("PirateTreasureResultEventArgs", slot, 1);
+            s.Send("SynAddOrDelItem", new int[0], new int[0], a.Coin, -1);
+        }
+
         private void EnterDesk(Session s, int scene, int weapon)
         {
             LeaveDesk(s);
@@ -782,7 +1037,7 @@ namespace GameServer
             s.WeaponType = weapon;
             s.Balls.Clear();
             s.Send("DoInDeskOwn", d.Id, 0, Weapon(s));
-            s.Send("MSGENTITY_TYPE_COMMONFIELD", s.Account.Coin, s.Account.Diamond, new[] { 1, 1, 1, 1, 1 });
+            s.Send("MSGENTITY_TYPE_COMMONFIELD", s.Account.Coin, s.Account.Diamond, (int[])s.Account.Weapons.Clone());
         }
 
         private void LeaveDesk(Session s)

@@ -4,25 +4,15 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Threading;
+using MileZa.Net;
 using Xunit;
 
 // The network job: NetMgr -> GFSocket -> server stand-in -> GFSocket -> MessageControl, read as netManager.Update reads it.
-// NetMgr, GFSocket and MessageControl are reached by name: until they build (Game.csproj NotYetBuilt) these tests fail saying so.
 public class NetTests
 {
-    private static readonly Assembly Game = typeof(MileZa.Net.LitJsonMapper).Assembly;
-
-    private static Type Built(string name)
-    {
-        Type t = Game.GetType(name);
-        Assert.True(t != null, name + " is not built yet (Game.csproj NotYetBuilt)");
-        return t;
-    }
-
-    // What netManager.Update does: GetOneNetRecvData until the message of that type comes.
-    private static Hashtable Next(dynamic netMgr, string type)
+    // What netManager.Update does (MSGENTITY_TYPE is internal to the game, so its name is compared): GetOneNetRecvData until the message of that type comes.
+    private static Hashtable Next(NetMgr netMgr, string type)
     {
         DateTime end = DateTime.Now.AddSeconds(5);
         while (DateTime.Now < end)
@@ -39,13 +29,11 @@ public class NetTests
         throw new TimeoutException("no " + type);
     }
 
-    private static dynamic Connect(int port)
+    private static NetMgr Connect(int port)
     {
-        dynamic netMgr = Activator.CreateInstance(Built("MileZa.Net.NetMgr"));
-        Built("MileZa.Net.GFSocket");
+        NetMgr netMgr = new NetMgr();
         netMgr.StartNet("test-device", "127.0.0.1", port);
-        dynamic connect = Next(netMgr, "MSGENTITY_TYPE_CONNECT")["obj"];
-        Assert.Equal(0, (int)connect.result);
+        Assert.Equal(0, ((MsgEntityConnect)Next(netMgr, "MSGENTITY_TYPE_CONNECT")["obj"]).result);
         return netMgr;
     }
 
@@ -55,17 +43,15 @@ public class NetTests
         server::GameServer.Server srv = new server::GameServer.Server(0);
         try
         {
-            dynamic netMgr = Connect(srv.Port);
+            NetMgr netMgr = Connect(srv.Port);
             Assert.True(netMgr.GetNetConnect());
             Assert.True(netMgr.SendNORDETIALogin("player1", "123456"));
-            dynamic login = Next(netMgr, "MSGENTITY_TYPE_LOGIN")["obj"];
-            Assert.Equal(10001, (int)login.user.id);
+            MsgEntityLogin login = (MsgEntityLogin)Next(netMgr, "MSGENTITY_TYPE_LOGIN")["obj"];
+            Assert.Equal(10001, login.user.id);
 
             Assert.True(netMgr.sendQueryMailData());
-            Array mails = (Array)Next(netMgr, "MSGENTITY_TYPE_SynMailData")["obj"];
-            Assert.Equal("net.CMsg[]", mails.GetType().FullName);
-            dynamic mail = mails.GetValue(0);
-            Assert.Equal(1000, ((int[][])mail.attachment)[0][1]);
+            net.CMsg[] mails = (net.CMsg[])Next(netMgr, "MSGENTITY_TYPE_SynMailData")["obj"];
+            Assert.Equal(1000, mails[0].attachment[0][1]);
 
             netMgr.StopNet();
             Assert.False(netMgr.GetNetConnect());
@@ -82,10 +68,10 @@ public class NetTests
         server::GameServer.Server srv = new server::GameServer.Server(0);
         try
         {
-            dynamic netMgr = Connect(srv.Port);
+            NetMgr netMgr = Connect(srv.Port);
             netMgr.SendNORDETIALogin("player1", "wrong");
-            dynamic error = Next(netMgr, "MSGENTITY_TYPE_EXCEPTION")["obj"];
-            Assert.Equal("EC_Login_1", Enum.ToObject(Built("MileZa.Net.LOCAL_ERROR_CODE"), (int)error.type).ToString());
+            MsgEntityException error = (MsgEntityException)Next(netMgr, "MSGENTITY_TYPE_EXCEPTION")["obj"];
+            Assert.Equal(LOCAL_ERROR_CODE.EC_Login_1, (LOCAL_ERROR_CODE)error.type);
             Hashtable none = null;
             while (netMgr.GetOneNetRecvData(ref none))
                 Assert.NotEqual("MSGENTITY_TYPE_LOGIN", none["type"].ToString());
@@ -98,6 +84,19 @@ public class NetTests
     }
 
     [Fact]
+    public void LosingTheServerIsReportedAsDisconnected()
+    {
+        server::GameServer.Server srv = new server::GameServer.Server(0);
+        NetMgr netMgr = Connect(srv.Port);
+        srv.Stop();
+        // CONNECT 2 is what NetStateHandle.handleNet turns into the "connection lost" tip.
+        Assert.Equal(2, ((MsgEntityConnect)Next(netMgr, "MSGENTITY_TYPE_CONNECT")["obj"]).result);
+        Assert.False(netMgr.GetNetConnect());
+        Assert.False(netMgr.SendNORDETIALogin("player1", "123456"));
+        netMgr.StopNet();
+    }
+
+    [Fact]
     public void FramesSplitAcrossReadsAreJoined()
     {
         TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
@@ -105,8 +104,7 @@ public class NetTests
         try
         {
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            dynamic netMgr = Activator.CreateInstance(Built("MileZa.Net.NetMgr"));
-            Built("MileZa.Net.GFSocket");
+            NetMgr netMgr = new NetMgr();
             netMgr.StartNet("test-device", "127.0.0.1", port);
             using (Socket peer = listener.AcceptSocket())
             {
