@@ -261,9 +261,9 @@ namespace GameServer
                 Account a = s.Account;
                 switch (cmd)
                 {
-                    case "cs0":   // [uuid, version]: the version info, then the work server (this one)
+                    case "cs0":   // [uuid, version]: the version info (UI tag 1: the shop buys through the SDK's channel, not StoreKit), then the work server (this one)
                         s.Device = At<string>(v, 0);
-                        s.Send("OnSynVerInfo", At<int>(v, 1), At<int>(v, 1), 0, 0);
+                        s.Send("OnSynVerInfo", At<int>(v, 1), At<int>(v, 1), 1, 0);
                         s.Send("DoGetServerIP", "127.0.0.1", port);
                         break;
                     case "c0":
