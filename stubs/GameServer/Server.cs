@@ -16,6 +16,8 @@ namespace GameServer
         public Desk Desk;
         public byte Seat;
         public int WeaponType;
+        // The boost modes' state in the room (mode 1 explode rate, 2 double coin): 1 off, 2 on.
+        public int[] DoubleOpen = { 1, 1 };
         // Bullets fired and not yet spent on a hit: ball id to the value paid for it.
         public Dictionary<int, int> Balls = new Dictionary<int, int>();
         private readonly object sendLock = new object();

@@ -40,6 +40,8 @@ namespace GameServer
         public bool[] SevenClaimed = new bool[7];
         // Goods delivered, by goods id (only a credited payment would add to it).
         public Dictionary<int, int> Bought = new Dictionary<int, int>();
+        // The two boost modes (1 explode rate, 2 double coin): 1 locked, 2 unlocked.
+        public int[] DoubleMax = { 1, 1 };
         public Session Online;
     }
 
@@ -95,6 +97,8 @@ namespace GameServer
         // The lucky wheel: coins on each of its eight fields; a spin costs pearls.
         private static readonly int[] Wheel = { 100, 200, 500, 1000, 2000, 5000, 10000, 50000 };
         private const int WheelPearls = 5;
+        // Unlocking a boost mode costs diamonds.
+        private const int DoublePrice = 50;
         // The marine baby chests: "item=count" paid, and the "item=count;..." one of which comes out.
         private static readonly CMarineThing[] Chests =
         {
@@ -795,6 +799,34 @@ namespace GameServer
                     case "c77":   // [day]: a missed day's award, for VIP players
                         SevenDay(s, "MSGENTITY_TYPE_SEVEN_DAY_FIND_LOST", At<int>(v, 0), false);
                         break;
+                    case "c60":   // [mode, level]: a boost mode unlocked for diamonds
+                        int unlock = At<int>(v, 0);
+                        if (unlock < 1 || unlock > 2 || a.DoubleMax[unlock - 1] > 1)
+                        {
+                            s.Send("OnUseDoubleWeapoinModle", new[] { 1, a.DoubleMax[0] }, new[] { 2, a.DoubleMax[1] });
+                            break;
+                        }
+                        if (a.Diamond < DoublePrice)
+                        {
+                            Error(s, EC_Zuanshi_NotEnough);
+                            break;
+                        }
+                        a.Diamond -= DoublePrice;
+                        a.DoubleMax[unlock - 1] = 2;
+                        s.Send("OnUnlockDouble");
+                        s.Send("OnUseDoubleWeapoinModle", new[] { 1, a.DoubleMax[0] }, new[] { 2, a.DoubleMax[1] });
+                        s.Send("SynAddOrDelItem", new int[0], new int[0], -1L, a.Diamond);
+                        break;
+                    case "c61":   // the modes unlocked
+                        s.Send("OnUseDoubleWeapoinModle", new[] { 1, a.DoubleMax[0] }, new[] { 2, a.DoubleMax[1] });
+                        break;
+                    case "c59":   // [mode (, level)]: a mode turned on (2) or off (1) in the room, if unlocked
+                        int mode = At<int>(v, 0), level = At<int>(v, 1, 1);
+                        if (mode < 1 || mode > 2 || s.Desk == null) break;
+                        s.DoubleOpen[mode - 1] = a.DoubleMax[mode - 1] > 1 && level == 2 ? 2 : 1;
+                        s.Send("OnUseDoubleOwnModel", new[] { 1, s.DoubleOpen[0] }, new[] { 2, s.DoubleOpen[1] });
+                        Broadcast(s.Desk, s, "OnUseDoubleOtherModel", (int)s.Seat, new[] { 1, s.DoubleOpen[0] }, new[] { 2, s.DoubleOpen[1] });
+                        break;
                     case "c78":   // [tier]: a pirate treasure draw for the tier's charm
                         PirateDraw(s, At<int>(v, 0));
                         break;
@@ -824,6 +856,7 @@ namespace GameServer
             s.Send("DoVip", new CVip { userid = a.Id, viplevel = a.Vip, curvipexp = 0, upneedvipexp = 100, bankruptcyopen = 1, vipcharmcount = a.CharmDraws });
             s.Send("onBankStateChanged", 1);
             s.Send("MSGENTITY_TYPE_MAILREDPOINT", a.Mails.Count(m => m.Status == 0));
+            s.Send("OnUseDoubleWeapoinModle", new[] { 1, a.DoubleMax[0] }, new[] { 2, a.DoubleMax[1] });
         }
 
         private static CCust Cust(Account a)
@@ -1035,6 +1068,7 @@ namespace GameServer
             d.Seats[s.Seat] = s;
             s.Desk = d;
             s.WeaponType = weapon;
+            s.DoubleOpen = new[] { 1, 1 };
             s.Balls.Clear();
             s.Send("DoInDeskOwn", d.Id, 0, Weapon(s));
             s.Send("MSGENTITY_TYPE_COMMONFIELD", s.Account.Coin, s.Account.Diamond, (int[])s.Account.Weapons.Clone());
