@@ -16,6 +16,8 @@ namespace GameServer
         public Desk Desk;
         public byte Seat;
         public int WeaponType;
+        // The boost modes' state in the room (mode 1 explode rate, 2 double coin): 1 off, 2 on.
+        public int[] DoubleOpen = { 1, 1 };
         // Bullets fired and not yet spent on a hit: ball id to the value paid for it.
         public Dictionary<int, int> Balls = new Dictionary<int, int>();
         private readonly object sendLock = new object();
@@ -43,6 +45,8 @@ namespace GameServer
         private readonly Timer heart;
         private readonly Timer tick;
         private volatile bool stopped;
+        // Every connection accepted, so that Stop ends those that have sent nothing yet too.
+        private readonly List<Socket> accepted = new List<Socket>();
 
         public int Port { get; private set; }
 
@@ -67,6 +71,13 @@ namespace GameServer
             tick.Dispose();
             listener.Stop();
             world.CloseAll();
+            lock (accepted)
+            {
+                foreach (Socket socket in accepted)
+                {
+                    try { socket.Close(); } catch (Exception) { }
+                }
+            }
         }
 
         private void AcceptLoop()
@@ -81,6 +92,11 @@ namespace GameServer
                 catch (Exception)
                 {
                     return;
+                }
+                lock (accepted)
+                {
+                    accepted.RemoveAll(x => !x.Connected);
+                    accepted.Add(socket);
                 }
                 new Thread(() => Serve(socket)) { IsBackground = true }.Start();
             }
