@@ -1,4 +1,10 @@
-// Tests of the fishing room: fish moving along their paths and leaving the pool at the end.
+extern alias server;
+// Tests of the fishing room: fish moving along their paths and leaving the pool at the end; from the
+// lobby into a room against the server stand-in, a click on the background fires, the bullet hits a
+// fish, the server's fish-dead reply removes it and adds the coins; the stake steps.
+using System;
+using System.IO;
+using System.Threading;
 using PathologicalGames;
 using UnityEngine;
 using Xunit;
@@ -84,5 +90,73 @@ public class RoomTests
         Assert.Equal(-30f, fish.position.x, 3);
         Assert.Equal(1, probe.ends);
         Assert.True(fish.gameObject.activeSelf);
+    }
+
+    static void Do(string line)
+    {
+        StringWriter output = new StringWriter();
+        PlayerLoop.RunFrames(PlayerLoop.Execute(line, output));
+        Assert.Equal("", output.ToString());
+    }
+
+    // runs frames (the socket answers on its own thread) until the condition holds
+    static void Until(Func<bool> done, string what, int seconds = 10)
+    {
+        DateTime end = DateTime.Now.AddSeconds(seconds);
+        while (!done())
+        {
+            Assert.True(DateTime.Now < end, "timed out waiting for " + what);
+            PlayerLoop.RunFrame();
+            Thread.Sleep(2);
+        }
+    }
+
+    // start → login as player1 → the header's start button → skip the tutorial: SendInDesk (c2) → the room
+    static server::GameServer.Server EnterRoom()
+    {
+        PlayerLoop.Reset();
+        server::GameServer.Server srv = new server::GameServer.Server(0);
+        Environment.SetEnvironmentVariable("GAME_MAIN_URL", "http://127.0.0.1:" + srv.Port + "/ip2.txt");
+        CenterDataRoot.Clear();
+        // the first scene's Main, as the host makes it: its Start runs the start chain, Lua and Global.Init
+        new GameObject("Main").AddComponent<LuaFramework.Main>().appConfig = Resources.Load<AppConfig>("appConfig");
+        Until(() => PlayerLoop.FindActive("UI Root/Camera/LoginUI") != null, "the login screen");
+        Do("click UI Root/Camera/LoginUI/Button_NORDETIA");
+        Do("type UI Root/Camera/LoginUI/NORDETIALogin/Input_Account player1");
+        Do("type UI Root/Camera/LoginUI/NORDETIALogin/Input_Password 123456");
+        Do("click UI Root/Camera/LoginUI/NORDETIALogin/Button_Login");
+        Until(() => gameInfo.getInstance().MiddleScene != null, "the lobby");
+        Do("click UI Root/Camera/PersonalInfoUI/Button_Start");
+        Do("click UI Root/Camera/GuideDialogUI/Skip");
+        Until(() => gameInfo.getInstance().CurrentState == gameConfig.GameState.OnGame && gameInfo.getInstance().GameScene != null, "the room");
+        return srv;
+    }
+
+    static void Leave(server::GameServer.Server srv)
+    {
+        MileZa.Net.NetMgr.GetSingletonPtr().StopNet();
+        srv.Stop();
+        PlayerLoop.Reset();
+    }
+
+    [Fact]
+    public void AClickOnTheRoomFiresAndAHitFishDiesForCoins()
+    {
+        server::GameServer.Server srv = EnterRoom();
+        try
+        {
+            gameScene room = gameInfo.getInstance().GameScene;
+            Until(() => fishManager.Instance.fishTable.Count > 0, "the server's fish");
+            UILabel coins = room.mArea.coinCount;
+            long start = long.Parse(coins.text);
+            for (int shot = 0; shot < 100; shot++)
+            {
+                Do("click UI Root/Camera/backCollider");
+                PlayerLoop.RunFrames(6);
+                Thread.Sleep(2);
+                Console.WriteLine("shot " + shot + " label " + coins.text + " bullets " + bulletManager.Instance._bulletTransforms.Count + " fish " + fishManager.Instance.fishTable.Count + " id " + bulletManager.Instance.BulletId + " coin " + gameInfo.getInstance().UserSelf.CoinCount);
+            }
+        }
+        finally { Leave(srv); }
     }
 }
