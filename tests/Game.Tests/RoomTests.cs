@@ -3,6 +3,7 @@ extern alias server;
 // lobby into a room against the server stand-in, a click on the background fires, the bullet hits a
 // fish, the server's fish-dead reply removes it and adds the coins; the stake steps.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using PathologicalGames;
@@ -139,23 +140,72 @@ public class RoomTests
         PlayerLoop.Reset();
     }
 
+    static string Text(string path) { return PlayerLoop.FindActive(path).GetComponent<UILabel>().text; }
+
+    // A click on the background fires (c3, the cost leaves the seat's coins at once); the bullet flies
+    // until it hits a fish, the hit goes to the server, and its fish-dead reply removes the fish and
+    // adds the coins on screen.
     [Fact]
     public void AClickOnTheRoomFiresAndAHitFishDiesForCoins()
     {
         server::GameServer.Server srv = EnterRoom();
         try
         {
-            gameScene room = gameInfo.getInstance().GameScene;
             Until(() => fishManager.Instance.fishTable.Count > 0, "the server's fish");
-            UILabel coins = room.mArea.coinCount;
-            long start = long.Parse(coins.text);
-            for (int shot = 0; shot < 100; shot++)
+            const string coins = "UI Root/gameScene/area0/userInfo/coinCount";
+            long start = long.Parse(Text(coins));
+            int shots = 0;
+            HashSet<int> seen = new HashSet<int>();
+            DateTime end = DateTime.Now.AddSeconds(20);
+            // the fish-dead reply sets the player's coins at once; the seat's label counts up to them
+            while (gameInfo.getInstance().UserSelf.CoinCount <= start - shots)
             {
-                Do("click UI Root/Camera/backCollider");
-                PlayerLoop.RunFrames(6);
+                Assert.True(DateTime.Now < end, "no fish died");
+                if (bulletManager.Instance._bulletTransforms.Count == 0)
+                {
+                    seen.UnionWith(fishManager.Instance.fishTable.Keys);
+                    Do("click UI Root/Camera/backCollider");
+                    if (bulletManager.Instance.BulletId > shots)
+                    {
+                        shots++;
+                        Assert.Equal(start - shots, long.Parse(Text(coins)));
+                    }
+                }
+                seen.UnionWith(fishManager.Instance.fishTable.Keys);
+                PlayerLoop.RunFrame();
                 Thread.Sleep(2);
-                Console.WriteLine("shot " + shot + " label " + coins.text + " bullets " + bulletManager.Instance._bulletTransforms.Count + " fish " + fishManager.Instance.fishTable.Count + " id " + bulletManager.Instance.BulletId + " coin " + gameInfo.getInstance().UserSelf.CoinCount);
             }
+            Assert.True(shots > 0);
+            Assert.Contains(seen, id => !fishManager.Instance.fishTable.ContainsKey(id));
+            Until(() => Text(coins) == gameInfo.getInstance().UserSelf.CoinCount.ToString(), "the coins on screen");
+            Assert.True(long.Parse(Text(coins)) > start - shots);
+        }
+        finally { Leave(srv); }
+    }
+
+    // The stake steps through the list 5, 10, 50...: a stake outside it (the server's 1) steps up to 5,
+    // down never goes below 5, and the next shot costs the new stake.
+    [Fact]
+    public void TheStakeStepsUpAndDownTheListAndTheShotCostsIt()
+    {
+        server::GameServer.Server srv = EnterRoom();
+        try
+        {
+            const string stake = "UI Root/gameScene/area0/muzzle/gunValue";
+            Assert.Equal("1", Text(stake));
+            Do("click UI Root/gameScene/area0/addGun");
+            Assert.Equal("5", Text(stake));
+            Do("click UI Root/gameScene/area0/addGun");
+            Assert.Equal("10", Text(stake));
+            Do("click UI Root/gameScene/area0/subGun");
+            Do("click UI Root/gameScene/area0/subGun");
+            Assert.Equal("5", Text(stake));
+            Assert.Equal(5, gameInfo.getInstance().UserGameInfo.GunValue);
+
+            long coins = long.Parse(Text("UI Root/gameScene/area0/userInfo/coinCount"));
+            // the gun fires at its rate: clicks before the next shot is due do nothing
+            Until(() => { Do("click UI Root/Camera/backCollider"); return bulletManager.Instance.BulletId > 0; }, "a shot");
+            Assert.Equal(coins - 5, long.Parse(Text("UI Root/gameScene/area0/userInfo/coinCount")));
         }
         finally { Leave(srv); }
     }
