@@ -68,8 +68,10 @@ public class GuidePanelUI : MonoSingleton<GuidePanelUI>
         if (m_highLight != null)
         {
             SetLayer(m_highLight.transform, LayerMask.NameToLayer(emGuideLayer.ngui.ToString()));
+            UIEventListener.Get(m_highLight).onClick -= onHighLightClick;
         }
         m_highLight = go;
+        UIEventListener.Get(go).onClick += onHighLightClick;
         SetLayer(go.transform, LayerMask.NameToLayer(layer.ToString()));
         if (Mask != null)
         {
@@ -77,6 +79,12 @@ public class GuidePanelUI : MonoSingleton<GuidePanelUI>
         }
         HighLightUICamera.gameObject.SetActive(true);
         yield return null;
+    }
+
+    // a tap on what is highlighted goes on to the next step of the guide table
+    private void onHighLightClick(GameObject go)
+    {
+        Singleton<GuideDataMgr>.Instance.NextStep();
     }
 
     public void ShowHightWeaponLevelupUI()

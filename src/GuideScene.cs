@@ -367,6 +367,8 @@ public class GuideScene : MonoSingleton<GuideScene>
     public void initScene()
     {
         Singleton<GuideDataMgr>.Instance.nowIndex = 0;
+        // the steps of the tutorial table (Res/Tables/Guide); the first one is highlighted at once
+        Singleton<GuideDataMgr>.Instance.GuideInit("Guide");
         this.currentDisplayCoinCount = (long) 0x2710;
         this.setGameInfo(this.mGameInfo.UserSelf, this.mGameInfo.UserGameInfo);
         this.initAreaInfo(this.mArea, this.mGameInfo.UserSelf, this.mGameInfo.UserGameInfo);

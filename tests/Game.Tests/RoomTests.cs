@@ -113,7 +113,7 @@ public class RoomTests
     }
 
     // start → login as player1 → the header's start button → skip the tutorial: SendInDesk (c2) → the room
-    static server::GameServer.Server EnterRoom()
+    static server::GameServer.Server EnterRoom(string choice = "Skip")
     {
         PlayerLoop.Reset();
         server::GameServer.Server srv = new server::GameServer.Server(0);
@@ -128,8 +128,9 @@ public class RoomTests
         Do("click UI Root/Camera/LoginUI/NORDETIALogin/Button_Login");
         Until(() => gameInfo.getInstance().MiddleScene != null, "the lobby");
         Do("click UI Root/Camera/PersonalInfoUI/Button_Start");
-        Do("click UI Root/Camera/GuideDialogUI/Skip");
-        Until(() => gameInfo.getInstance().CurrentState == gameConfig.GameState.OnGame && gameInfo.getInstance().GameScene != null, "the room");
+        Do("click UI Root/Camera/GuideDialogUI/" + choice);
+        if (choice == "Skip")
+            Until(() => gameInfo.getInstance().CurrentState == gameConfig.GameState.OnGame && gameInfo.getInstance().GameScene != null, "the room");
         return srv;
     }
 
@@ -206,6 +207,34 @@ public class RoomTests
             // the gun fires at its rate: clicks before the next shot is due do nothing
             Until(() => { Do("click UI Root/Camera/backCollider"); return bulletManager.Instance.BulletId > 0; }, "a shot");
             Assert.Equal(coins - 5, long.Parse(Text("UI Root/gameScene/area0/userInfo/coinCount")));
+        }
+        finally { Leave(srv); }
+    }
+
+    // The header's start button opens GuideDialogUI; entering loads the guide scene, whose table
+    // highlights one thing at a time, and a tap on it goes on to the next step.
+    [Fact]
+    public void TheTutorialStartsFromTheDialogAndItsStepsAdvance()
+    {
+        server::GameServer.Server srv = EnterRoom("Enter");
+        try
+        {
+            GuideDataMgr guide = Singleton<GuideDataMgr>.Instance;
+            Until(() => gameInfo.getInstance().CurrentState == gameConfig.GameState.OnGuide && guide.nowIndex == 1, "the guide scene");
+            string[] taps = { "area0/muzzle", "Menu/buttonBar/arrow", "prop/attribute0", "prop/attribute1", "prop/attribute3" };
+            for (int i = 0; i < taps.Length; i++)
+            {
+                PlayerLoop.RunFrames(3);
+                Do("click UIGame2/Camera/" + taps[i]);
+                Assert.Equal(i + 2, guide.nowIndex);
+            }
+            // the last step is the lock: the guide's fish come one every 3 s, and the lock picks among them
+            Until(() => fishManager.Instance.fishTable.Count >= 2, "the guide's fish");
+            PlayerLoop.RunFrames(3);
+            Do("click UIGame2/Camera/prop/attribute2");
+            Assert.NotEqual(0, gameInfo.getInstance().CurrentProp & (int)gameConfig.prop.LOCK);
+            // past the fifth step, the lock brings the guide angel's tip
+            Until(() => PlayerLoop.FindActive("UIGame2/GuidePanel/Angel") != null, "the angel's tip");
         }
         finally { Leave(srv); }
     }
