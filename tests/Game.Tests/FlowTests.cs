@@ -106,4 +106,62 @@ public class FlowTests : IDisposable
         Until(() => PlayerLoop.FindActive("UI Root/Camera/LoginUI") != null, "the login screen again");
         Assert.Equal(gameConfig.GameState.OnLogin, gameInfo.getInstance().CurrentState);
     }
+    // Each lobby panel the way a user opens it (the menu's column and row buttons, the header, the
+    // lobby's own buttons), shown with its labels, and closed by its close button. Mail, bank and
+    // bind show in the column only when the server's flags say so (ShowMsg, the Android UI tag, an
+    // unbound account): the test adds them as those branches of MainMenuUI.V_Init would.
+    [Fact]
+    public void EachLobbyPanelOpensFromItsButtonAndClosesWithItsCloseButton()
+    {
+        Login("123456");
+        Until(() => gameInfo.getInstance().MiddleScene != null && PlayerLoop.FindActive("UI Root/Camera/UINotice") != null, "the lobby and its notice");
+        Do("click UI Root/Camera/UINotice/BtnClose");
+        MainMenuUI.Instance.SetColumeButton(MainMenuColume.Mail);
+        MainMenuUI.Instance.SetColumeButton(MainMenuColume.Bind);
+        gameInfo.getInstance().NORDETIAGameId = 1;
+        MainMenuUI.Instance.SetColumeButton(MainMenuColume.Bank);
+        const string M = "UI Root/Camera/MainMenuUI/", C = "UI Root/Camera/";
+        string[][] panels =
+        {
+            new[] { M + "Menu_Column/Button_Mail", "Panel_Mail", "Sprite_CloseBt" },
+            new[] { M + "Menu_Column/Button_Top", "RankDialogUI", "Button_Close" },
+            new[] { M + "Menu_Column/Button_exchange", "ExchangeCenterUI", "Sprite_CloseBt" },
+            new[] { M + "Menu_Column/Button_bank", "FortuneCenterUI", "Button_Close" },
+            new[] { M + "Menu_Column/Button_Bag", "BagDialogUI", "Sprite_CloseBtn" },
+            new[] { M + "Menu_Column/Button_Recharge", "Panel_Shop", "Sprite_CloseBt" },
+            new[] { M + "Menu_Column/Button_Bind", "Panel_BindNORDETIA", "Sprite_CloseBt" },
+            new[] { M + "VipBtn", "VipPanel", "CloseBtn" },
+            new[] { M + "Button_Menu|" + M + "Menu_Row/Button_Help", "InstructDialogUI", "Scroll View/close" },
+            new[] { M + "Menu_Row/Button_Set", "SetDialogUI", "close" },
+            new[] { M + "Menu_Row/Button_Service", "OfficialAccountsPanel", "Sprite_CloseBt" },
+            new[] { M + "Menu_Row/Button_Notice", "UINotice", "BtnClose" },
+            new[] { M + "Button_Menu|" + M + "Button", "Panel_Fly", "Sprite_CloseBt" },
+            new[] { C + "PersonalInfoUI/Sprite_Head", "UserInfoModifyUI", "Obj_Modify/Button_Close" },
+            new[] { C + "PersonalInfoUI/Button_Friend", "FriendsUI", "Button_Close" },
+            new[] { C + "PersonalInfoUI/Button_MarineBaby", "MarineBabyUI", "prite_Collider/Sprite_btn_close" },
+            new[] { "UI Root/middleScene/ButtonPanel/turnTableButton", "TurntableUI", "Sprite_CloseBt" },
+            new[] { "UI Root/middleScene/ButtonPanel/BtnPirateTreasure", "UIPirateTreasure", "BtnClose" },
+        };
+        foreach (string[] p in panels)
+        {
+            foreach (string click in p[0].Split('|'))
+            {
+                Do("click " + click);
+                PlayerLoop.RunFrames(30);
+            }
+            Until(() => PlayerLoop.FindActive(C + p[1]) != null, p[1]);
+            PlayerLoop.RunFrames(5);
+            Assert.Contains("UI Root/Camera/" + p[1] + "/", PlayerLoop.Show());
+            Do("click " + C + p[1] + "/" + p[2]);
+            PlayerLoop.RunFrames(5);
+            Assert.True(PlayerLoop.FindActive(C + p[1]) == null, p[1] + " stays open");
+        }
+
+        // The seven-day panel opens on the server's status reply (netManager), which the stand-in
+        // answers with -1 (no seven-day event): the reply's Show is called as netManager would.
+        SevenDaysPanel.Instance.Show(2, "1;0;0;0;0;0;0", new[] { "0", "1", "2", "3", "41", "42", "43" }, new[] { "1", "2", "3", "4", "5", "6", "7" });
+        Assert.Contains(C + "SevenDaysPanel/Days/Day7/ItemNumLabel = label \"7\"", PlayerLoop.Show());
+        Do("click " + C + "SevenDaysPanel/CloseButton");
+        Assert.Null(PlayerLoop.FindActive(C + "SevenDaysPanel"));
+    }
 }
