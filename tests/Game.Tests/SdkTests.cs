@@ -1,38 +1,17 @@
 extern alias server;
 using System;
 using System.Collections;
-using System.Reflection;
 using System.Threading;
+using MileZa.Net;
 using UnityEngine;
 using Xunit;
 
 // The SDK jobs: SDKManager / Panel_Shop -> the Android stand-in -> a named-object message -> the game's handler -> the server stand-in.
-// SDKManager, NativeInterface and Panel_Shop are reached by name: until they build (Game.csproj NotYetBuilt) these tests are skipped saying so.
 [Collection("engine")]
 public class SdkTests
 {
-    private static readonly Assembly Game = typeof(AndroidJavaObject).Assembly;
-
-    public class BuiltFactAttribute : FactAttribute
-    {
-        public BuiltFactAttribute(params string[] types)
-        {
-            foreach (string t in types)
-                if (Game.GetType(t) == null)
-                {
-                    Skip = t + " is not built yet (Game.csproj NotYetBuilt)";
-                    break;
-                }
-        }
-    }
-
-    private static dynamic Instance(string type)
-    {
-        return Game.GetType("Singleton`1").MakeGenericType(Game.GetType(type)).GetProperty("Instance").GetValue(null);
-    }
-
     // What netManager.Update does: GetOneNetRecvData until the message of that type comes.
-    private static Hashtable Next(dynamic netMgr, string type)
+    private static Hashtable Next(NetMgr netMgr, string type)
     {
         DateTime end = DateTime.Now.AddSeconds(5);
         while (DateTime.Now < end)
@@ -49,9 +28,9 @@ public class SdkTests
         throw new TimeoutException("no " + type);
     }
 
-    private static dynamic Connect(int port)
+    private static NetMgr Connect(int port)
     {
-        dynamic netMgr = Game.GetType("MileZa.Net.NetMgr").GetMethod("GetSingletonPtr").Invoke(null, null);
+        NetMgr netMgr = NetMgr.GetSingletonPtr();
         netMgr.StartNetToCenter("127.0.0.1", port, "test-device");
         Next(netMgr, "MSGENTITY_TYPE_CONNECT");
         return netMgr;
@@ -62,7 +41,7 @@ public class SdkTests
         return AndroidJavaObject.calls.Find(c => c.method == method);
     }
 
-    [BuiltFact("SDKManager", "NativeInterface", "MileZa.Net.GFSocket")]
+    [Fact]
     public void SdkLoginIsAnsweredThroughNativeInterfaceAndSignsInWithC19()
     {
         PlayerLoop.Reset();
@@ -70,19 +49,19 @@ public class SdkTests
         server::GameServer.Server srv = new server::GameServer.Server(0);
         try
         {
-            dynamic netMgr = Connect(srv.Port);
-            new GameObject(AndroidJavaObject.nativeObject).AddComponent(Game.GetType("NativeInterface"));
+            NetMgr netMgr = Connect(srv.Port);
+            new GameObject(AndroidJavaObject.nativeObject).AddComponent<NativeInterface>();
 
             // "1" is the QQ button: SdkOfficial asks the activity for a QQ sign-in.
-            Instance("SDKManager").DoSdkLogin("1");
+            Singleton<SDKManager>.Instance.DoSdkLogin("1");
             Assert.Equal("currentActivity", Called("doQQLogin").className);
             Hashtable none = null;
             Assert.False(netMgr.GetOneNetRecvData(ref none));
 
             // The activity's answer arrives on the next frame; SDKBase.LoginCallBack sends it as c19.
             PlayerLoop.RunFrame();
-            dynamic login = Next(netMgr, "MSGENTITY_TYPE_LOGIN")["obj"];
-            Assert.True((int)login.user.id > 0);
+            MsgEntityLogin login = (MsgEntityLogin)Next(netMgr, "MSGENTITY_TYPE_LOGIN")["obj"];
+            Assert.True(login.user.id > 0);
             netMgr.StopNet();
         }
         finally
@@ -91,7 +70,7 @@ public class SdkTests
         }
     }
 
-    [BuiltFact("Panel_Shop", "LoadingUI", "MileZa.Net.GFSocket")]
+    [Fact]
     public void ShopPurchaseGetsItsOrderAndEndsUnpaid()
     {
         PlayerLoop.Reset();
@@ -99,7 +78,7 @@ public class SdkTests
         server::GameServer.Server srv = new server::GameServer.Server(0);
         try
         {
-            dynamic netMgr = Connect(srv.Port);
+            NetMgr netMgr = Connect(srv.Port);
             netMgr.SendNORDETIALogin("player1", "123456");
             Next(netMgr, "MSGENTITY_TYPE_LOGIN");
             GameObject root = new GameObject("UI Root");
@@ -132,7 +111,7 @@ public class SdkTests
         }
     }
 
-    [BuiltFact("IPChangeMgr", "NativeInterface", "netManager", "MileZa.Net.GFSocket")]
+    [Fact]
     public void CenterIpChangeReconnectsToTheAddressTheActivityGives()
     {
         PlayerLoop.Reset();
@@ -140,11 +119,11 @@ public class SdkTests
         server::GameServer.Server srv = new server::GameServer.Server(0);
         try
         {
-            new GameObject(AndroidJavaObject.nativeObject).AddComponent(Game.GetType("NativeInterface"));
-            dynamic netMgr = Game.GetType("MileZa.Net.NetMgr").GetMethod("GetSingletonPtr").Invoke(null, null);
+            new GameObject(AndroidJavaObject.nativeObject).AddComponent<NativeInterface>();
+            NetMgr netMgr = NetMgr.GetSingletonPtr();
             netMgr.StopNet();
 
-            Instance("IPChangeMgr").ChangeCenterIP("127.0.0.1", srv.Port);
+            Singleton<IPChangeMgr>.Instance.ChangeCenterIP("127.0.0.1", srv.Port);
             Assert.Equal(new object[] { "127.0.0.1", srv.Port }, Called("ChangeCenterIP").args);
             // The activity answers "ip,port"; NativeInterface adds the device id and IPChangeMgr connects there.
             PlayerLoop.RunFrame();

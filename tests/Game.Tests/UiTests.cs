@@ -105,34 +105,26 @@ public class UiTests
 }
 
 // A panel opened through its own Instance (UIMgr loads its view under the UI root's camera), shown
-// with its label, and closed by a tap on its button. UIMgr and the panels reach the build with
-// gameInfo (data and room); until then the types are looked up by name and the test has nothing to do.
+// with its label, and closed by a tap on its button; LoadingUI's modal wait per request type.
 public class UiPanelTests
 {
-    static readonly System.Reflection.Assembly Game = typeof(UIBase).Assembly;
-
-    static object Static(string type, string member)
+    static GameObject UIRootWithCamera()
     {
-        return Game.GetType(type).GetProperty(member, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.FlattenHierarchy).GetValue(null);
-    }
-
-    static object Call(object target, string method, params object[] args)
-    {
-        return target.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public).Invoke(target, args);
+        GameObject root = ViewLoader.Build("UI Root : UIRoot\n  Camera : Camera UICamera\n", "UI Root");
+        SceneMgr.Instance.SetUIRoot(root.GetComponent<UIRoot>());
+        return root;
     }
 
     [Fact]
     public void TipDialogOpensFromItsInstanceAndOkHidesIt()
     {
-        if (Game.GetType("UIMgr") == null || Game.GetType("TipDialogUI") == null) return;
         PlayerLoop.Reset();
-        GameObject root = ViewLoader.Build("UI Root : UIRoot\n  Camera : Camera UICamera\n", "UI Root");
-        Call(Static("SceneMgr", "Instance"), "SetUIRoot", root.GetComponent<UIRoot>());
+        GameObject root = UIRootWithCamera();
 
-        Component tip = (Component)Static("TipDialogUI", "Instance");
+        TipDialogUI tip = TipDialogUI.Instance;
         Assert.Equal("UI Root/Camera/TipDialogUI", PlayerLoop.PathOf(tip.gameObject));
         Assert.False(tip.gameObject.activeSelf);
-        Call(tip, "ShowTip", "Mail box is full", false);
+        tip.ShowTip("Mail box is full", false);
         PlayerLoop.RunFrames(1);
         Assert.Contains("UI Root/Camera/TipDialogUI/Label = label \"Mail box is full\"", PlayerLoop.Show());
         Assert.DoesNotContain("TipDialogUI/cancel", PlayerLoop.Show());
@@ -143,43 +135,39 @@ public class UiPanelTests
         Assert.False(tip.gameObject.activeSelf);
 
         // The next lookup finds the same panel under the camera instead of loading the view again.
-        object again = Call(Static("UIMgr", "Instance"), "GetPanelComponent", "TipDialogUI");
-        Assert.Same(tip, again);
+        Assert.Same(tip, Singleton<UIMgr>.Instance.GetPanelComponent("TipDialogUI"));
         Assert.Equal(1, root.transform.Find("Camera").childCount);
     }
 
     [Fact]
     public void LoadingWaitsPerRequestTypeUntilItsReplyOrTimeout()
     {
-        if (Game.GetType("UIMgr") == null || Game.GetType("LoadingUI") == null) return;
         PlayerLoop.Reset();
-        GameObject root = ViewLoader.Build("UI Root : UIRoot\n  Camera : Camera UICamera\n", "UI Root");
-        Call(Static("SceneMgr", "Instance"), "SetUIRoot", root.GetComponent<UIRoot>());
-        Component loading = (Component)Static("LoadingUI", "Instance");
-        System.Func<bool> isLoading = () => (bool)loading.GetType().GetProperty("IsLoading").GetValue(loading);
+        UIRootWithCamera();
+        LoadingUI loading = LoadingUI.Instance;
 
-        Call(loading, "ShowLoading", 2f, LoadingTypeE.em_Type_Mail);
-        Call(loading, "ShowLoading", 0f, LoadingTypeE.em_Type_Chat);
+        loading.ShowLoading(2f, LoadingTypeE.em_Type_Mail);
+        loading.ShowLoading(0f, LoadingTypeE.em_Type_Chat);
         Assert.True(loading.gameObject.activeSelf);
         PlayerLoop.RunSeconds(2.1f);
         // The chat reply closes its own wait; the mail wait has timed out meanwhile.
-        Call(loading, "CloseLoading", LoadingTypeE.em_Type_Chat);
-        Assert.False(isLoading());
+        loading.CloseLoading(LoadingTypeE.em_Type_Chat);
+        Assert.False(loading.IsLoading);
         Assert.False(loading.gameObject.activeSelf);
 
         // A wait without a timeout stays until its own reply, whatever else replies.
-        Call(loading, "ShowLoading", 0f, LoadingTypeE.em_Type_Chat);
+        loading.ShowLoading(0f, LoadingTypeE.em_Type_Chat);
         PlayerLoop.RunSeconds(5f);
-        Call(loading, "CloseLoading", LoadingTypeE.em_Type_Mail);
-        Assert.True(isLoading());
+        loading.CloseLoading(LoadingTypeE.em_Type_Mail);
+        Assert.True(loading.IsLoading);
         Assert.True(loading.gameObject.activeSelf);
-        Call(loading, "CloseLoading", LoadingTypeE.em_Type_Chat);
-        Assert.False(isLoading());
+        loading.CloseLoading(LoadingTypeE.em_Type_Chat);
+        Assert.False(loading.IsLoading);
 
-        Call(loading, "ShowLoading", 0f, LoadingTypeE.em_Type_Shop);
-        Call(loading, "ShowLoading", 0f, LoadingTypeE.em_Type_Rank);
-        Call(loading, "CloseLoading", LoadingTypeE.em_Type_Force);
-        Assert.False(isLoading());
+        loading.ShowLoading(0f, LoadingTypeE.em_Type_Shop);
+        loading.ShowLoading(0f, LoadingTypeE.em_Type_Rank);
+        loading.CloseLoading(LoadingTypeE.em_Type_Force);
+        Assert.False(loading.IsLoading);
         Assert.False(loading.gameObject.activeSelf);
     }
 }
