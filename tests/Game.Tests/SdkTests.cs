@@ -1,6 +1,7 @@
 extern alias server;
 using System;
 using System.Collections;
+using System.Linq;
 using System.Threading;
 using MileZa.Net;
 using UnityEngine;
@@ -70,44 +71,69 @@ public class SdkTests
         }
     }
 
+    // From the lobby's shop: the buy test (c53) that Panel_Shop sends for a goods, the server's go-ahead,
+    // SubmitBuy to the activity, the order (c35) it asks for, the pay info handed to the SDK, and the
+    // activity's unpaid result: nothing is credited and the panel stays in its paying state.
     [Fact]
     public void ShopPurchaseGetsItsOrderAndEndsUnpaid()
     {
         PlayerLoop.Reset();
         AndroidJavaObject.Reset();
         server::GameServer.Server srv = new server::GameServer.Server(0);
+        Environment.SetEnvironmentVariable("GAME_MAIN_URL", "http://127.0.0.1:" + srv.Port + "/ip2.txt");
+        CenterDataRoot.Clear();
+        gameInfo.getInstance().IsInPaying = false;
         try
         {
-            NetMgr netMgr = Connect(srv.Port);
-            netMgr.SendNORDETIALogin("player1", "123456");
-            Next(netMgr, "MSGENTITY_TYPE_LOGIN");
-            GameObject root = new GameObject("UI Root");
-            new GameObject("Camera").transform.parent = root.transform;
-            root.transform.Find("Camera").gameObject.AddComponent<Camera>();
-            dynamic sceneMgr = Game.GetType("SceneMgr").GetProperty("Instance").GetValue(null);
-            sceneMgr.SetUIRoot(root.AddComponent<UIRoot>());
-            dynamic loading = Game.GetType("LoadingUI").GetProperty("Instance").GetValue(null);
-            dynamic shop = new GameObject("Panel_Shop").AddComponent(Game.GetType("Panel_Shop"));
+            Global.Instance.Init();
+            Until(() => PlayerLoop.FindActive("UI Root/Camera/LoginUI") != null, "the login screen");
+            Do("click UI Root/Camera/LoginUI/Button_NORDETIA");
+            Do("type UI Root/Camera/LoginUI/NORDETIALogin/Input_Account player1");
+            Do("type UI Root/Camera/LoginUI/NORDETIALogin/Input_Password 123456");
+            Do("click UI Root/Camera/LoginUI/NORDETIALogin/Button_Login");
+            Until(() => gameInfo.getInstance().MiddleScene != null, "the lobby");
+            long coins = gameInfo.getInstance().UserSelf.CoinCount;
+            Do("click UI Root/Camera/MainMenuUI/Menu_Column/Button_Recharge");
+            Until(() => Singleton<ShopDataMgr>.Instance.GetCoinGood(0) != null && !LoadingUI.Instance.IsLoading, "the shop's goods");
 
-            // As ShopDataMgr.SynShopBuyMaxTest does once the server allows the purchase.
-            loading.ShowLoading(10f, (dynamic)Enum.Parse(Game.GetType("LoadingTypeE"), "em_Type_Shop"));
-            shop.SubmitBuy(1, 101, "coins", 6f, "", 100);
-            Assert.Equal("Panel_Shop", Called("acceptOrderGoods").args[0]);
-            // The pay chooser asks the panel for the order (applyOrderParams), which the panel sends as c35.
-            PlayerLoop.RunFrame();
-            Assert.NotNull(Next(netMgr, "MSGENTITY_TYPE_PayInfo")["obj"]);
+            // What Panel_Shop.SendShopTestMaxBuy sends for a goods when the login allows paying.
+            Singleton<ShopDataMgr>.Instance.SendShopTestMaxBuy(101);
+            Until(() => Called("acceptOrderGoods") != null, "the order to the activity");
+            Assert.Equal(new object[] { "Panel_Shop", 1, 101 }, Called("acceptOrderGoods").args.Take(3).ToArray());
+            // The activity asks the panel for the order (applyOrderParams, c35); the pay info reaches the SDK.
+            Until(() => gameInfo.getInstance().IsInPaying, "the pay info");
+            Assert.False(LoadingUI.Instance.IsLoading);
 
-            shop.acceptOrderParams("order-1", "params");
+            // The activity's payment: acceptOrderParams, answered unpaid (passOrderResult "-1").
+            Panel_Shop.Instance.acceptOrderParams("order-1", "params");
             Assert.Equal(new object[] { "order-1", "params" }, Called("acceptOrderParams").args);
-            PlayerLoop.RunFrame();
-            // Nobody paid: passOrderResult leaves the overlay to the server's word or its time-out.
-            Assert.True((bool)shop.bPaying);
-            Assert.True((bool)loading.IsLoading);
-            netMgr.StopNet();
+            PlayerLoop.RunFrames(5);
+            Assert.True(Panel_Shop.Instance.bPaying);
+            Assert.Equal(coins, gameInfo.getInstance().UserSelf.CoinCount);
         }
         finally
         {
+            NetMgr.GetSingletonPtr().StopNet();
             srv.Stop();
+            PlayerLoop.Reset();
+        }
+    }
+
+    private static void Do(string line)
+    {
+        System.IO.StringWriter output = new System.IO.StringWriter();
+        PlayerLoop.RunFrames(PlayerLoop.Execute(line, output));
+        Assert.Equal("", output.ToString());
+    }
+
+    private static void Until(Func<bool> done, string what)
+    {
+        DateTime end = DateTime.Now.AddSeconds(10);
+        while (!done())
+        {
+            Assert.True(DateTime.Now < end, "timed out waiting for " + what);
+            PlayerLoop.RunFrame();
+            Thread.Sleep(2);
         }
     }
 
