@@ -157,10 +157,14 @@ public class FlowTests : IDisposable
             Assert.True(PlayerLoop.FindActive(C + p[1]) == null, p[1] + " stays open");
         }
 
-        // The seven-day panel opens on the server's status reply (netManager), which the stand-in
-        // answers with -1 (no seven-day event): the reply's Show is called as netManager would.
-        SevenDaysPanel.Instance.Show(2, "1;0;0;0;0;0;0", new[] { "0", "1", "2", "3", "41", "42", "43" }, new[] { "1", "2", "3", "4", "5", "6", "7" });
-        Assert.Contains(C + "SevenDaysPanel/Days/Day7/ItemNumLabel = label \"7\"", PlayerLoop.Show());
+        // The seven-day button shows only where gameInfo.LoginSevenDay is set, which nothing in the
+        // code does (middleScene hides it at the start): shown as ShowOrHideLoginSeven would, its
+        // click asks the server (c75), whose status reply opens the panel with the week's awards.
+        gameInfo.getInstance().LoginSevenDay = 1;
+        gameInfo.getInstance().MiddleScene.ShowOrHideLoginSeven();
+        Do("click UI Root/middleScene/ButtonPanel/SuperWeaponButton");
+        Until(() => PlayerLoop.FindActive(C + "SevenDaysPanel") != null, "the seven-day panel");
+        Assert.Contains(C + "SevenDaysPanel/Days/Day7/ItemNumLabel = label \"1\"", PlayerLoop.Show());
         Do("click " + C + "SevenDaysPanel/CloseButton");
         Assert.Null(PlayerLoop.FindActive(C + "SevenDaysPanel"));
     }
