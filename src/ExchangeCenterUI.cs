@@ -982,6 +982,13 @@ public class ExchangeCenterUI : UIBase
         }
     }
 
+    // ExchangeDataMgr gathers a burst of sync messages and redraws once in its Update, which
+    // nothing else runs.
+    protected override void V_Update()
+    {
+        Singleton<ExchangeDataMgr>.Instance.Update();
+    }
+
     // 兑换数据刷新
     public void OnExchangeDataUpdate()
     {
