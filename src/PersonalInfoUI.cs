@@ -51,6 +51,8 @@ public class PersonalInfoUI : UIBase
     {
         SetVisible(true);
         updateInfo();
+        // MarineBabyUI builds its chests once, in V_Init, from the chests the server has sent.
+        MileZa.Net.NetMgr.GetSingletonPtr().GetMarineInfo();
     }
 
     /// <summary>
@@ -94,6 +96,5 @@ public class PersonalInfoUI : UIBase
     {
         MonoSingleton<soundManager>.Instance.playNormalSound(soundEffectType.NormalButton, 1f);
         MarineBabyUI.Instance.Show();
-        MileZa.Net.NetMgr.GetSingletonPtr().GetMarineInfo();
     }
 }
