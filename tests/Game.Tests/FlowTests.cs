@@ -123,10 +123,10 @@ public class FlowTests : IDisposable
         const string M = "UI Root/Camera/MainMenuUI/", C = "UI Root/Camera/";
         string[][] panels =
         {
-            new[] { M + "Menu_Column/Button_Mail", "Panel_Mail", "Sprite_CloseBt" },
+            new[] { M + "Menu_Column/Button_Mail", "Panel_Mail", "Sprite_CloseBt", "Sprite_MailBg/Panel/Template1/Label_Title = label \"Welcome\"" },
             new[] { M + "Menu_Column/Button_Top", "RankDialogUI", "Button_Close" },
-            new[] { M + "Menu_Column/Button_exchange", "ExchangeCenterUI", "Sprite_CloseBt" },
-            new[] { M + "Menu_Column/Button_bank", "FortuneCenterUI", "Button_Close" },
+            new[] { M + "Menu_Column/Button_exchange", "ExchangeCenterUI", "Sprite_CloseBt", "obj_Virtual/Panel/Template1/Img1/Label_Name = label" },
+            new[] { M + "Menu_Column/Button_bank", "FortuneCenterUI", "Button_Close", "Sprite_ShowCoinNumber/Label_ConvertNumber = label" },
             new[] { M + "Menu_Column/Button_Bag", "BagDialogUI", "Sprite_CloseBtn" },
             new[] { M + "Menu_Column/Button_Recharge", "Panel_Shop", "Sprite_CloseBt" },
             new[] { M + "Menu_Column/Button_Bind", "Panel_BindNORDETIA", "Sprite_CloseBt" },
@@ -138,9 +138,9 @@ public class FlowTests : IDisposable
             new[] { M + "Button_Menu|" + M + "Button", "Panel_Fly", "Sprite_CloseBt" },
             new[] { C + "PersonalInfoUI/Sprite_Head", "UserInfoModifyUI", "Obj_Modify/Button_Close" },
             new[] { C + "PersonalInfoUI/Button_Friend", "FriendsUI", "Button_Close" },
-            new[] { C + "PersonalInfoUI/Button_MarineBaby", "MarineBabyUI", "prite_Collider/Sprite_btn_close" },
+            new[] { C + "PersonalInfoUI/Button_MarineBaby", "MarineBabyUI", "prite_Collider/Sprite_btn_close", "BaoXiangGrid/Item1/Sprite_GoldBg/Label = label" },
             new[] { "UI Root/middleScene/ButtonPanel/turnTableButton", "TurntableUI", "Sprite_CloseBt" },
-            new[] { "UI Root/middleScene/ButtonPanel/BtnPirateTreasure", "UIPirateTreasure", "BtnClose" },
+            new[] { "UI Root/middleScene/ButtonPanel/BtnPirateTreasure", "UIPirateTreasure", "BtnClose", "ObjItems/Item8/Label = label" },
         };
         foreach (string[] p in panels)
         {
@@ -150,6 +150,9 @@ public class FlowTests : IDisposable
                 PlayerLoop.RunFrames(30);
             }
             Until(() => PlayerLoop.FindActive(C + p[1]) != null, p[1]);
+            // What the panel shows once the server's reply has come.
+            if (p.Length > 3)
+                Until(() => PlayerLoop.Show().Contains(p[3]), p[1] + " showing " + p[3]);
             PlayerLoop.RunFrames(5);
             Assert.Contains("UI Root/Camera/" + p[1] + "/", PlayerLoop.Show());
             Do("click " + C + p[1] + "/" + p[2]);
