@@ -38,6 +38,8 @@ public class LoginUI : UIBase
     {
         base.V_Init();
         this.transform.GetComponent<UIPanel>().depth = Defines.Def_Panel_Depth.Panel_LoginUI;
+        // The first screen collects the atlases AtlasMaster assigns sprites from (nothing else does).
+        Singleton<AtlasMaster>.Instance.Init();
 
         UIEventListener.Get(Util.Child(transform, "Button_NORDETIA")).onClick = onNORDETIAClick;
         UIEventListener.Get(Util.Child(transform, "Button_QQ")).onClick = onSDKLoginClick;
