@@ -170,4 +170,17 @@ public class UiPanelTests
         Assert.False(loading.IsLoading);
         Assert.False(loading.gameObject.activeSelf);
     }
+
+    // The level-up tip in the room names the award of every level a player reaches, past the first few.
+    [Fact]
+    public void LevelUpTipShowsTheAwardOfTheLevelReached()
+    {
+        PlayerLoop.Reset();
+        UIRootWithCamera();
+        levelUpTipDialogUI.Instance.Show(41);
+        Assert.Contains("levelUpTipDialogUI/Label_Level = label \"42\"", PlayerLoop.Show());
+        Assert.Contains("levelUpTipDialogUI/Label_Award = label \"" + Util.GetReAwardNumberFromLevel(41) + "\"", PlayerLoop.Show());
+        PlayerLoop.RunSeconds(3.1f);
+        Assert.False(levelUpTipDialogUI.Instance.gameObject.activeSelf);
+    }
 }
