@@ -71,7 +71,7 @@ public class SdkTests
         }
     }
 
-    // From the lobby's shop: the buy test (c53) that Panel_Shop sends for a goods, the server's go-ahead,
+    // From the lobby's shop: a tap on a goods sends the buy test (c53), the server's go-ahead,
     // SubmitBuy to the activity, the order (c35) it asks for, the pay info handed to the SDK, and the
     // activity's unpaid result: nothing is credited and the panel stays in its paying state.
     [Fact]
@@ -96,8 +96,8 @@ public class SdkTests
             Do("click UI Root/Camera/MainMenuUI/Menu_Column/Button_Recharge");
             Until(() => Singleton<ShopDataMgr>.Instance.GetCoinGood(0) != null && !LoadingUI.Instance.IsLoading, "the shop's goods");
 
-            // What Panel_Shop.SendShopTestMaxBuy sends for a goods when the login allows paying.
-            Singleton<ShopDataMgr>.Instance.SendShopTestMaxBuy(101);
+            // A tap on the first coin goods: Panel_Shop.SendShopTestMaxBuy sends the buy test (the server's UI tag allows it).
+            Do("click UI Root/Camera/Panel_Shop/Sprite_CenterBg/Obj_ScrollView/Obj_Coin/Panel/Template1/Img1");
             Until(() => Called("acceptOrderGoods") != null, "the order to the activity");
             Assert.Equal(new object[] { "Panel_Shop", 1, 101 }, Called("acceptOrderGoods").args.Take(3).ToArray());
             // The activity asks the panel for the order (applyOrderParams, c35); the pay info reaches the SDK.
