@@ -1,38 +1,18 @@
 extern alias server;
 using System;
 using System.Collections;
-using System.Reflection;
+using System.Linq;
 using System.Threading;
+using MileZa.Net;
 using UnityEngine;
 using Xunit;
 
 // The SDK jobs: SDKManager / Panel_Shop -> the Android stand-in -> a named-object message -> the game's handler -> the server stand-in.
-// SDKManager, NativeInterface and Panel_Shop are reached by name: until they build (Game.csproj NotYetBuilt) these tests are skipped saying so.
 [Collection("engine")]
 public class SdkTests
 {
-    private static readonly Assembly Game = typeof(AndroidJavaObject).Assembly;
-
-    public class BuiltFactAttribute : FactAttribute
-    {
-        public BuiltFactAttribute(params string[] types)
-        {
-            foreach (string t in types)
-                if (Game.GetType(t) == null)
-                {
-                    Skip = t + " is not built yet (Game.csproj NotYetBuilt)";
-                    break;
-                }
-        }
-    }
-
-    private static dynamic Instance(string type)
-    {
-        return Game.GetType("Singleton`1").MakeGenericType(Game.GetType(type)).GetProperty("Instance").GetValue(null);
-    }
-
     // What netManager.Update does: GetOneNetRecvData until the message of that type comes.
-    private static Hashtable Next(dynamic netMgr, string type)
+    private static Hashtable Next(NetMgr netMgr, string type)
     {
         DateTime end = DateTime.Now.AddSeconds(5);
         while (DateTime.Now < end)
@@ -49,9 +29,9 @@ public class SdkTests
         throw new TimeoutException("no " + type);
     }
 
-    private static dynamic Connect(int port)
+    private static NetMgr Connect(int port)
     {
-        dynamic netMgr = Game.GetType("MileZa.Net.NetMgr").GetMethod("GetSingletonPtr").Invoke(null, null);
+        NetMgr netMgr = NetMgr.GetSingletonPtr();
         netMgr.StartNetToCenter("127.0.0.1", port, "test-device");
         Next(netMgr, "MSGENTITY_TYPE_CONNECT");
         return netMgr;
@@ -62,7 +42,7 @@ public class SdkTests
         return AndroidJavaObject.calls.Find(c => c.method == method);
     }
 
-    [BuiltFact("SDKManager", "NativeInterface", "MileZa.Net.GFSocket")]
+    [Fact]
     public void SdkLoginIsAnsweredThroughNativeInterfaceAndSignsInWithC19()
     {
         PlayerLoop.Reset();
@@ -70,19 +50,19 @@ public class SdkTests
         server::GameServer.Server srv = new server::GameServer.Server(0);
         try
         {
-            dynamic netMgr = Connect(srv.Port);
-            new GameObject(AndroidJavaObject.nativeObject).AddComponent(Game.GetType("NativeInterface"));
+            NetMgr netMgr = Connect(srv.Port);
+            new GameObject(AndroidJavaObject.nativeObject).AddComponent<NativeInterface>();
 
             // "1" is the QQ button: SdkOfficial asks the activity for a QQ sign-in.
-            Instance("SDKManager").DoSdkLogin("1");
+            Singleton<SDKManager>.Instance.DoSdkLogin("1");
             Assert.Equal("currentActivity", Called("doQQLogin").className);
             Hashtable none = null;
             Assert.False(netMgr.GetOneNetRecvData(ref none));
 
             // The activity's answer arrives on the next frame; SDKBase.LoginCallBack sends it as c19.
             PlayerLoop.RunFrame();
-            dynamic login = Next(netMgr, "MSGENTITY_TYPE_LOGIN")["obj"];
-            Assert.True((int)login.user.id > 0);
+            MsgEntityLogin login = (MsgEntityLogin)Next(netMgr, "MSGENTITY_TYPE_LOGIN")["obj"];
+            Assert.True(login.user.id > 0);
             netMgr.StopNet();
         }
         finally
@@ -91,48 +71,73 @@ public class SdkTests
         }
     }
 
-    [BuiltFact("Panel_Shop", "LoadingUI", "MileZa.Net.GFSocket")]
+    // From the lobby's shop: a tap on a goods sends the buy test (c53), the server's go-ahead,
+    // SubmitBuy to the activity, the order (c35) it asks for, the pay info handed to the SDK, and the
+    // activity's unpaid result: nothing is credited and the panel stays in its paying state.
+    [Fact]
     public void ShopPurchaseGetsItsOrderAndEndsUnpaid()
     {
         PlayerLoop.Reset();
         AndroidJavaObject.Reset();
         server::GameServer.Server srv = new server::GameServer.Server(0);
+        Environment.SetEnvironmentVariable("GAME_MAIN_URL", "http://127.0.0.1:" + srv.Port + "/ip2.txt");
+        CenterDataRoot.Clear();
+        gameInfo.getInstance().IsInPaying = false;
         try
         {
-            dynamic netMgr = Connect(srv.Port);
-            netMgr.SendNORDETIALogin("player1", "123456");
-            Next(netMgr, "MSGENTITY_TYPE_LOGIN");
-            GameObject root = new GameObject("UI Root");
-            new GameObject("Camera").transform.parent = root.transform;
-            root.transform.Find("Camera").gameObject.AddComponent<Camera>();
-            dynamic sceneMgr = Game.GetType("SceneMgr").GetProperty("Instance").GetValue(null);
-            sceneMgr.SetUIRoot(root.AddComponent<UIRoot>());
-            dynamic loading = Game.GetType("LoadingUI").GetProperty("Instance").GetValue(null);
-            dynamic shop = new GameObject("Panel_Shop").AddComponent(Game.GetType("Panel_Shop"));
+            Global.Instance.Init();
+            Until(() => PlayerLoop.FindActive("UI Root/Camera/LoginUI") != null, "the login screen");
+            Do("click UI Root/Camera/LoginUI/Button_NORDETIA");
+            Do("type UI Root/Camera/LoginUI/NORDETIALogin/Input_Account player1");
+            Do("type UI Root/Camera/LoginUI/NORDETIALogin/Input_Password 123456");
+            Do("click UI Root/Camera/LoginUI/NORDETIALogin/Button_Login");
+            Until(() => gameInfo.getInstance().MiddleScene != null, "the lobby");
+            long coins = gameInfo.getInstance().UserSelf.CoinCount;
+            Do("click UI Root/Camera/MainMenuUI/Menu_Column/Button_Recharge");
+            Until(() => Singleton<ShopDataMgr>.Instance.GetCoinGood(0) != null && !LoadingUI.Instance.IsLoading, "the shop's goods");
 
-            // As ShopDataMgr.SynShopBuyMaxTest does once the server allows the purchase.
-            loading.ShowLoading(10f, (dynamic)Enum.Parse(Game.GetType("LoadingTypeE"), "em_Type_Shop"));
-            shop.SubmitBuy(1, 101, "coins", 6f, "", 100);
-            Assert.Equal("Panel_Shop", Called("acceptOrderGoods").args[0]);
-            // The pay chooser asks the panel for the order (applyOrderParams), which the panel sends as c35.
-            PlayerLoop.RunFrame();
-            Assert.NotNull(Next(netMgr, "MSGENTITY_TYPE_PayInfo")["obj"]);
+            // A tap on the first coin goods: Panel_Shop.SendShopTestMaxBuy sends the buy test (the server's UI tag allows it).
+            Do("click UI Root/Camera/Panel_Shop/Sprite_CenterBg/Obj_ScrollView/Obj_Coin/Panel/Template1/Img1");
+            Until(() => Called("acceptOrderGoods") != null, "the order to the activity");
+            Assert.Equal(new object[] { "Panel_Shop", 1, 101 }, Called("acceptOrderGoods").args.Take(3).ToArray());
+            // The activity asks the panel for the order (applyOrderParams, c35); the pay info reaches the SDK.
+            Until(() => gameInfo.getInstance().IsInPaying, "the pay info");
+            Assert.False(LoadingUI.Instance.IsLoading);
 
-            shop.acceptOrderParams("order-1", "params");
+            // The activity's payment: acceptOrderParams, answered unpaid (passOrderResult "-1").
+            Panel_Shop.Instance.acceptOrderParams("order-1", "params");
             Assert.Equal(new object[] { "order-1", "params" }, Called("acceptOrderParams").args);
-            PlayerLoop.RunFrame();
-            // Nobody paid: passOrderResult leaves the overlay to the server's word or its time-out.
-            Assert.True((bool)shop.bPaying);
-            Assert.True((bool)loading.IsLoading);
-            netMgr.StopNet();
+            PlayerLoop.RunFrames(5);
+            Assert.True(Panel_Shop.Instance.bPaying);
+            Assert.Equal(coins, gameInfo.getInstance().UserSelf.CoinCount);
         }
         finally
         {
+            NetMgr.GetSingletonPtr().StopNet();
             srv.Stop();
+            PlayerLoop.Reset();
         }
     }
 
-    [BuiltFact("IPChangeMgr", "NativeInterface", "netManager", "MileZa.Net.GFSocket")]
+    private static void Do(string line)
+    {
+        System.IO.StringWriter output = new System.IO.StringWriter();
+        PlayerLoop.RunFrames(PlayerLoop.Execute(line, output));
+        Assert.Equal("", output.ToString());
+    }
+
+    private static void Until(Func<bool> done, string what)
+    {
+        DateTime end = DateTime.Now.AddSeconds(10);
+        while (!done())
+        {
+            Assert.True(DateTime.Now < end, "timed out waiting for " + what);
+            PlayerLoop.RunFrame();
+            Thread.Sleep(2);
+        }
+    }
+
+    [Fact]
     public void CenterIpChangeReconnectsToTheAddressTheActivityGives()
     {
         PlayerLoop.Reset();
@@ -140,13 +145,13 @@ public class SdkTests
         server::GameServer.Server srv = new server::GameServer.Server(0);
         try
         {
-            new GameObject(AndroidJavaObject.nativeObject).AddComponent(Game.GetType("NativeInterface"));
+            new GameObject(AndroidJavaObject.nativeObject).AddComponent<NativeInterface>();
             // the net pump that the load scene makes (NativeInterface reads the device id from it)
-            new GameObject("netManager").AddComponent(Game.GetType("netManager"));
-            dynamic netMgr = Game.GetType("MileZa.Net.NetMgr").GetMethod("GetSingletonPtr").Invoke(null, null);
+            new GameObject("netManager").AddComponent<netManager>();
+            NetMgr netMgr = NetMgr.GetSingletonPtr();
             netMgr.StopNet();
 
-            Instance("IPChangeMgr").ChangeCenterIP("127.0.0.1", srv.Port);
+            Singleton<IPChangeMgr>.Instance.ChangeCenterIP("127.0.0.1", srv.Port);
             Assert.Equal(new object[] { "127.0.0.1", srv.Port }, Called("ChangeCenterIP").args);
             // The activity answers "ip,port"; NativeInterface adds the device id and IPChangeMgr connects there.
             PlayerLoop.RunFrame();
