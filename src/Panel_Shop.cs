@@ -651,6 +651,8 @@ public class Panel_Shop : UIBase {
 
     public void passOrderResult(string msg)
     {
+        // The activity's result, paid or not, ends the payment that handlePayInfo began: the room takes new fish again.
+        gameInfo.getInstance().IsInPaying = false;
         // Only the result "0" closes the loading overlay here. Other results leave it as it is.
         if (msg == "0")
         {

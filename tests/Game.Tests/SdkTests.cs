@@ -109,6 +109,7 @@ public class SdkTests
             Assert.Equal(new object[] { "order-1", "params" }, Called("acceptOrderParams").args);
             PlayerLoop.RunFrames(5);
             Assert.True(Panel_Shop.Instance.bPaying);
+            Assert.False(gameInfo.getInstance().IsInPaying);
             Assert.Equal(coins, gameInfo.getInstance().UserSelf.CoinCount);
         }
         finally
