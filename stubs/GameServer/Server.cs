@@ -104,12 +104,13 @@ namespace GameServer
 
         private void Serve(Socket socket)
         {
-            socket.NoDelay = true;
             byte[] buf = new byte[8192];
             List<byte> pending = new List<byte>();
             Session session = null;
             try
             {
+                // Stop may close the socket before this thread runs: that ends it here too.
+                socket.NoDelay = true;
                 while (true)
                 {
                     int n = socket.Receive(buf);
