@@ -18,6 +18,8 @@ public class FlowTests : IDisposable
         srv = new server::GameServer.Server(0);
         Environment.SetEnvironmentVariable("GAME_MAIN_URL", "http://127.0.0.1:" + srv.Port + "/ip2.txt");
         CenterDataRoot.Clear();
+        // a fresh start: the notice opens once per login (a static that only the menu's Out button sets again)
+        typeof(MainMenuUI).GetField("_isShowNotice", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, true);
     }
 
     public void Dispose()

@@ -83,6 +83,8 @@ public class SdkTests
         Environment.SetEnvironmentVariable("GAME_MAIN_URL", "http://127.0.0.1:" + srv.Port + "/ip2.txt");
         CenterDataRoot.Clear();
         gameInfo.getInstance().IsInPaying = false;
+        // the shop's goods of an earlier test's session would pass the wait below before this shop is open
+        Singleton<ShopDataMgr>.Instance.Reset();
         try
         {
             Global.Instance.Init();
