@@ -83,6 +83,8 @@ public class SdkTests
         Environment.SetEnvironmentVariable("GAME_MAIN_URL", "http://127.0.0.1:" + srv.Port + "/ip2.txt");
         CenterDataRoot.Clear();
         gameInfo.getInstance().IsInPaying = false;
+        // the shop's goods of an earlier test's session would pass the wait below before this shop is open
+        Singleton<ShopDataMgr>.Instance.Reset();
         try
         {
             Global.Instance.Init();
@@ -109,6 +111,7 @@ public class SdkTests
             Assert.Equal(new object[] { "order-1", "params" }, Called("acceptOrderParams").args);
             PlayerLoop.RunFrames(5);
             Assert.True(Panel_Shop.Instance.bPaying);
+            Assert.False(gameInfo.getInstance().IsInPaying);
             Assert.Equal(coins, gameInfo.getInstance().UserSelf.CoinCount);
         }
         finally
