@@ -97,7 +97,11 @@ namespace UnityEngine
                     {
                         GameObject go = FindActive(rest);
                         if (go == null) { output.WriteLine("no active object " + rest); return 0; }
-                        Tap(go);
+                        // a tap comes in a frame (NGUI's UICamera.Update): a scene it loads comes at that frame's end
+                        bool inFrame = s_inFrame;
+                        s_inFrame = true;
+                        try { Tap(go); }
+                        finally { s_inFrame = inFrame; }
                         return 1;
                     }
                 case "type":

@@ -56,7 +56,8 @@ public class FlowTests : IDisposable
 
     private static void Login(string password)
     {
-        Global.Instance.Init();
+        // the first scene's Main, as the host makes it: its Start runs Lua (the room's Fish3D, the fish table) and Global.Init
+        new GameObject("Main").AddComponent<LuaFramework.Main>().appConfig = Resources.Load<AppConfig>("appConfig");
         Until(() => PlayerLoop.FindActive("UI Root/Camera/LoginUI") != null, "the login screen");
         Do("click UI Root/Camera/LoginUI/Button_NORDETIA");
         Do("type UI Root/Camera/LoginUI/NORDETIALogin/Input_Account player1");

@@ -120,6 +120,10 @@ public class UiPanelTests
     {
         PlayerLoop.Reset();
         GameObject root = UIRootWithCamera();
+        // OK plays the button sound on the kept sound manager (loadScene makes it with the game)
+        GameObject sound = new GameObject("soundManager");
+        sound.AddComponent<AudioSource>();
+        sound.AddComponent<soundManager>();
 
         TipDialogUI tip = TipDialogUI.Instance;
         Assert.Equal("UI Root/Camera/TipDialogUI", PlayerLoop.PathOf(tip.gameObject));
