@@ -4,6 +4,7 @@ using System.IO;
 using System.Threading;
 using UnityEngine;
 using Xunit;
+using static TestSupport;
 
 // From the start to the lobby and the room through the code's own calls (Global.Init, the scenes,
 // LoginUI, gameInfo.handleLogin, SendInDesk, Escape) against the server stand-in on a free
@@ -14,38 +15,14 @@ public class FlowTests : IDisposable
 
     public FlowTests()
     {
-        PlayerLoop.Reset();
-        srv = new server::GameServer.Server(0);
-        Environment.SetEnvironmentVariable("GAME_MAIN_URL", "http://127.0.0.1:" + srv.Port + "/ip2.txt");
-        CenterDataRoot.Clear();
+        srv = StartServer();
         // a fresh start: the notice opens once per login (a static that only the menu's Out button sets again)
         typeof(MainMenuUI).GetField("_isShowNotice", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, true);
     }
 
     public void Dispose()
     {
-        MileZa.Net.NetMgr.GetSingletonPtr().StopNet();
-        srv.Stop();
-        PlayerLoop.Reset();
-    }
-
-    private static void Do(string line)
-    {
-        StringWriter output = new StringWriter();
-        PlayerLoop.RunFrames(PlayerLoop.Execute(line, output));
-        Assert.Equal("", output.ToString());
-    }
-
-    // runs frames (the socket answers on its own thread) until the condition holds
-    private static void Until(Func<bool> done, string what)
-    {
-        DateTime end = DateTime.Now.AddSeconds(10);
-        while (!done())
-        {
-            Assert.True(DateTime.Now < end, "timed out waiting for " + what);
-            PlayerLoop.RunFrame();
-            Thread.Sleep(2);
-        }
+        StopServer(srv);
     }
 
     private static string Text(string path)
@@ -57,11 +34,7 @@ public class FlowTests : IDisposable
     private static void Login(string password)
     {
         Global.Instance.Init();
-        Until(() => PlayerLoop.FindActive("UI Root/Camera/LoginUI") != null, "the login screen");
-        Do("click UI Root/Camera/LoginUI/Button_NORDETIA");
-        Do("type UI Root/Camera/LoginUI/NORDETIALogin/Input_Account player1");
-        Do("type UI Root/Camera/LoginUI/NORDETIALogin/Input_Password " + password);
-        Do("click UI Root/Camera/LoginUI/NORDETIALogin/Button_Login");
+        LogIn(password);
     }
 
     [Fact]

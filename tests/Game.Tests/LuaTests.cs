@@ -9,6 +9,7 @@ using LuaFramework;
 using LuaInterface;
 using UnityEngine;
 using Xunit;
+using static TestSupport;
 
 public class LuaTests
 {
@@ -16,9 +17,7 @@ public class LuaTests
     static LuaManager StartGame()
     {
         PlayerLoop.Reset();
-        GameObject go = new GameObject("Main");
-        Main main = go.AddComponent<Main>();
-        main.appConfig = Resources.Load<AppConfig>("appConfig");
+        NewMain();
         PlayerLoop.RunFrame();
         PlayerLoop.RunFrame();
         return AppFacade.Instance.GetManager<LuaManager>(ManagerName.Lua);

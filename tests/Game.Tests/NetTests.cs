@@ -7,28 +7,11 @@ using System.Net.Sockets;
 using System.Threading;
 using MileZa.Net;
 using Xunit;
+using static TestSupport;
 
 // The network job: NetMgr -> GFSocket -> server stand-in -> GFSocket -> MessageControl, read as netManager.Update reads it.
 public class NetTests
 {
-    // What netManager.Update does (MSGENTITY_TYPE is internal to the game, so its name is compared): GetOneNetRecvData until the message of that type comes.
-    private static Hashtable Next(NetMgr netMgr, string type)
-    {
-        DateTime end = DateTime.Now.AddSeconds(5);
-        while (DateTime.Now < end)
-        {
-            Hashtable table = null;
-            if (netMgr.GetOneNetRecvData(ref table))
-            {
-                if (table["type"].ToString() == type)
-                    return table;
-            }
-            else
-                Thread.Sleep(5);
-        }
-        throw new TimeoutException("no " + type);
-    }
-
     private static NetMgr Connect(int port)
     {
         NetMgr netMgr = new NetMgr();

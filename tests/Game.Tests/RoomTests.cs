@@ -9,6 +9,7 @@ using System.Threading;
 using PathologicalGames;
 using UnityEngine;
 using Xunit;
+using static TestSupport;
 
 // Plays the fish's part of the path contract: fishObject.dieFromEnd hands the fish back to "fishPool",
 // and its OnDespawned resets the mover as the pool returns it.
@@ -93,39 +94,13 @@ public class RoomTests
         Assert.True(fish.gameObject.activeSelf);
     }
 
-    static void Do(string line)
-    {
-        StringWriter output = new StringWriter();
-        PlayerLoop.RunFrames(PlayerLoop.Execute(line, output));
-        Assert.Equal("", output.ToString());
-    }
-
-    // runs frames (the socket answers on its own thread) until the condition holds
-    static void Until(Func<bool> done, string what, int seconds = 10)
-    {
-        DateTime end = DateTime.Now.AddSeconds(seconds);
-        while (!done())
-        {
-            Assert.True(DateTime.Now < end, "timed out waiting for " + what);
-            PlayerLoop.RunFrame();
-            Thread.Sleep(2);
-        }
-    }
-
     // start → login as player1 → the header's start button → skip the tutorial: SendInDesk (c2) → the room
     static server::GameServer.Server EnterRoom(string choice = "Skip")
     {
-        PlayerLoop.Reset();
-        server::GameServer.Server srv = new server::GameServer.Server(0);
-        Environment.SetEnvironmentVariable("GAME_MAIN_URL", "http://127.0.0.1:" + srv.Port + "/ip2.txt");
-        CenterDataRoot.Clear();
+        server::GameServer.Server srv = StartServer();
         // the first scene's Main, as the host makes it: its Start runs the start chain, Lua and Global.Init
-        new GameObject("Main").AddComponent<LuaFramework.Main>().appConfig = Resources.Load<AppConfig>("appConfig");
-        Until(() => PlayerLoop.FindActive("UI Root/Camera/LoginUI") != null, "the login screen");
-        Do("click UI Root/Camera/LoginUI/Button_NORDETIA");
-        Do("type UI Root/Camera/LoginUI/NORDETIALogin/Input_Account player1");
-        Do("type UI Root/Camera/LoginUI/NORDETIALogin/Input_Password 123456");
-        Do("click UI Root/Camera/LoginUI/NORDETIALogin/Button_Login");
+        NewMain();
+        LogIn("123456");
         Until(() => gameInfo.getInstance().MiddleScene != null, "the lobby");
         Do("click UI Root/Camera/PersonalInfoUI/Button_Start");
         Do("click UI Root/Camera/GuideDialogUI/" + choice);
@@ -136,9 +111,7 @@ public class RoomTests
 
     static void Leave(server::GameServer.Server srv)
     {
-        MileZa.Net.NetMgr.GetSingletonPtr().StopNet();
-        srv.Stop();
-        PlayerLoop.Reset();
+        StopServer(srv);
     }
 
     static string Text(string path) { return PlayerLoop.FindActive(path).GetComponent<UILabel>().text; }

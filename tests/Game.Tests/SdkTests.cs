@@ -6,29 +6,12 @@ using System.Threading;
 using MileZa.Net;
 using UnityEngine;
 using Xunit;
+using static TestSupport;
 
 // The SDK jobs: SDKManager / Panel_Shop -> the Android stand-in -> a named-object message -> the game's handler -> the server stand-in.
 [Collection("engine")]
 public class SdkTests
 {
-    // What netManager.Update does: GetOneNetRecvData until the message of that type comes.
-    private static Hashtable Next(NetMgr netMgr, string type)
-    {
-        DateTime end = DateTime.Now.AddSeconds(5);
-        while (DateTime.Now < end)
-        {
-            Hashtable table = null;
-            if (netMgr.GetOneNetRecvData(ref table))
-            {
-                if (table["type"].ToString() == type)
-                    return table;
-            }
-            else
-                Thread.Sleep(5);
-        }
-        throw new TimeoutException("no " + type);
-    }
-
     private static NetMgr Connect(int port)
     {
         NetMgr netMgr = NetMgr.GetSingletonPtr();
@@ -77,22 +60,15 @@ public class SdkTests
     [Fact]
     public void ShopPurchaseGetsItsOrderAndEndsUnpaid()
     {
-        PlayerLoop.Reset();
         AndroidJavaObject.Reset();
-        server::GameServer.Server srv = new server::GameServer.Server(0);
-        Environment.SetEnvironmentVariable("GAME_MAIN_URL", "http://127.0.0.1:" + srv.Port + "/ip2.txt");
-        CenterDataRoot.Clear();
+        server::GameServer.Server srv = StartServer();
         gameInfo.getInstance().IsInPaying = false;
         // the shop's goods of an earlier test's session would pass the wait below before this shop is open
         Singleton<ShopDataMgr>.Instance.Reset();
         try
         {
             Global.Instance.Init();
-            Until(() => PlayerLoop.FindActive("UI Root/Camera/LoginUI") != null, "the login screen");
-            Do("click UI Root/Camera/LoginUI/Button_NORDETIA");
-            Do("type UI Root/Camera/LoginUI/NORDETIALogin/Input_Account player1");
-            Do("type UI Root/Camera/LoginUI/NORDETIALogin/Input_Password 123456");
-            Do("click UI Root/Camera/LoginUI/NORDETIALogin/Button_Login");
+            LogIn("123456");
             Until(() => gameInfo.getInstance().MiddleScene != null, "the lobby");
             long coins = gameInfo.getInstance().UserSelf.CoinCount;
             Do("click UI Root/Camera/MainMenuUI/Menu_Column/Button_Recharge");
@@ -116,27 +92,7 @@ public class SdkTests
         }
         finally
         {
-            NetMgr.GetSingletonPtr().StopNet();
-            srv.Stop();
-            PlayerLoop.Reset();
-        }
-    }
-
-    private static void Do(string line)
-    {
-        System.IO.StringWriter output = new System.IO.StringWriter();
-        PlayerLoop.RunFrames(PlayerLoop.Execute(line, output));
-        Assert.Equal("", output.ToString());
-    }
-
-    private static void Until(Func<bool> done, string what)
-    {
-        DateTime end = DateTime.Now.AddSeconds(10);
-        while (!done())
-        {
-            Assert.True(DateTime.Now < end, "timed out waiting for " + what);
-            PlayerLoop.RunFrame();
-            Thread.Sleep(2);
+            StopServer(srv);
         }
     }
 

@@ -5,6 +5,7 @@ using System.Threading;
 using LuaFramework;
 using UnityEngine;
 using Xunit;
+using static TestSupport;
 
 public class StartTests
 {
@@ -13,9 +14,7 @@ public class StartTests
     {
         PlayerLoop.Reset();
         // What the first scene holds: Main with the config asset set in the inspector.
-        GameObject go = new GameObject("Main");
-        Main main = go.AddComponent<Main>();
-        main.appConfig = Resources.Load<AppConfig>("appConfig");
+        GameObject go = NewMain();
         PlayerLoop.RunFrame();
 
         Assert.NotNull(AppConfig.appConfig);

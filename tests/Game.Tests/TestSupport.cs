@@ -1,0 +1,84 @@
+extern alias server;
+using System;
+using System.Collections;
+using System.IO;
+using System.Threading;
+using MileZa.Net;
+using UnityEngine;
+using Xunit;
+
+// The steps the job tests share: the server stand-in, the net queue, the device lines and the login screen.
+public static class TestSupport
+{
+    // a fresh engine and a server stand-in on a free loopback port that the game's address setting points at
+    public static server::GameServer.Server StartServer()
+    {
+        PlayerLoop.Reset();
+        server::GameServer.Server srv = new server::GameServer.Server(0);
+        Environment.SetEnvironmentVariable("GAME_MAIN_URL", "http://127.0.0.1:" + srv.Port + "/ip2.txt");
+        CenterDataRoot.Clear();
+        return srv;
+    }
+
+    public static void StopServer(server::GameServer.Server srv)
+    {
+        NetMgr.GetSingletonPtr().StopNet();
+        srv.Stop();
+        PlayerLoop.Reset();
+    }
+
+    // What netManager.Update does (MSGENTITY_TYPE is internal to the game, so its name is compared): GetOneNetRecvData until the message of that type comes.
+    public static Hashtable Next(NetMgr netMgr, string type)
+    {
+        DateTime end = DateTime.Now.AddSeconds(5);
+        while (DateTime.Now < end)
+        {
+            Hashtable table = null;
+            if (netMgr.GetOneNetRecvData(ref table))
+            {
+                if (table["type"].ToString() == type)
+                    return table;
+            }
+            else
+                Thread.Sleep(5);
+        }
+        throw new TimeoutException("no " + type);
+    }
+
+    public static void Do(string line)
+    {
+        StringWriter output = new StringWriter();
+        PlayerLoop.RunFrames(PlayerLoop.Execute(line, output));
+        Assert.Equal("", output.ToString());
+    }
+
+    // runs frames (the socket answers on its own thread) until the condition holds
+    public static void Until(Func<bool> done, string what, int seconds = 10)
+    {
+        DateTime end = DateTime.Now.AddSeconds(seconds);
+        while (!done())
+        {
+            Assert.True(DateTime.Now < end, "timed out waiting for " + what);
+            PlayerLoop.RunFrame();
+            Thread.Sleep(2);
+        }
+    }
+
+    // the first scene's Main, as the host makes it: the config asset set as in the inspector; its Start runs the start chain
+    public static GameObject NewMain()
+    {
+        GameObject go = new GameObject("Main");
+        go.AddComponent<LuaFramework.Main>().appConfig = Resources.Load<AppConfig>("appConfig");
+        return go;
+    }
+
+    // the login screen: the NORDETIA account form filled in and sent
+    public static void LogIn(string password)
+    {
+        Until(() => PlayerLoop.FindActive("UI Root/Camera/LoginUI") != null, "the login screen");
+        Do("click UI Root/Camera/LoginUI/Button_NORDETIA");
+        Do("type UI Root/Camera/LoginUI/NORDETIALogin/Input_Account player1");
+        Do("type UI Root/Camera/LoginUI/NORDETIALogin/Input_Password " + password);
+        Do("click UI Root/Camera/LoginUI/NORDETIALogin/Button_Login");
+    }
+}
