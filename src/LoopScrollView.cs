@@ -59,15 +59,6 @@ public class LoopScrollView : MonoBehaviour
         Refresh();
     }
 
-    /// <summary>
-    /// Scrolls so that the entry at iFirst is the first one shown.
-    /// </summary>
-    public void ScrollTo(int iFirst)
-    {
-        m_iFirst = Mathf.Clamp(iFirst, 0, Mathf.Max(0, m_iCount - m_listItem.Count));
-        Refresh();
-    }
-
     private void Refresh()
     {
         for (int i = 0; i < m_listItem.Count; i++)

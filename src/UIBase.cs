@@ -9,11 +9,6 @@ public class UIBase : MonoBehaviour
     protected bool bInit = false;
     protected string m_strUIBaseName = string.Empty;
 
-    public string UIBaseName
-    {
-        get { return m_strUIBaseName; }
-    }
-
     public void Init()
     {
         if (!bInit)

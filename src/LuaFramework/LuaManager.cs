@@ -85,10 +85,6 @@ namespace LuaFramework {
             return func.Call(args);
         }
 
-        public void LuaGC() {
-            lua.Collect();
-        }
-
         public void Close() {
             if (lua != null) lua.Dispose();
             lua = null;

@@ -41,11 +41,6 @@ namespace config
             postProcess();
         }
 
-        public string FileName
-        {
-            get { return mFileName; }
-        }
-
         public int RowCount
         {
             get { return mRows.Count; }

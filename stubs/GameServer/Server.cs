@@ -62,8 +62,6 @@ namespace GameServer
             tick = new Timer(_ => world.Tick(), null, 2000, 2000);
         }
 
-        public World World { get { return world; } }
-
         public void Stop()
         {
             stopped = true;

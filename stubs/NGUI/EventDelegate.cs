@@ -80,14 +80,4 @@ public class EventDelegate
         }
         return false;
     }
-
-    public static bool Remove(List<EventDelegate> list, EventDelegate ev)
-    {
-        if (list == null) return false;
-        for (int i = 0; i < list.Count; ++i)
-        {
-            if (list[i] != null && list[i].Equals(ev)) { list.RemoveAt(i); return true; }
-        }
-        return false;
-    }
 }

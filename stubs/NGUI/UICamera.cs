@@ -13,7 +13,6 @@ public class UICamera : MonoBehaviour
         public GameObject last;
         public GameObject current;
         public GameObject pressed;
-        public GameObject dragged;
         public float clickTime = 0f;
     }
 
@@ -25,8 +24,6 @@ public class UICamera : MonoBehaviour
     public static MouseOrTouch currentTouch;
     public static GameObject hoveredObject;
     public static GameObject selectedObject;
-    public static OnScreenResize onScreenResize;
-    public static OnCustomInput onCustomInput;
 
     public Camera cachedCamera { get { return GetComponent<Camera>(); } }
 

@@ -177,8 +177,6 @@ public class UIProgressBar : UIWidgetContainer
     public delegate void OnDragFinished();
 
     public static UIProgressBar current;
-
-    public OnDragFinished onDragFinished;
     public List<EventDelegate> onChange = new List<EventDelegate>();
 
     [SerializeField] protected float mValue = 1f;
@@ -222,7 +220,6 @@ public class UIInput : MonoBehaviour, IScreenText
     public Validation validation = Validation.None;
     public int characterLimit = 0;
     public OnValidate onValidate;
-    public List<EventDelegate> onSubmit = new List<EventDelegate>();
     public List<EventDelegate> onChange = new List<EventDelegate>();
 
     [SerializeField] protected string mValue = "";

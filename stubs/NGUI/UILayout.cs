@@ -121,7 +121,6 @@ public class UIScrollView : MonoBehaviour
 
     public Movement movement = Movement.Horizontal;
     public bool disableDragIfFits = false;
-    public bool restrictWithinPanel = true;
     public OnDragFinished onDragFinished;
 
     // Back to the start of the content: the panel sits at its origin with no clip offset.
@@ -206,11 +205,4 @@ public static class NGUITools
         }
         return go;
     }
-
-    public static void SetActive(GameObject go, bool state)
-    {
-        if (go != null) go.SetActive(state);
-    }
-
-    public static bool GetActive(GameObject go) { return go != null && go.activeInHierarchy; }
 }

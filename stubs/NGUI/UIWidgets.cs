@@ -37,7 +37,6 @@ public abstract class UIRect : MonoBehaviour
     [System.NonSerialized] public Transform anchorTarget;
 
     public void SetAnchor(Transform t) { anchorTarget = t; }
-    public void SetAnchor(GameObject go) { anchorTarget = go != null ? go.transform : null; }
 }
 
 public class UIWidget : UIRect
@@ -48,7 +47,6 @@ public class UIWidget : UIRect
     public delegate bool HitCheck(Vector3 worldPos);
 
     public OnDimensionsChanged onChange;
-    public HitCheck hitCheck;
 
     [SerializeField] protected Color mColor = Color.white;
     [SerializeField] protected Pivot mPivot = Pivot.Center;
@@ -154,8 +152,6 @@ public class UILabel : UIWidget, IScreenText
 public class UIPanel : UIRect
 {
     public delegate void OnGeometryUpdated();
-
-    public OnGeometryUpdated onGeometryUpdated;
     [SerializeField] int mDepth = 0;
     [SerializeField] Vector2 mClipOffset = Vector2.zero;
     public float alpha = 1f;

@@ -27,12 +27,6 @@ namespace PathologicalGames
             }
         }
 
-        public bool ContainsKey(string key)
-        {
-            SpawnPool pool;
-            return pools.TryGetValue(key, out pool) && pool != null;
-        }
-
         internal void Add(SpawnPool pool) { pools[pool.poolName] = pool; }
 
         internal void Remove(SpawnPool pool)

@@ -28,19 +28,6 @@ namespace Spine
         public float X, Y, Rotation, ScaleX = 1, ScaleY = 1;
         public float A = 1, B, C, D = 1, WorldX, WorldY;
 
-        public void UpdateWorldTransform()
-        {
-            float rad = Rotation * (float)Math.PI / 180f;
-            float la = (float)Math.Cos(rad) * ScaleX, lb = -(float)Math.Sin(rad) * ScaleY;
-            float lc = (float)Math.Sin(rad) * ScaleX, ld = (float)Math.Cos(rad) * ScaleY;
-            if (Parent == null) { A = la; B = lb; C = lc; D = ld; WorldX = X; WorldY = Y; return; }
-            Bone p = Parent;
-            WorldX = p.A * X + p.B * Y + p.WorldX;
-            WorldY = p.C * X + p.D * Y + p.WorldY;
-            A = p.A * la + p.B * lc; B = p.A * lb + p.B * ld;
-            C = p.C * la + p.D * lc; D = p.C * lb + p.D * ld;
-        }
-
         public void WorldToLocal(float worldX, float worldY, out float localX, out float localY)
         {
             float inv = 1 / (A * D - B * C), x = worldX - WorldX, y = worldY - WorldY;
@@ -56,7 +43,6 @@ namespace Spine
         public float R = 1, G = 1, B = 1, A = 1, R2, G2, B2;
         public Attachment Attachment;
         public SlotSetup Data = new SlotSetup();
-        public List<float> Deform = new List<float>();
     }
 
     /// <summary>A slot's setup pose.</summary>
@@ -69,7 +55,6 @@ namespace Spine
     public class Skeleton
     {
         public SkeletonData Data = new SkeletonData();
-        public List<Bone> Bones = new List<Bone>();
         public List<Slot> Slots = new List<Slot>();
         public List<Slot> DrawOrder = new List<Slot>();
         public Skin Skin;
@@ -203,11 +188,6 @@ namespace Spine
             tracks[trackIndex] = entry;
             if (Start != null) Start(entry);
             return entry;
-        }
-
-        public TrackEntry GetCurrent(int trackIndex)
-        {
-            return trackIndex < tracks.Count ? tracks[trackIndex] : null;
         }
 
         public void Update(float delta)

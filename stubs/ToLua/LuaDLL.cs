@@ -8,14 +8,6 @@ namespace LuaInterface
     [StructLayout(LayoutKind.Sequential)]
     public struct Lua_Debug
     {
-        public int eventcode;
-        public IntPtr _name;
-        public IntPtr _namewhat;
-        public IntPtr _what;
-        public IntPtr _source;
-        public int currentline;
-        public int linedefined;
-        public int lastlinedefined;
     }
 
     public static class LuaDLL

@@ -33,7 +33,6 @@ namespace LuaInterface
 
         public static void Log(string msg, params object[] args) { if (useLog) LogHandler(args.Length > 0 ? string.Format(msg, args) : msg); }
         public static void LogWarning(string msg, params object[] args) { Log("[Lua warning] " + msg, args); }
-        public static void LogError(string msg, params object[] args) { Log("[Lua error] " + msg, args); }
     }
 
     public static class StringBuilderCache
@@ -149,7 +148,6 @@ namespace LuaInterface
         public static bool CheckTypes<T1>(IntPtr L, int pos) { return Check<T1>(L, pos); }
         public static bool CheckTypes<T1, T2>(IntPtr L, int pos) { return Check<T1>(L, pos) && Check<T2>(L, pos + 1); }
         public static bool CheckTypes<T1, T2, T3>(IntPtr L, int pos) { return Check<T1>(L, pos) && Check<T2>(L, pos + 1) && Check<T3>(L, pos + 2); }
-        public static bool CheckTypes<T1, T2, T3, T4>(IntPtr L, int pos) { return CheckTypes<T1, T2>(L, pos) && CheckTypes<T3, T4>(L, pos + 2); }
 
         public static bool CheckDelegateType(Type t, IntPtr L, int pos)
         {

@@ -83,12 +83,6 @@ namespace LuaInterface
             set { Set(key, value); }
         }
 
-        public object this[int key]
-        {
-            get { return Get(key); }
-            set { Set(key, value); }
-        }
-
         object Get(object key)
         {
             Lua lua = luaState.lua;

@@ -594,28 +594,6 @@ function tolua.traceback(m) return debug.traceback(tostring(m), 2) end
             return t;
         }
 
-        public object this[string name]
-        {
-            get
-            {
-                int top = lua.GetTop();
-                PushPath(name);
-                object o = ToLua.ToVarObject(L, -1);
-                lua.SetTop(top);
-                return o;
-            }
-            set
-            {
-                int top = lua.GetTop();
-                int dot = name.LastIndexOf('.');
-                if (dot < 0) lua.PushGlobalTable(); else PushPath(name.Substring(0, dot));
-                lua.PushString(name.Substring(dot + 1));
-                ToLua.Push(L, value);
-                ProtectedHelper("newindex", 3, 0);
-                lua.SetTop(top);
-            }
-        }
-
         /// <summary>The one LuaFunction/LuaTable object of the Lua value at pos.</summary>
         internal LuaBaseRef GetRef(IntPtr l, int pos)
         {

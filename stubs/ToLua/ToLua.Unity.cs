@@ -28,7 +28,6 @@ namespace LuaInterface
 
         public static void Push(IntPtr L, Vector2 v) { PushVarObject(L, v); }
         public static void Push(IntPtr L, Vector3 v) { PushVarObject(L, v); }
-        public static void Push(IntPtr L, Vector4 v) { PushVarObject(L, v); }
         public static void Push(IntPtr L, Quaternion v) { PushVarObject(L, v); }
         public static void Push(IntPtr L, Color v) { PushVarObject(L, v); }
         public static void Push(IntPtr L, UnityEngine.Object o) { PushVarObject(L, o); }

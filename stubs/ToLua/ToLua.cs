@@ -301,7 +301,6 @@ namespace LuaInterface
         }
 
         public static void PushSealed<T>(IntPtr L, T o) { PushObject(L, o); }
-        public static void PushValue(IntPtr L, ValueType v) { PushVarObject(L, v); }
         public static void PushValue<T>(IntPtr L, T v) where T : struct { PushVarObject(L, v); }
 
         public static void PushVarObject(IntPtr L, object o)

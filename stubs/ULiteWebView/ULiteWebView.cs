@@ -43,13 +43,5 @@ namespace Jing.ULiteWebView
             if (m_actions.TryGetValue(name, out old))
                 m_actions[name] = old - action;
         }
-
-        /// <summary>What the shown page does when its script calls the named action (e.g. "CloseWebView").</summary>
-        public void CallJsAction(string name, string info)
-        {
-            Action<string> action;
-            if (isShown && m_actions.TryGetValue(name, out action) && action != null)
-                action(info);
-        }
     }
 }

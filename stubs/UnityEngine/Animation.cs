@@ -12,11 +12,7 @@ namespace UnityEngine
         public float normalizedTime { get { return m_time; } }
         public float length { get { return m_length; } }
         public int fullPathHash { get { return Animator.StringToHash(FullName(m_name)); } }
-        public int shortNameHash { get { return Animator.StringToHash(ShortName(m_name)); } }
-        public int nameHash { get { return fullPathHash; } }
-        public int tagHash { get { return Animator.StringToHash(ShortName(m_name)); } }
         public bool loop { get { return false; } }
-        public bool IsName(string name) { return name == m_name || FullName(name) == FullName(m_name); }
         /// <summary>A state's tag is its short name ("hit" parameters lead to the "beHit" state).</summary>
         public bool IsTag(string tag) { return m_name != null && ShortName(m_name) == tag; }
         static string ShortName(string n) { if (n == null) return ""; int i = n.LastIndexOf('.'); return i < 0 ? n : n.Substring(i + 1); }
@@ -37,8 +33,6 @@ namespace UnityEngine
         public float speed = 1f;
         public float clipLength = 1f;
         public string defaultState = "swim";
-        public RuntimeAnimatorController runtimeAnimatorController;
-        public bool applyRootMotion;
         string m_played;
         string m_state;
         float m_time;
@@ -85,20 +79,11 @@ namespace UnityEngine
             Follow();
         }
         public bool GetBool(string name) { object v; return m_params.TryGetValue(name, out v) && v is bool && (bool)v; }
-        public void SetFloat(string name, float value) { m_params[name] = value; }
-        public float GetFloat(string name) { object v; return m_params.TryGetValue(name, out v) && v is float ? (float)v : 0f; }
-        public void SetInteger(string name, int value) { m_params[name] = value; }
-        public int GetInteger(string name) { object v; return m_params.TryGetValue(name, out v) && v is int ? (int)v : 0; }
-        public void SetTrigger(string name) { m_params[name] = true; }
-        public void ResetTrigger(string name) { m_params.Remove(name); }
 
         public void Play(string stateName) { Play(stateName, -1, 0f); }
-        public void Play(string stateName, int layer) { Play(stateName, layer, 0f); }
         public void Play(string stateName, int layer, float normalizedTime) { m_played = stateName; m_state = stateName; m_time = float.IsNegativeInfinity(normalizedTime) ? 0f : normalizedTime; }
         public void Play(int stateNameHash) { Play(NameOf(stateNameHash), -1, 0f); }
-        public void Play(int stateNameHash, int layer) { Play(NameOf(stateNameHash), layer, 0f); }
         public void Play(int stateNameHash, int layer, float normalizedTime) { Play(NameOf(stateNameHash), layer, normalizedTime); }
-        public void CrossFade(string stateName, float t) { Play(stateName); }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
@@ -106,29 +91,20 @@ namespace UnityEngine
             return new AnimatorStateInfo { m_name = m_state, m_time = m_time, m_length = clipLength };
         }
         public void Update(float deltaTime) { Follow(); m_time += deltaTime * speed / Math.Max(clipLength, 1e-4f); }
-        public void Rebind() { m_params.Clear(); m_played = null; m_state = null; m_time = 0f; }
         internal override void Tick(float dt) { Update(dt); }
     }
 
     public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
     public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
 
-    public partial class AnimationClip : Object { public float length = 1f; public WrapMode wrapMode; }
+    public partial class AnimationClip : Object { public float length = 1f; }
 
     public partial class Animation : Behaviour
     {
         public AnimationClip clip;
-        public bool playAutomatically = true;
-        public WrapMode wrapMode;
         float m_left;
         public bool isPlaying { get { return m_left > 0f; } }
         public bool Play() { m_left = clip == null ? 1f : clip.length; return true; }
-        public bool Play(string animation) { return Play(); }
-        public bool Play(PlayMode mode) { return Play(); }
-        public void Stop() { m_left = 0f; }
-        public void Stop(string name) { m_left = 0f; }
-        public bool IsPlaying(string name) { return isPlaying; }
-        public void CrossFade(string animation) { Play(); }
         internal override void Tick(float dt) { if (m_left > 0f) m_left -= dt; }
     }
 
@@ -138,19 +114,12 @@ namespace UnityEngine
         public delegate void PCMSetPositionCallback(int position);
         /// <summary>Placeholder clips last this long.</summary>
         public float length = 30f;
-        public int samples { get { return (int)(length * frequency); } }
         public int frequency = 44100;
         public int channels = 2;
         public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
         {
             return new AudioClip { name = name, length = (float)lengthSamples / Math.Max(1, frequency), channels = channels, frequency = frequency };
         }
-    }
-
-    public partial class AudioListener : Behaviour
-    {
-        public static float volume { get; set; } = 1f;
-        public static bool pause { get; set; }
     }
 
     public partial class AudioSource : Behaviour
@@ -162,21 +131,13 @@ namespace UnityEngine
         public bool mute;
         public bool playOnAwake = true;
         public float time;
-        public int priority = 128;
-        public float spatialBlend;
         bool m_playing;
         /// <summary>Every one-shot played, for tests.</summary>
         public readonly List<AudioClip> oneShots = new List<AudioClip>();
         public bool isPlaying { get { return m_playing && clip != null && (loop || time < clip.length); } }
         public void Play() { m_playing = true; time = 0f; }
-        public void Play(ulong delay) { Play(); }
-        public void PlayDelayed(float delay) { Play(); }
         public void Stop() { m_playing = false; time = 0f; }
-        public void Pause() { m_playing = false; }
-        public void UnPause() { m_playing = true; }
-        public void PlayOneShot(AudioClip c) { PlayOneShot(c, 1f); }
         public void PlayOneShot(AudioClip c, float volumeScale) { if (c != null) oneShots.Add(c); }
-        public static void PlayClipAtPoint(AudioClip c, Vector3 p) { }
         internal override void OnActivated() { if (playOnAwake && clip != null && enabled) Play(); }
         internal override void Tick(float dt)
         {
@@ -202,33 +163,19 @@ namespace UnityEngine
         public bool loop;
         public bool playOnAwake = true;
         public float startSize = 1f;
-        public float startSpeed = 1f;
         public float startLifetime = 1f;
         public Color startColor = Color.white;
         public float playbackSpeed = 1f;
         bool m_playing, m_paused;
         float m_elapsed;
         public bool isPlaying { get { return m_playing && !m_paused; } }
-        public bool isStopped { get { return !m_playing; } }
-        public bool isPaused { get { return m_paused; } }
-        public bool isEmitting { get { return isPlaying; } }
         public float time { get { return m_elapsed; } set { m_elapsed = value; } }
-        public int particleCount { get { return isPlaying ? 1 : 0; } }
 
         ParticleSystem[] Tree(bool withChildren) { return withChildren ? GetComponentsInChildren<ParticleSystem>() : new ParticleSystem[] { this }; }
         public void Play() { Play(true); }
         public void Play(bool withChildren) { foreach (ParticleSystem p in Tree(withChildren)) { p.m_playing = true; p.m_paused = false; p.m_elapsed = 0f; } }
-        public void Stop() { Stop(true); }
         public void Stop(bool withChildren) { foreach (ParticleSystem p in Tree(withChildren)) { p.m_playing = false; p.m_paused = false; } }
-        public void Stop(bool withChildren, ParticleSystemStopBehavior b) { Stop(withChildren); }
-        public void Pause() { Pause(true); }
         public void Pause(bool withChildren) { foreach (ParticleSystem p in Tree(withChildren)) p.m_paused = true; }
-        public void Clear() { }
-        public void Clear(bool withChildren) { }
-        public void Simulate(float t) { m_elapsed += t; }
-        public void Emit(int count) { }
-        public bool IsAlive() { return isPlaying; }
-        public bool IsAlive(bool withChildren) { foreach (ParticleSystem p in Tree(withChildren)) if (p.isPlaying) return true; return false; }
         internal override void OnActivated() { if (playOnAwake) { m_playing = true; m_paused = false; m_elapsed = 0f; } }
         internal override void OnDeactivated() { m_playing = false; }
         internal override void Tick(float dt)
@@ -237,17 +184,6 @@ namespace UnityEngine
             m_elapsed += dt * playbackSpeed;
             if (!loop && m_elapsed >= duration + startLifetime) m_playing = false;
         }
-
-        public MainModule main { get { return new MainModule(this); } }
-        public EmissionModule emission { get { return new EmissionModule(); } }
-        public VelocityOverLifetimeModule velocityOverLifetime { get { return new VelocityOverLifetimeModule(); } }
-        public LimitVelocityOverLifetimeModule limitVelocityOverLifetime { get { return new LimitVelocityOverLifetimeModule(); } }
-        public RotationOverLifetimeModule rotationOverLifetime { get { return new RotationOverLifetimeModule(); } }
-        public TriggerModule trigger { get { return new TriggerModule(); } }
-        public ExternalForcesModule externalForces { get { return new ExternalForcesModule(); } }
-        public CustomDataModule customData { get { return new CustomDataModule(); } }
-        public ColorOverLifetimeModule colorOverLifetime { get { return new ColorOverLifetimeModule(); } }
-        public ColorBySpeedModule colorBySpeed { get { return new ColorBySpeedModule(); } }
 
         public partial struct MinMaxCurve
         {
@@ -265,15 +201,9 @@ namespace UnityEngine
         {
             readonly ParticleSystem m_ps;
             internal MainModule(ParticleSystem ps) { m_ps = ps; }
-            public float duration { get { return m_ps.duration; } set { m_ps.duration = value; } }
             public bool loop { get { return m_ps.loop; } set { m_ps.loop = value; } }
-            public bool playOnAwake { get { return m_ps.playOnAwake; } set { m_ps.playOnAwake = value; } }
-            public MinMaxCurve startSize { get { return m_ps.startSize; } set { m_ps.startSize = value.constant; } }
-            public MinMaxCurve startLifetime { get { return m_ps.startLifetime; } set { m_ps.startLifetime = value.constant; } }
-            public MinMaxGradient startColor { get { return m_ps.startColor; } set { m_ps.startColor = value.color; } }
-            public float simulationSpeed { get { return m_ps.playbackSpeed; } set { m_ps.playbackSpeed = value; } }
         }
-        public partial struct EmissionModule { public bool enabled { get; set; } public MinMaxCurve rateOverTime { get; set; } }
+        public partial struct EmissionModule { public bool enabled { get; set; } }
         public partial struct VelocityOverLifetimeModule
         {
             public bool enabled { get; set; }
@@ -331,7 +261,6 @@ namespace UnityEngine
             public void AddInfluence(ParticleSystemForceField field) { Fields.Add(field); }
             public void RemoveInfluence(int index) { Fields.RemoveAt(index); }
             public void RemoveInfluence(ParticleSystemForceField field) { Fields.Remove(field); }
-            public void RemoveAllInfluences() { Fields.Clear(); }
             public void SetInfluence(int index, ParticleSystemForceField field) { Fields[index] = field; }
             public ParticleSystemForceField GetInfluence(int index) { return Fields[index]; }
             public bool IsAffectedBy(ParticleSystemForceField field) { return m_fields != null && m_fields.Contains(field); }

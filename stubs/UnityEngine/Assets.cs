@@ -73,16 +73,12 @@ namespace UnityEngine
             if (o is GameObject && typeof(Component).IsAssignableFrom(type)) return ((GameObject)o).GetComponent(type);
             return o;
         }
-        public static T[] LoadAll<T>(string path) where T : Object { T o = Load<T>(path); return o == null ? new T[0] : new T[] { o }; }
         public static ResourceRequest LoadAsync(string path, Type type)
         {
             ResourceRequest r = new ResourceRequest { m_asset = Load(path, type) };
             r.Complete();
             return r;
         }
-        public static ResourceRequest LoadAsync<T>(string path) where T : Object { return LoadAsync(path, typeof(T)); }
-        public static void UnloadAsset(Object o) { }
-        public static AsyncOperation UnloadUnusedAssets() { AsyncOperation a = new AsyncOperation(); a.Complete(); return a; }
 
         static Object Make(string path, Type type)
         {
@@ -200,28 +196,17 @@ namespace UnityEngine
     {
         internal Object m_asset;
         public Object asset { get { return m_asset; } }
-        public Object[] allAssets { get { return m_asset == null ? new Object[0] : new Object[] { m_asset }; } }
     }
     public partial class AssetBundleCreateRequest : AsyncOperation
     {
         internal AssetBundle m_bundle;
-        public AssetBundle assetBundle { get { return m_bundle; } }
     }
 
     /// <summary>Asset bundles are used only in update mode; this stand-in holds no assets.</summary>
     public partial class AssetBundle : Object
     {
         public static AssetBundle LoadFromMemory(byte[] binary) { return binary == null ? null : new AssetBundle(); }
-        public static AssetBundle LoadFromFile(string path) { return File.Exists(path) ? new AssetBundle { name = Path.GetFileName(path) } : null; }
-        public static AssetBundleCreateRequest LoadFromMemoryAsync(byte[] binary)
-        {
-            AssetBundleCreateRequest r = new AssetBundleCreateRequest { m_bundle = LoadFromMemory(binary) };
-            r.Complete();
-            return r;
-        }
-        public bool isStreamedSceneAssetBundle { get { return false; } }
         public string[] GetAllAssetNames() { return new string[0]; }
-        public bool Contains(string name) { return false; }
         public Object LoadAsset(string name) { return null; }
         public Object LoadAsset(string name, Type type) { return null; }
         public T LoadAsset<T>(string name) where T : Object { return null; }
@@ -231,16 +216,12 @@ namespace UnityEngine
             r.Complete();
             return r;
         }
-        public AssetBundleRequest LoadAssetAsync<T>(string name) { return LoadAssetAsync(name, typeof(T)); }
         public void Unload(bool unloadAllLoadedObjects) { }
     }
 
     public partial class AssetBundleManifest : Object
     {
-        public string[] GetAllAssetBundles() { return new string[0]; }
         public string[] GetAllDependencies(string assetBundleName) { return new string[0]; }
-        public string[] GetDirectDependencies(string assetBundleName) { return new string[0]; }
-        public Hash128 GetAssetBundleHash(string assetBundleName) { return new Hash128(); }
     }
     public partial struct Hash128 { public override string ToString() { return "00000000000000000000000000000000"; } }
 }

@@ -55,8 +55,6 @@ namespace UnityEngine
             }
         }
         public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
-        public bool isStatic { get; set; }
-        public bool CompareTag(string t) { return tag == t; }
 
         public void SetActive(bool value)
         {
@@ -202,7 +200,6 @@ namespace UnityEngine
             foreach (GameObject g in live) if (g.name == path && g.activeInHierarchy) return g;
             return null;
         }
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
         public static GameObject FindGameObjectWithTag(string tag)
         {
             foreach (GameObject g in AllLive()) if (g.tag == tag && g.activeInHierarchy) return g;
@@ -220,10 +217,6 @@ namespace UnityEngine
                     if (c is MonoBehaviour && !c.m_destroyed) got |= Messages.Call(c, methodName, value, true);
             if (!got && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver! (" + name + ")");
-        }
-        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            for (Transform t = m_transform; t != null; t = t.m_parent) t.gameObject.SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
         }
         public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
         public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
@@ -262,32 +255,19 @@ namespace UnityEngine
 
         public GameObject gameObject { get { return m_gameObject; } }
         public Transform transform { get { return m_gameObject == null ? null : m_gameObject.transform; } }
-        public string tag { get { return m_gameObject.tag; } set { m_gameObject.tag = value; } }
         internal override string GetName() { return m_gameObject == null ? "" : m_gameObject.name; }
         internal override void SetName(string v) { if (m_gameObject != null) m_gameObject.name = v; }
 
         public T GetComponent<T>() { return m_gameObject.GetComponent<T>(); }
         public Component GetComponent(Type type) { return m_gameObject.GetComponent(type); }
         public Component GetComponent(string type) { return m_gameObject.GetComponent(type); }
-        public T[] GetComponents<T>() { return m_gameObject.GetComponents<T>(); }
-        public Component[] GetComponents(Type type) { return m_gameObject.GetComponents(type); }
         public T GetComponentInChildren<T>() { return m_gameObject.GetComponentInChildren<T>(); }
-        public T GetComponentInChildren<T>(bool includeInactive) { return m_gameObject.GetComponentInChildren<T>(includeInactive); }
-        public Component GetComponentInChildren(Type type) { return m_gameObject.GetComponentInChildren(type); }
         public T[] GetComponentsInChildren<T>() { return m_gameObject.GetComponentsInChildren<T>(); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_gameObject.GetComponentsInChildren<T>(includeInactive); }
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) { return m_gameObject.GetComponentsInChildren(type, includeInactive); }
-        public T GetComponentInParent<T>() { return m_gameObject.GetComponentInParent<T>(); }
-        public bool CompareTag(string t) { return m_gameObject.tag == t; }
 
         public void SendMessage(string methodName) { m_gameObject.SendMessage(methodName); }
         public void SendMessage(string methodName, object value) { m_gameObject.SendMessage(methodName, value); }
         public void SendMessage(string methodName, object value, SendMessageOptions options) { m_gameObject.SendMessage(methodName, value, options); }
         public void SendMessage(string methodName, SendMessageOptions options) { m_gameObject.SendMessage(methodName, options); }
-        public void BroadcastMessage(string methodName) { m_gameObject.BroadcastMessage(methodName); }
-        public void BroadcastMessage(string methodName, object parameter) { m_gameObject.BroadcastMessage(methodName, parameter); }
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { m_gameObject.BroadcastMessage(methodName, parameter, options); }
-        public void BroadcastMessage(string methodName, SendMessageOptions options) { m_gameObject.BroadcastMessage(methodName, options); }
 
         /// <summary>The object became active in the hierarchy (or the component was added to an active one).</summary>
         internal virtual void OnActivated() { }

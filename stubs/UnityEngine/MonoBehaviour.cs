@@ -10,9 +10,6 @@ namespace UnityEngine
     {
         internal bool m_awoken, m_started, m_onEnableCalled;
 
-        public bool useGUILayout { get; set; }
-        public static void print(object message) { Debug.Log(message); }
-
         internal override void OnActivated()
         {
             if (!m_awoken) { m_awoken = true; Messages.Call(this, "Awake", null, false); }
@@ -56,16 +53,12 @@ namespace UnityEngine
         }
         public void StopCoroutine(string methodName) { PlayerLoop.StopCoroutines(this, methodName); }
         public void StopCoroutine(IEnumerator routine) { PlayerLoop.StopRoutine(this, routine); }
-        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.Stop(); }
         public void StopAllCoroutines() { PlayerLoop.StopCoroutines(this, null); }
 
         // ---- invoke ----
         public void Invoke(string methodName, float time) { PlayerLoop.AddInvoke(this, methodName, time, -1f); }
         public void InvokeRepeating(string methodName, float time, float repeatRate) { PlayerLoop.AddInvoke(this, methodName, time, repeatRate); }
-        public void CancelInvoke() { PlayerLoop.CancelInvokes(this, null); }
         public void CancelInvoke(string methodName) { PlayerLoop.CancelInvokes(this, methodName); }
-        public bool IsInvoking(string methodName) { return PlayerLoop.IsInvoking(this, methodName); }
-        public bool IsInvoking() { return PlayerLoop.IsInvoking(this, null); }
     }
 
     public partial class ScriptableObject : Object

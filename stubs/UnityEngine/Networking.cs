@@ -33,14 +33,11 @@ namespace UnityEngine.Networking
         public string url { get; set; }
         public string method { get; set; } = "GET";
         public DownloadHandler downloadHandler { get; set; }
-        public CertificateHandler certificateHandler { get; set; }
-        public int timeout { get; set; }
         public long responseCode { get; private set; }
         public string error { get; private set; }
         public bool isNetworkError { get; private set; }
         public bool isHttpError { get; private set; }
         public bool isDone { get { return m_op != null && m_op.isDone; } }
-        public float downloadProgress { get { return isDone ? 1f : 0f; } }
         UnityWebRequestAsyncOperation m_op;
         volatile bool m_finished;
         bool m_disposed;
@@ -86,8 +83,6 @@ namespace UnityEngine.Networking
             m_finished = true;
             PlayerLoop.Post(() => m_op.Complete());
         }
-
-        public void Abort() { }
         public void Dispose()
         {
             if (m_disposed) return;

@@ -16,8 +16,6 @@ namespace UnityEngine
         internal virtual string GetName() { return m_name; }
         internal virtual void SetName(string v) { m_name = v ?? ""; }
 
-        public HideFlags hideFlags { get; set; }
-
         public int GetInstanceID() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
 
         static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.m_destroyed; }

@@ -9,15 +9,9 @@ namespace UnityEngine
         public bool m_enabled = true;
         public bool isTrigger;
         public bool enabled { get { return m_enabled; } set { m_enabled = value; } }
-        public Rigidbody attachedRigidbody { get { return GetComponent<Rigidbody>(); } }
         /// <summary>The world-space box around the collider.</summary>
         public virtual Bounds bounds { get { Vector3 s = transform.lossyScale; return new Bounds(transform.position, new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z))); } }
         internal bool Live { get { return m_enabled && !m_destroyed && gameObject.activeInHierarchy; } }
-        public Vector3 ClosestPointOnBounds(Vector3 p)
-        {
-            Bounds b = bounds; Vector3 a = b.min, c = b.max;
-            return new Vector3(Mathf.Clamp(p.x, a.x, c.x), Mathf.Clamp(p.y, a.y, c.y), Mathf.Clamp(p.z, a.z, c.z));
-        }
     }
 
     public partial class BoxCollider : Collider
@@ -42,19 +36,13 @@ namespace UnityEngine
         public float radius = 0.5f;
         public override Bounds bounds { get { Vector3 s = transform.lossyScale; float r = radius * Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z))); return new Bounds(transform.TransformPoint(center), Vector3.one * 2f * r); } }
     }
-    public partial class MeshCollider : Collider { }
     public partial class Rigidbody : Component
     {
-        public bool isKinematic;
-        public bool useGravity = true;
-        public Vector3 velocity;
     }
 
     public static partial class Physics
     {
         public const int DefaultRaycastLayers = -5;
-        public const int AllLayers = -1;
-        public const int IgnoreRaycastLayer = 4;
         internal static readonly HashSet<KeyValuePair<Collider, Collider>> s_pairs = new HashSet<KeyValuePair<Collider, Collider>>();
 
         static List<Collider> LiveColliders()
@@ -67,12 +55,7 @@ namespace UnityEngine
             }
             return r;
         }
-
-        public static RaycastHit[] RaycastAll(Ray ray) { return RaycastAll(ray, float.PositiveInfinity, DefaultRaycastLayers); }
-        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance) { return RaycastAll(ray, maxDistance, DefaultRaycastLayers); }
-        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction) { return RaycastAll(new Ray(origin, direction), float.PositiveInfinity, DefaultRaycastLayers); }
         public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance) { return RaycastAll(new Ray(origin, direction), maxDistance, DefaultRaycastLayers); }
-        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance, int layerMask) { return RaycastAll(new Ray(origin, direction), maxDistance, layerMask); }
         public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask)
         {
             List<RaycastHit> hits = new List<RaycastHit>();

@@ -141,20 +141,6 @@ namespace UnityEngine
             RunFrames(Math.Max(n, 1));
         }
 
-        /// <summary>Sends OnApplicationPause(paused) to every active behaviour, as the phone does when the app goes to the background.</summary>
-        public static void SendApplicationPause(bool paused)
-        {
-            foreach (MonoBehaviour mb in s_behaviours.ToArray())
-                if (Live(mb)) Messages.Call(mb, "OnApplicationPause", paused, true);
-        }
-
-        /// <summary>Sends OnApplicationFocus(focus) to every active behaviour.</summary>
-        public static void SendApplicationFocus(bool focus)
-        {
-            foreach (MonoBehaviour mb in s_behaviours.ToArray())
-                if (Live(mb)) Messages.Call(mb, "OnApplicationFocus", focus, true);
-        }
-
         static void Safe(Action a)
         {
             try { a(); } catch (Exception e) { Debug.LogException(e is TargetInvocationException && e.InnerException != null ? e.InnerException : e); }

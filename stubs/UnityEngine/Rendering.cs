@@ -7,17 +7,12 @@ namespace UnityEngine
     public partial class Camera : Behaviour
     {
         public delegate void CameraCallback(Camera cam);
-        public static CameraCallback onPreCull, onPreRender, onPostRender;
 
         public float fieldOfView = 60f;
         public bool orthographic;
         public float orthographicSize = 5f;
         public float nearClipPlane = 0.3f;
-        public float farClipPlane = 1000f;
         public int cullingMask = -1;
-        public float depth;
-        public Color backgroundColor = Color.black;
-        public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
         public Rect rect = new Rect(0, 0, 1, 1);
 
         /// <summary>The first enabled, active camera tagged MainCamera or on an object named "Main Camera".</summary>
@@ -34,7 +29,6 @@ namespace UnityEngine
                 return named;
             }
         }
-        public static Camera current { get { return main; } }
         public static Camera[] allCameras
         {
             get
@@ -75,7 +69,6 @@ namespace UnityEngine
         {
             return new Vector3((s.x - Screen.width * rect.x) / pixelWidth, (s.y - Screen.height * rect.y) / pixelHeight, s.z);
         }
-        public Vector3 ViewportToScreenPoint(Vector3 v) { return new Vector3(Screen.width * rect.x + v.x * pixelWidth, Screen.height * rect.y + v.y * pixelHeight, v.z); }
         public Ray ScreenPointToRay(Vector3 s) { return ViewportPointToRay(ScreenToViewportPoint(s)); }
         public Ray ViewportPointToRay(Vector3 vp)
         {
@@ -84,7 +77,6 @@ namespace UnityEngine
             Vector3 far = ViewportToWorldPoint(new Vector3(vp.x, vp.y, nearClipPlane + 1f));
             return new Ray(near, far - near);
         }
-        public void Render() { }
     }
 
     public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
@@ -92,7 +84,6 @@ namespace UnityEngine
     public partial class Light : Behaviour
     {
         public Texture cookie;
-        public float intensity = 1f;
         public Color color = Color.white;
     }
 
@@ -103,11 +94,6 @@ namespace UnityEngine
         public Material[] m_sharedMaterials;
         Material[] m_instances;
         public bool enabled = true;
-        public int sortingOrder;
-        public int sortingLayerID;
-        public string sortingLayerName = "Default";
-        public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
-        public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
         public Material sharedMaterial { get { return m_shared ?? (m_sharedMaterials != null && m_sharedMaterials.Length > 0 ? m_sharedMaterials[0] : null); } set { m_shared = value; m_instance = null; } }
         /// <summary>This renderer's own copy of its material, made on first use.</summary>
         public Material material
@@ -135,19 +121,16 @@ namespace UnityEngine
             set { m_instances = value; m_sharedMaterials = value; }
         }
     }
-    public partial class MeshRenderer : Renderer { }
     public partial class SkinnedMeshRenderer : Renderer { }
     public partial class SpriteRenderer : Renderer
     {
         public Sprite sprite;
         public Color color = Color.white;
-        public bool flipX, flipY;
     }
 
     public partial class Shader : Object
     {
         public static Shader Find(string name) { return new Shader { name = name }; }
-        public static int PropertyToID(string name) { return name.GetHashCode(); }
     }
 
     /// <summary>A material is a bag of named properties.</summary>
@@ -163,13 +146,8 @@ namespace UnityEngine
             foreach (KeyValuePair<string, object> kv in source.m_props) m_props[kv.Key] = kv.Value;
         }
         T Get<T>(string n, T d) { object v; return m_props.TryGetValue(n, out v) && v is T ? (T)v : d; }
-        public bool HasProperty(string n) { return m_props.ContainsKey(n); }
         public Color GetColor(string n) { return Get(n, Color.white); }
         public void SetColor(string n, Color c) { m_props[n] = c; }
-        public float GetFloat(string n) { return Get(n, 0f); }
-        public void SetFloat(string n, float v) { m_props[n] = v; }
-        public int GetInt(string n) { return Get(n, 0); }
-        public void SetInt(string n, int v) { m_props[n] = v; }
         public Vector4 GetVector(string n) { return Get(n, Vector4.zero); }
         public void SetVector(string n, Vector4 v) { m_props[n] = v; }
         public Texture GetTexture(string n) { return Get<Texture>(n, null); }
@@ -181,15 +159,12 @@ namespace UnityEngine
         public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
         public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
         public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
-        public Vector2 mainTextureScale { get { return GetTextureScale("_MainTex"); } set { SetTextureScale("_MainTex", value); } }
         internal override Object CloneAsset() { return new Material(this); }
     }
 
     public partial class Texture : Object
     {
         public int width = 1, height = 1;
-        public FilterMode filterMode;
-        public TextureWrapMode wrapMode;
     }
     public enum FilterMode { Point = 0, Bilinear = 1, Trilinear = 2 }
     public enum TextureWrapMode { Repeat = 0, Clamp = 1 }
@@ -198,14 +173,12 @@ namespace UnityEngine
     {
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
         public Texture2D(int width, int height, TextureFormat format, bool mipChain) : this(width, height) { }
-        public bool LoadImage(byte[] data) { return data != null && data.Length > 0; }
         public void Apply() { }
     }
 
     public partial class Sprite : Object
     {
         public Texture2D texture;
-        public Rect rect;
     }
 
     public partial class Font : Object
@@ -215,11 +188,6 @@ namespace UnityEngine
         public Material material;
         public Font() { }
         public Font(string name) { this.name = name; }
-        public bool dynamic { get { return true; } }
-        public void RequestCharactersInTexture(string characters) { }
-        public void RequestCharactersInTexture(string characters, int size) { }
-        public void RequestCharactersInTexture(string characters, int size, FontStyle style) { }
-        internal static void RaiseRebuilt(Font f) { if (textureRebuilt != null) textureRebuilt(f); }
     }
     public enum FontStyle { Normal = 0, Bold = 1, Italic = 2, BoldAndItalic = 3 }
 

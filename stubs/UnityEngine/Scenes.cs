@@ -13,9 +13,6 @@ namespace UnityEngine.Events
     public partial class UnityEvent
     {
         readonly List<UnityAction> m_calls = new List<UnityAction>();
-        public void AddListener(UnityAction call) { m_calls.Add(call); }
-        public void RemoveListener(UnityAction call) { m_calls.Remove(call); }
-        public void RemoveAllListeners() { m_calls.Clear(); }
         public void Invoke() { foreach (UnityAction a in m_calls.ToArray()) a(); }
     }
 }
@@ -29,15 +26,6 @@ namespace UnityEngine.SceneManagement
         internal string m_name;
         internal int m_index;
         public string name { get { return m_name; } }
-        public int buildIndex { get { return m_index; } }
-        public bool isLoaded { get { return m_name != null; } }
-        public bool IsValid() { return m_name != null; }
-        public GameObject[] GetRootGameObjects()
-        {
-            List<GameObject> r = new List<GameObject>();
-            foreach (GameObject g in GameObject.AllLive()) if (g.transform.parent == null) r.Add(g);
-            return r.ToArray();
-        }
     }
 
     /// <summary>Loading a scene destroys the roots not kept by DontDestroyOnLoad and instantiates Resources/Scenes/&lt;name&gt;.prefab.</summary>
@@ -48,12 +36,10 @@ namespace UnityEngine.SceneManagement
         public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
         public static event UnityAction<Scene> sceneUnloaded;
         public static event UnityAction<Scene, Scene> activeSceneChanged;
-        public static int sceneCount { get { return 1; } }
 
         public static Scene GetActiveScene() { return s_active; }
         internal static void Reset() { s_active = new Scene { m_name = "", m_index = 0 }; }
         public static void LoadScene(string sceneName) { LoadScene(sceneName, LoadSceneMode.Single); }
-        public static void LoadScene(int sceneBuildIndex) { LoadScene(sceneBuildIndex.ToString(), LoadSceneMode.Single); }
         /// <summary>Inside a frame the load happens at its end, as in Unity; outside one, at once.</summary>
         public static void LoadScene(string sceneName, LoadSceneMode mode)
         {
@@ -79,7 +65,6 @@ namespace UnityEngine.SceneManagement
             if (activeSceneChanged != null && mode == LoadSceneMode.Single) activeSceneChanged(old, s_active);
         }
         public static AsyncOperation LoadSceneAsync(string sceneName) { return LoadSceneAsync(sceneName, LoadSceneMode.Single); }
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) { return LoadSceneAsync(sceneBuildIndex.ToString(), LoadSceneMode.Single); }
         /// <summary>The load happens at the start of the next frame; the operation is done then.</summary>
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
         {
@@ -88,7 +73,6 @@ namespace UnityEngine.SceneManagement
             PlayerLoop.Post(() => { LoadNow(sceneName, mode); op.Complete(); });
             return op;
         }
-        public static AsyncOperation UnloadSceneAsync(string sceneName) { AsyncOperation op = new AsyncOperation(); op.Complete(); return op; }
     }
 }
 

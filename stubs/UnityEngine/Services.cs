@@ -14,14 +14,7 @@ namespace UnityEngine
         static float s_time, s_dt = PlayerLoop.FrameTime;
         static int s_frame;
         public static float deltaTime { get { return s_dt; } }
-        public static float unscaledDeltaTime { get { return s_dt; } }
-        public static float smoothDeltaTime { get { return s_dt; } }
-        public static float fixedDeltaTime { get { return PlayerLoop.FrameTime; } set { } }
         public static float time { get { return s_time; } }
-        public static float unscaledTime { get { return s_time; } }
-        public static float timeSinceLevelLoad { get { return s_time - s_levelStart; } }
-        public static float realtimeSinceStartup { get { return s_time; } }
-        public static float fixedTime { get { return s_time; } }
         public static int frameCount { get { return s_frame; } }
         public static float timeScale { get; set; } = 1f;
         static float s_levelStart;
@@ -53,17 +46,9 @@ namespace UnityEngine
 
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
         public static bool isPlaying { get { return true; } }
-        public static bool isEditor { get { return false; } }
-        public static bool isMobilePlatform { get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; } }
         public static string version { get; set; } = "1.0.0";
-        public static string identifier { get; set; } = "com.game.fishing";
-        public static string productName { get; set; } = "Game";
-        public static int targetFrameRate { get; set; } = 30;
-        public static bool runInBackground { get; set; }
-        public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
         public static string dataPath { get { return Trim(AppContext.BaseDirectory); } }
         public static string streamingAssetsPath { get { return Path.Combine(dataPath, "StreamingAssets"); } }
-        public static string temporaryCachePath { get { return Path.Combine(persistentDataPath, "Cache"); } }
         /// <summary>A folder in the build output; the environment variable UNITY_PERSISTENT_DATA_PATH moves it (tests isolate it so).</summary>
         public static string persistentDataPath
         {
@@ -88,27 +73,21 @@ namespace UnityEngine
         }
         public static void LoadLevel(string name) { SceneManagement.SceneManager.LoadScene(name); }
         public static AsyncOperation LoadLevelAsync(string name) { return SceneManagement.SceneManager.LoadSceneAsync(name); }
-        public static string loadedLevelName { get { return SceneManagement.SceneManager.GetActiveScene().name; } }
 
         internal static void RaiseLog(string msg, string stack, LogType t)
         {
             LogCallback cb = logMessageReceived;
             if (cb != null) cb(msg, stack, t);
         }
-        internal static void RaiseLowMemory() { if (lowMemory != null) lowMemory(); }
     }
 
     public static partial class Screen
     {
         public static int width { get; private set; } = 1280;
         public static int height { get; private set; } = 720;
-        public static float dpi { get { return 160f; } }
-        public static int sleepTimeout { get; set; }
         public static bool fullScreen { get; set; } = true;
         public static void SetResolution(int w, int h, bool fullscreen) { width = w; height = h; fullScreen = fullscreen; }
     }
-
-    public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
 
     public static partial class Input
     {
@@ -117,25 +96,15 @@ namespace UnityEngine
         /// <summary>Settable: the device and tests put the pointer where a tap would be.</summary>
         public static Vector3 mousePosition { get; set; }
         public static bool GetKeyDown(KeyCode key) { return s_down.Contains(key); }
-        public static bool GetKeyUp(KeyCode key) { return false; }
         public static bool GetKey(KeyCode key) { return s_down.Contains(key) || s_held.Contains(key); }
-        public static bool GetMouseButton(int button) { return s_held.Contains(KeyCode.Mouse0 + button) || s_down.Contains(KeyCode.Mouse0 + button); }
-        public static bool GetMouseButtonDown(int button) { return s_down.Contains(KeyCode.Mouse0 + button); }
-        public static bool GetMouseButtonUp(int button) { return false; }
-        public static bool anyKeyDown { get { return s_down.Count > 0; } }
-        public static bool anyKey { get { return s_down.Count > 0 || s_held.Count > 0; } }
-        public static int touchCount { get { return 0; } }
-        public static bool multiTouchEnabled { get; set; }
         /// <summary>The key is down for the next frame only.</summary>
         public static void PressKey(KeyCode key) { s_down.Add(key); }
-        public static void HoldKey(KeyCode key, bool held) { if (held) s_held.Add(key); else s_held.Remove(key); }
         internal static void EndFrame() { s_down.Clear(); }
         internal static void Reset() { s_down.Clear(); s_held.Clear(); mousePosition = Vector3.zero; }
     }
 
     public static partial class Debug
     {
-        public static bool isDebugBuild { get { return true; } }
         /// <summary>Set false to silence the log (the messages still reach Application.logMessageReceived).</summary>
         public static bool echo = true;
         static void Write(LogType t, object message)
@@ -145,22 +114,9 @@ namespace UnityEngine
             Application.RaiseLog(s, "", t);
         }
         public static void Log(object message) { Write(LogType.Log, message); }
-        public static void Log(object message, Object context) { Write(LogType.Log, message); }
-        public static void LogFormat(string format, params object[] args) { Write(LogType.Log, string.Format(format, args)); }
         public static void LogWarning(object message) { Write(LogType.Warning, message); }
-        public static void LogWarning(object message, Object context) { Write(LogType.Warning, message); }
-        public static void LogWarningFormat(string format, params object[] args) { Write(LogType.Warning, string.Format(format, args)); }
         public static void LogError(object message) { Write(LogType.Error, message); }
-        public static void LogError(object message, Object context) { Write(LogType.Error, message); }
-        public static void LogErrorFormat(string format, params object[] args) { Write(LogType.Error, string.Format(format, args)); }
         public static void LogException(Exception e) { Write(LogType.Exception, e); }
-        public static void LogException(Exception e, Object context) { Write(LogType.Exception, e); }
-        public static void Assert(bool condition) { if (!condition) Write(LogType.Assert, "Assertion failed"); }
-        public static void Assert(bool condition, object message) { if (!condition) Write(LogType.Assert, message); }
-        public static void DrawLine(Vector3 a, Vector3 b) { }
-        public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
-        public static void DrawRay(Vector3 a, Vector3 d) { }
-        public static void Break() { }
     }
 
     /// <summary>Keeps its values in a file under Application.persistentDataPath.</summary>
@@ -211,12 +167,8 @@ namespace UnityEngine
         public static void SetString(string key, string value) { Set(key, value ?? ""); }
         public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue) { object v; return Values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue; }
-        public static float GetFloat(string key) { return GetFloat(key, 0f); }
         public static float GetFloat(string key, float defaultValue) { object v; return Values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue; }
-        public static string GetString(string key) { return GetString(key, ""); }
         public static string GetString(string key, string defaultValue) { object v; return Values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue; }
-        public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
-        public static void DeleteAll() { Values.Clear(); Save(); }
         public static void Save()
         {
             StringBuilder b = new StringBuilder();
@@ -236,10 +188,6 @@ namespace UnityEngine
         {
             get { string v = Environment.GetEnvironmentVariable("UNITY_DEVICE_ID"); return string.IsNullOrEmpty(v) ? "0f1e2d3c4b5a69788796a5b4c3d2e1f0" : v; }
         }
-        public static string deviceModel { get { return "Stand-in Phone"; } }
-        public static string deviceName { get { return "stand-in"; } }
-        public static string operatingSystem { get { return "Android OS 10 / API-29"; } }
-        public static int systemMemorySize { get { return 4096; } }
     }
 
     /// <summary>Unity's JSON of public and [SerializeField] fields.</summary>
@@ -320,20 +268,5 @@ namespace UnityEngine
         public RequireComponent(Type a, Type b, Type c) { m_Type0 = a; m_Type1 = b; m_Type2 = c; }
     }
     [AttributeUsage(AttributeTargets.Class)] public sealed partial class ExecuteInEditMode : Attribute { }
-    [AttributeUsage(AttributeTargets.Class)] public sealed partial class ExecuteAlways : Attribute { }
-    [AttributeUsage(AttributeTargets.Class)] public sealed partial class DisallowMultipleComponent : Attribute { }
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed partial class AddComponentMenu : Attribute
-    {
-        public AddComponentMenu(string menuName) { } public AddComponentMenu(string menuName, int order) { }
-    }
-    [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
-    public sealed partial class ContextMenu : Attribute { public ContextMenu(string itemName) { } }
     public partial class PropertyAttribute : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)] public sealed partial class RangeAttribute : PropertyAttribute { public RangeAttribute(float min, float max) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed partial class TooltipAttribute : PropertyAttribute { public TooltipAttribute(string tooltip) { } }
-    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public partial class HeaderAttribute : PropertyAttribute { public HeaderAttribute(string header) { } }
-    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public partial class SpaceAttribute : PropertyAttribute { public SpaceAttribute() { } public SpaceAttribute(float height) { } }
-    [AttributeUsage(AttributeTargets.Field)] public partial class MultilineAttribute : PropertyAttribute { public MultilineAttribute() { } public MultilineAttribute(int lines) { } }
-    [AttributeUsage(AttributeTargets.Field)] public partial class TextAreaAttribute : PropertyAttribute { public TextAreaAttribute() { } public TextAreaAttribute(int minLines, int maxLines) { } }
 }
