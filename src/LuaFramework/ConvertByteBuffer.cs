@@ -5,11 +5,5 @@ namespace LuaFramework
     /// </summary>
     public class ConvertByteBuffer
     {
-        public byte[] buffer;
-
-        public ConvertByteBuffer(byte[] data)
-        {
-            buffer = data;
-        }
     }
 }

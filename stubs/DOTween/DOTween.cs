@@ -5,7 +5,7 @@ namespace DG.Tweening
 {
     public delegate void TweenCallback();
 
-    public enum PathType { Linear, CatmullRom, CubicBezier }
+    public enum PathType { }
 }
 
 namespace DG.Tweening.Core

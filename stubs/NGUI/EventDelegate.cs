@@ -63,13 +63,6 @@ public class EventDelegate
         return del;
     }
 
-    public static void Add(List<EventDelegate> list, EventDelegate ev)
-    {
-        if (list == null || ev == null) return;
-        foreach (EventDelegate d in list) if (d != null && d.Equals(ev)) return;
-        list.Add(ev);
-    }
-
     // Removes the entry whose callback equals the given one (same target and method).
     public static bool Remove(List<EventDelegate> list, Callback callback)
     {

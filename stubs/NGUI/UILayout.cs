@@ -4,8 +4,8 @@ using UnityEngine;
 
 public class UIGrid : UIWidgetContainer
 {
-    public enum Arrangement { Horizontal, Vertical }
-    public enum Sorting { None, Alphabetic, Horizontal, Vertical, Custom }
+    public enum Arrangement { Horizontal }
+    public enum Sorting { None, Alphabetic }
 
     public delegate void OnReposition();
 
@@ -64,7 +64,7 @@ public class UIGrid : UIWidgetContainer
 
 public class UITable : UIWidgetContainer
 {
-    public enum Direction { Down, Up }
+    public enum Direction { Down }
 
     public delegate void OnReposition();
 
@@ -115,7 +115,7 @@ public class UITable : UIWidgetContainer
 
 public class UIScrollView : MonoBehaviour
 {
-    public enum Movement { Horizontal, Vertical, Unrestricted, Custom }
+    public enum Movement { Horizontal, Vertical }
 
     public delegate void OnDragFinished();
 

@@ -41,7 +41,7 @@ public abstract class UIRect : MonoBehaviour
 
 public class UIWidget : UIRect
 {
-    public enum Pivot { TopLeft, Top, TopRight, Left, Center, Right, BottomLeft, Bottom, BottomRight }
+    public enum Pivot { TopLeft, Top, TopRight, Left, Center }
 
     public delegate void OnDimensionsChanged();
     public delegate bool HitCheck(Vector3 worldPos);

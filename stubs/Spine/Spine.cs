@@ -25,7 +25,7 @@ namespace Spine
     public class Bone
     {
         public Bone Parent;
-        public float X, Y, Rotation, ScaleX = 1, ScaleY = 1;
+        public float X, Y, Rotation;
         public float A = 1, B, C, D = 1, WorldX, WorldY;
 
         public void WorldToLocal(float worldX, float worldY, out float localX, out float localY)
@@ -114,9 +114,7 @@ namespace Spine
 
     public class Event
     {
-        public EventData Data;
         public float Time;
-        public Event(float time, EventData data) { Time = time; Data = data; }
     }
 
     public class EventTimeline

@@ -11,7 +11,6 @@ namespace LuaInterface
     public class LuaException : Exception
     {
         public LuaException(string msg) : base(msg) { }
-        public LuaException(string msg, Exception inner) : base(msg, inner) { }
     }
 
     [AttributeUsage(AttributeTargets.Method)]

@@ -707,14 +707,6 @@ function tolua.traceback(m) return debug.traceback(tostring(m), 2) end
             if (br != null) delayDispose.Add(br);
         }
 
-        public void Collect()
-        {
-            ReleaseCollected();
-            foreach (LuaBaseRef r in delayDispose) r.Dispose();
-            delayDispose.Clear();
-            lua.GarbageCollector(KeraLua.LuaGC.Collect, 0);
-        }
-
         public void Dispose()
         {
             if (lua == null) return;

@@ -11,12 +11,10 @@ namespace UnityEngine
         internal float m_length;
         public float normalizedTime { get { return m_time; } }
         public float length { get { return m_length; } }
-        public int fullPathHash { get { return Animator.StringToHash(FullName(m_name)); } }
         public bool loop { get { return false; } }
         /// <summary>A state's tag is its short name ("hit" parameters lead to the "beHit" state).</summary>
         public bool IsTag(string tag) { return m_name != null && ShortName(m_name) == tag; }
         static string ShortName(string n) { if (n == null) return ""; int i = n.LastIndexOf('.'); return i < 0 ? n : n.Substring(i + 1); }
-        static string FullName(string n) { return n == null ? "" : (n.IndexOf('.') < 0 ? "Base Layer." + n : n); }
     }
 
     public partial class RuntimeAnimatorController : Object { }
@@ -79,8 +77,6 @@ namespace UnityEngine
             Follow();
         }
         public bool GetBool(string name) { object v; return m_params.TryGetValue(name, out v) && v is bool && (bool)v; }
-
-        public void Play(string stateName) { Play(stateName, -1, 0f); }
         public void Play(string stateName, int layer, float normalizedTime) { m_played = stateName; m_state = stateName; m_time = float.IsNegativeInfinity(normalizedTime) ? 0f : normalizedTime; }
         public void Play(int stateNameHash) { Play(NameOf(stateNameHash), -1, 0f); }
         public void Play(int stateNameHash, int layer, float normalizedTime) { Play(NameOf(stateNameHash), layer, normalizedTime); }
@@ -94,16 +90,12 @@ namespace UnityEngine
         internal override void Tick(float dt) { Update(dt); }
     }
 
-    public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
-    public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
-
     public partial class AnimationClip : Object { public float length = 1f; }
 
     public partial class Animation : Behaviour
     {
         public AnimationClip clip;
         float m_left;
-        public bool isPlaying { get { return m_left > 0f; } }
         public bool Play() { m_left = clip == null ? 1f : clip.length; return true; }
         internal override void Tick(float dt) { if (m_left > 0f) m_left -= dt; }
     }
@@ -147,12 +139,11 @@ namespace UnityEngine
         }
     }
 
-    public enum ParticleSystemSimulationSpace { Local = 0, World = 1, Custom = 2 }
-    public enum ParticleSystemCustomData { Custom1 = 0, Custom2 = 1 }
-    public enum ParticleSystemCustomDataMode { Disabled = 0, Vector = 1, Color = 2 }
-    public enum ParticleSystemOverlapAction { Ignore = 0, Kill = 1, Callback = 2 }
-    public enum ParticleSystemGameObjectFilter { LayerMask = 0, List = 1, LayerMaskAndList = 2 }
-    public enum ParticleSystemStopBehavior { StopEmittingAndClear = 0, StopEmitting = 1 }
+    public enum ParticleSystemSimulationSpace { }
+    public enum ParticleSystemCustomData { }
+    public enum ParticleSystemCustomDataMode { Disabled = 0 }
+    public enum ParticleSystemOverlapAction { Ignore = 0, Callback = 2 }
+    public enum ParticleSystemGameObjectFilter { }
 
     public partial class ParticleSystemForceField : Behaviour { }
 
@@ -164,7 +155,6 @@ namespace UnityEngine
         public bool playOnAwake = true;
         public float startSize = 1f;
         public float startLifetime = 1f;
-        public Color startColor = Color.white;
         public float playbackSpeed = 1f;
         bool m_playing, m_paused;
         float m_elapsed;
@@ -174,8 +164,6 @@ namespace UnityEngine
         ParticleSystem[] Tree(bool withChildren) { return withChildren ? GetComponentsInChildren<ParticleSystem>() : new ParticleSystem[] { this }; }
         public void Play() { Play(true); }
         public void Play(bool withChildren) { foreach (ParticleSystem p in Tree(withChildren)) { p.m_playing = true; p.m_paused = false; p.m_elapsed = 0f; } }
-        public void Stop(bool withChildren) { foreach (ParticleSystem p in Tree(withChildren)) { p.m_playing = false; p.m_paused = false; } }
-        public void Pause(bool withChildren) { foreach (ParticleSystem p in Tree(withChildren)) p.m_paused = true; }
         internal override void OnActivated() { if (playOnAwake) { m_playing = true; m_paused = false; m_elapsed = 0f; } }
         internal override void OnDeactivated() { m_playing = false; }
         internal override void Tick(float dt)
@@ -200,10 +188,8 @@ namespace UnityEngine
         public partial struct MainModule
         {
             readonly ParticleSystem m_ps;
-            internal MainModule(ParticleSystem ps) { m_ps = ps; }
             public bool loop { get { return m_ps.loop; } set { m_ps.loop = value; } }
         }
-        public partial struct EmissionModule { public bool enabled { get; set; } }
         public partial struct VelocityOverLifetimeModule
         {
             public bool enabled { get; set; }

@@ -13,7 +13,6 @@ namespace UnityEngine
         byte[] m_bytes;
         string m_text;
         public TextAsset() { m_text = ""; }
-        public TextAsset(string text) { m_text = text ?? ""; }
         internal TextAsset(byte[] bytes) { m_bytes = bytes; }
         public string text { get { if (m_text == null) m_text = Decode(m_bytes); return m_text; } }
         public byte[] bytes { get { if (m_bytes == null) m_bytes = Encoding.UTF8.GetBytes(m_text ?? ""); return m_bytes; } }
@@ -72,12 +71,6 @@ namespace UnityEngine
             if (o != null) have.Add(o);
             if (o is GameObject && typeof(Component).IsAssignableFrom(type)) return ((GameObject)o).GetComponent(type);
             return o;
-        }
-        public static ResourceRequest LoadAsync(string path, Type type)
-        {
-            ResourceRequest r = new ResourceRequest { m_asset = Load(path, type) };
-            r.Complete();
-            return r;
         }
 
         static Object Make(string path, Type type)
@@ -197,10 +190,6 @@ namespace UnityEngine
         internal Object m_asset;
         public Object asset { get { return m_asset; } }
     }
-    public partial class AssetBundleCreateRequest : AsyncOperation
-    {
-        internal AssetBundle m_bundle;
-    }
 
     /// <summary>Asset bundles are used only in update mode; this stand-in holds no assets.</summary>
     public partial class AssetBundle : Object
@@ -223,5 +212,4 @@ namespace UnityEngine
     {
         public string[] GetAllDependencies(string assetBundleName) { return new string[0]; }
     }
-    public partial struct Hash128 { public override string ToString() { return "00000000000000000000000000000000"; } }
 }

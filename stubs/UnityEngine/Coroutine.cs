@@ -25,13 +25,11 @@ namespace UnityEngine
     public sealed partial class WaitUntil : CustomYieldInstruction
     {
         readonly Func<bool> m_p;
-        public WaitUntil(Func<bool> predicate) { m_p = predicate; }
         public override bool keepWaiting { get { return !m_p(); } }
     }
     public sealed partial class WaitWhile : CustomYieldInstruction
     {
         readonly Func<bool> m_p;
-        public WaitWhile(Func<bool> predicate) { m_p = predicate; }
         public override bool keepWaiting { get { return m_p(); } }
     }
 

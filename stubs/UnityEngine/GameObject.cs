@@ -21,11 +21,6 @@ namespace UnityEngine
 
         public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, false) { RefreshActive(true); }
-        public GameObject(string name, params Type[] components) : this(name, false)
-        {
-            RefreshActive(true);
-            foreach (Type t in components) AddComponent(t);
-        }
         internal GameObject(string name, bool building)
         {
             this.name = name;
@@ -121,23 +116,11 @@ namespace UnityEngine
             foreach (Component c in m_components) if (!c.m_destroyed && c is T) r.Add((T)(object)c);
             return r.ToArray();
         }
-        public Component[] GetComponents(Type type)
-        {
-            List<Component> r = new List<Component>();
-            foreach (Component c in m_components) if (!c.m_destroyed && type.IsInstanceOfType(c)) r.Add(c);
-            return r.ToArray();
-        }
         public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
         public T GetComponentInChildren<T>(bool includeInactive)
         {
             T[] all = GetComponentsInChildren<T>(includeInactive);
             return all.Length > 0 ? all[0] : default(T);
-        }
-        public Component GetComponentInChildren(Type type)
-        {
-            List<Component> r = new List<Component>();
-            Collect(type, false, r);
-            return r.Count > 0 ? r[0] : null;
         }
         public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
         public T[] GetComponentsInChildren<T>(bool includeInactive)
@@ -147,12 +130,6 @@ namespace UnityEngine
             T[] a = new T[r.Count];
             for (int i = 0; i < a.Length; i++) a[i] = (T)(object)r[i];
             return a;
-        }
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
-        {
-            List<Component> r = new List<Component>();
-            Collect(type, includeInactive, r);
-            return r.ToArray();
         }
         public T GetComponentInParent<T>()
         {
@@ -200,11 +177,6 @@ namespace UnityEngine
             foreach (GameObject g in live) if (g.name == path && g.activeInHierarchy) return g;
             return null;
         }
-        public static GameObject FindGameObjectWithTag(string tag)
-        {
-            foreach (GameObject g in AllLive()) if (g.tag == tag && g.activeInHierarchy) return g;
-            return null;
-        }
 
         public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
@@ -218,9 +190,6 @@ namespace UnityEngine
             if (!got && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver! (" + name + ")");
         }
-        public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
         public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
         {
             SendMessage(methodName, parameter, SendMessageOptions.DontRequireReceiver);

@@ -101,8 +101,6 @@ namespace UnityEngine
         internal virtual Object CloneAsset() { return (Object)MemberwiseClone(); }
     }
 
-    public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8, DontSave = 52, HideAndDontSave = 61 }
-
     /// <summary>Deep clone of a hierarchy as Unity's Instantiate does it.</summary>
     internal static class Cloner
     {

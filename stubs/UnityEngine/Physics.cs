@@ -36,9 +36,6 @@ namespace UnityEngine
         public float radius = 0.5f;
         public override Bounds bounds { get { Vector3 s = transform.lossyScale; float r = radius * Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z))); return new Bounds(transform.TransformPoint(center), Vector3.one * 2f * r); } }
     }
-    public partial class Rigidbody : Component
-    {
-    }
 
     public static partial class Physics
     {

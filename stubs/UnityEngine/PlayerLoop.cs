@@ -74,10 +74,6 @@ namespace UnityEngine
         {
             s_invokes.RemoveAll(e => e.mb == mb && (name == null || e.name == name));
         }
-        internal static bool IsInvoking(MonoBehaviour mb, string name)
-        {
-            return s_invokes.Exists(e => e.mb == mb && (name == null || e.name == name));
-        }
 
         static bool Live(MonoBehaviour mb) { return !mb.m_destroyed && mb.m_enabled && mb.m_gameObject.activeInHierarchy; }
 

@@ -79,8 +79,6 @@ namespace UnityEngine
         }
     }
 
-    public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
-
     public partial class Light : Behaviour
     {
         public Texture cookie;
@@ -154,8 +152,6 @@ namespace UnityEngine
         public void SetTexture(string n, Texture t) { m_props[n] = t; }
         public Vector2 GetTextureOffset(string n) { return Get(n + "_ST_offset", Vector2.zero); }
         public void SetTextureOffset(string n, Vector2 v) { m_props[n + "_ST_offset"] = v; }
-        public Vector2 GetTextureScale(string n) { return Get(n + "_ST_scale", Vector2.one); }
-        public void SetTextureScale(string n, Vector2 v) { m_props[n + "_ST_scale"] = v; }
         public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
         public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
         public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
@@ -166,13 +162,8 @@ namespace UnityEngine
     {
         public int width = 1, height = 1;
     }
-    public enum FilterMode { Point = 0, Bilinear = 1, Trilinear = 2 }
-    public enum TextureWrapMode { Repeat = 0, Clamp = 1 }
-    public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
     public partial class Texture2D : Texture
     {
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
-        public Texture2D(int width, int height, TextureFormat format, bool mipChain) : this(width, height) { }
         public void Apply() { }
     }
 
@@ -184,12 +175,9 @@ namespace UnityEngine
     public partial class Font : Object
     {
         public delegate void FontTextureRebuildCallback();
-        public static event Action<Font> textureRebuilt;
         public Material material;
         public Font() { }
-        public Font(string name) { this.name = name; }
     }
-    public enum FontStyle { Normal = 0, Bold = 1, Italic = 2, BoldAndItalic = 3 }
 
     /// <summary>The legacy GUITexture the health bars use.</summary>
     public partial class GUITexture : Behaviour

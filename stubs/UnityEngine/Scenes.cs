@@ -19,7 +19,7 @@ namespace UnityEngine.Events
 
 namespace UnityEngine.SceneManagement
 {
-    public enum LoadSceneMode { Single = 0, Additive = 1 }
+    public enum LoadSceneMode { Single = 0 }
 
     public partial struct Scene
     {
@@ -36,8 +36,6 @@ namespace UnityEngine.SceneManagement
         public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
         public static event UnityAction<Scene> sceneUnloaded;
         public static event UnityAction<Scene, Scene> activeSceneChanged;
-
-        public static Scene GetActiveScene() { return s_active; }
         internal static void Reset() { s_active = new Scene { m_name = "", m_index = 0 }; }
         public static void LoadScene(string sceneName) { LoadScene(sceneName, LoadSceneMode.Single); }
         /// <summary>Inside a frame the load happens at its end, as in Unity; outside one, at once.</summary>

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum Space { World = 0, Self = 1 }
+    public enum Space { World = 0 }
 
     public partial class Transform : Component, IEnumerable
     {
@@ -40,7 +40,6 @@ namespace UnityEngine
         public Transform root { get { Transform t = this; while (t.m_parent != null) t = t.m_parent; return t; } }
         public int childCount { get { return m_children.Count; } }
         public Transform GetChild(int index) { return m_children[index]; }
-        public void SetSiblingIndex(int i) { if (m_parent == null) return; m_parent.m_children.Remove(this); m_parent.m_children.Insert(Math.Max(0, Math.Min(i, m_parent.m_children.Count)), this); }
         public IEnumerator GetEnumerator() { return new List<Transform>(m_children).GetEnumerator(); }
 
         /// <summary>A child by slash path of exact names; inactive children are found too.</summary>
@@ -97,17 +96,6 @@ namespace UnityEngine
         {
             if (relativeTo == Space.World) position = position + t;
             else position = position + TransformDirection(t);
-        }
-        public void Rotate(Vector3 euler, Space relativeTo)
-        {
-            Quaternion q = Quaternion.Euler(euler);
-            if (relativeTo == Space.Self) m_localRotation = m_localRotation * q;
-            else rotation = q * rotation;
-        }
-        public void LookAt(Vector3 worldPosition)
-        {
-            Vector3 d = worldPosition - position;
-            if (d.sqrMagnitude > 1e-12f) rotation = Quaternion.LookRotation(d);
         }
     }
 }

@@ -10,7 +10,7 @@ using UnityEngine;
 /// </summary>
 public class hoMove : MonoBehaviour
 {
-    public enum LoopType { None, Loop, PingPong }
+    public enum LoopType { None, Loop }
 
     public PathManager pathContainer;
     public float speed = 5f;
