@@ -10,8 +10,6 @@ public class EventDelegate
     public EventDelegate() { }
     public EventDelegate(Callback call) { mCallback = call; }
 
-    public void Set(Callback call) { mCallback = call; }
-
     public bool Execute()
     {
         if (mCallback == null) return false;
@@ -44,13 +42,6 @@ public class EventDelegate
         EventDelegate del = new EventDelegate(callback);
         list.Add(del);
         return del;
-    }
-
-    public static void Set(List<EventDelegate> list, EventDelegate del)
-    {
-        if (list == null) return;
-        list.Clear();
-        list.Add(del);
     }
 
     // Appends the callback unless an equal one is there already; returns the entry.

@@ -165,7 +165,6 @@ namespace Spine
         public delegate void TrackEntryEventDelegate(TrackEntry trackEntry, Event e);
 
         public event TrackEntryDelegate Start, End, Complete;
-        public event TrackEntryEventDelegate Event;
 
         public float TimeScale = 1;
         public SkeletonData Data;

@@ -512,11 +512,6 @@ function tolua.traceback(m) return debug.traceback(tostring(m), 2) end
             if (!searchPaths.Contains(path)) searchPaths.Add(path);
         }
 
-        public object[] DoString(string chunk, string chunkName = "@LuaState.DoString")
-        {
-            return DoBuffer(Encoding.UTF8.GetBytes(chunk), chunkName);
-        }
-
         LuaState DoString(string chunk, string chunkName, LuaState argPushed)
         {
             // the argument is already on the stack: load, move below it, call

@@ -10,7 +10,6 @@ namespace UnityEngine
         internal float m_time;
         internal float m_length;
         public float normalizedTime { get { return m_time; } }
-        public float length { get { return m_length; } }
         public bool loop { get { return false; } }
         /// <summary>A state's tag is its short name ("hit" parameters lead to the "beHit" state).</summary>
         public bool IsTag(string tag) { return m_name != null && ShortName(m_name) == tag; }
@@ -142,7 +141,7 @@ namespace UnityEngine
     public enum ParticleSystemSimulationSpace { }
     public enum ParticleSystemCustomData { }
     public enum ParticleSystemCustomDataMode { Disabled = 0 }
-    public enum ParticleSystemOverlapAction { Ignore = 0, Callback = 2 }
+    public enum ParticleSystemOverlapAction { }
     public enum ParticleSystemGameObjectFilter { }
 
     public partial class ParticleSystemForceField : Behaviour { }
@@ -159,7 +158,6 @@ namespace UnityEngine
         bool m_playing, m_paused;
         float m_elapsed;
         public bool isPlaying { get { return m_playing && !m_paused; } }
-        public float time { get { return m_elapsed; } set { m_elapsed = value; } }
 
         ParticleSystem[] Tree(bool withChildren) { return withChildren ? GetComponentsInChildren<ParticleSystem>() : new ParticleSystem[] { this }; }
         public void Play() { Play(true); }

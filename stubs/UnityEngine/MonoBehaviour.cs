@@ -63,7 +63,6 @@ namespace UnityEngine
 
     public partial class ScriptableObject : Object
     {
-        public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
         public static ScriptableObject CreateInstance(Type type)
         {
             ScriptableObject o = (ScriptableObject)Activator.CreateInstance(type, true);

@@ -54,7 +54,6 @@ namespace UnityEngine.Networking
             Task.Run(() => Fetch(u));
             return m_op;
         }
-        public UnityWebRequestAsyncOperation Send() { return SendWebRequest(); }
 
         void Fetch(string u)
         {

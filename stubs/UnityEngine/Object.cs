@@ -88,15 +88,6 @@ namespace UnityEngine
         // ---- instantiate ----
         public static Object Instantiate(Object original) { return Cloner.Clone(original, null); }
         public static T Instantiate<T>(T original) where T : Object { return (T)Cloner.Clone(original, null); }
-        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Cloner.Clone(original, parent); }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            T r = (T)Cloner.Clone(original, null);
-            Transform t = r is GameObject ? ((GameObject)(Object)r).transform : (r is Component ? ((Component)(Object)r).transform : null);
-            if (t != null) { t.position = position; t.rotation = rotation; }
-            return r;
-        }
-        public static Object Instantiate(Object original, Transform parent) { return Cloner.Clone(original, parent); }
 
         internal virtual Object CloneAsset() { return (Object)MemberwiseClone(); }
     }

@@ -65,20 +65,6 @@ namespace UnityEngine
             }
             return hits.ToArray();
         }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, float.PositiveInfinity, DefaultRaycastLayers); }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { return Raycast(ray, out hitInfo, maxDistance, DefaultRaycastLayers); }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
-        {
-            hitInfo = new RaycastHit();
-            bool got = false;
-            foreach (RaycastHit h in RaycastAll(ray, maxDistance, layerMask))
-                if (!got || h.distance < hitInfo.distance) { hitInfo = h; got = true; }
-            return got;
-        }
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance)
-        {
-            RaycastHit h; return Raycast(new Ray(origin, direction), out h, maxDistance, DefaultRaycastLayers);
-        }
 
         /// <summary>OnTriggerEnter/OnTriggerExit for each pair of overlapping colliders of which one is a trigger.</summary>
         internal static void RunTriggers()

@@ -82,7 +82,6 @@ namespace UnityEngine
     public partial class Light : Behaviour
     {
         public Texture cookie;
-        public Color color = Color.white;
     }
 
     public partial class Renderer : Component
@@ -123,7 +122,6 @@ namespace UnityEngine
     public partial class SpriteRenderer : Renderer
     {
         public Sprite sprite;
-        public Color color = Color.white;
     }
 
     public partial class Shader : Object
@@ -146,13 +144,10 @@ namespace UnityEngine
         T Get<T>(string n, T d) { object v; return m_props.TryGetValue(n, out v) && v is T ? (T)v : d; }
         public Color GetColor(string n) { return Get(n, Color.white); }
         public void SetColor(string n, Color c) { m_props[n] = c; }
-        public Vector4 GetVector(string n) { return Get(n, Vector4.zero); }
-        public void SetVector(string n, Vector4 v) { m_props[n] = v; }
         public Texture GetTexture(string n) { return Get<Texture>(n, null); }
         public void SetTexture(string n, Texture t) { m_props[n] = t; }
         public Vector2 GetTextureOffset(string n) { return Get(n + "_ST_offset", Vector2.zero); }
         public void SetTextureOffset(string n, Vector2 v) { m_props[n + "_ST_offset"] = v; }
-        public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
         public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
         public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
         internal override Object CloneAsset() { return new Material(this); }
@@ -164,12 +159,10 @@ namespace UnityEngine
     }
     public partial class Texture2D : Texture
     {
-        public void Apply() { }
     }
 
     public partial class Sprite : Object
     {
-        public Texture2D texture;
     }
 
     public partial class Font : Object
@@ -183,7 +176,5 @@ namespace UnityEngine
     public partial class GUITexture : Behaviour
     {
         public Rect pixelInset;
-        public Texture texture;
-        public Color color = Color.white;
     }
 }

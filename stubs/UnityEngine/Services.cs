@@ -41,7 +41,6 @@ IPhonePlayer = 8, Android = 11    }
 
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
         public static bool isPlaying { get { return true; } }
-        public static string version { get; set; } = "1.0.0";
         public static string dataPath { get { return Trim(AppContext.BaseDirectory); } }
         public static string streamingAssetsPath { get { return Path.Combine(dataPath, "StreamingAssets"); } }
         /// <summary>A folder in the build output; the environment variable UNITY_PERSISTENT_DATA_PATH moves it (tests isolate it so).</summary>
@@ -91,7 +90,6 @@ IPhonePlayer = 8, Android = 11    }
         /// <summary>Settable: the device and tests put the pointer where a tap would be.</summary>
         public static Vector3 mousePosition { get; set; }
         public static bool GetKeyDown(KeyCode key) { return s_down.Contains(key); }
-        public static bool GetKey(KeyCode key) { return s_down.Contains(key) || s_held.Contains(key); }
         /// <summary>The key is down for the next frame only.</summary>
         public static void PressKey(KeyCode key) { s_down.Add(key); }
         internal static void EndFrame() { s_down.Clear(); }
