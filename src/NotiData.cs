@@ -1,5 +1,5 @@
 /// <summary>
-/// A notification handed to a Lua callback (Action&lt;NotiData&gt;): the event name and its parameter.
+/// A notification handed to a Lua callback (Action&lt;NotiData&gt;); the code names only the type.
 /// </summary>
 public class NotiData
 {
