@@ -10,8 +10,6 @@ public class EventDelegate
     public EventDelegate() { }
     public EventDelegate(Callback call) { mCallback = call; }
 
-    public void Set(Callback call) { mCallback = call; }
-
     public bool Execute()
     {
         if (mCallback == null) return false;
@@ -46,13 +44,6 @@ public class EventDelegate
         return del;
     }
 
-    public static void Set(List<EventDelegate> list, EventDelegate del)
-    {
-        if (list == null) return;
-        list.Clear();
-        list.Add(del);
-    }
-
     // Appends the callback unless an equal one is there already; returns the entry.
     public static EventDelegate Add(List<EventDelegate> list, Callback callback)
     {
@@ -63,13 +54,6 @@ public class EventDelegate
         return del;
     }
 
-    public static void Add(List<EventDelegate> list, EventDelegate ev)
-    {
-        if (list == null || ev == null) return;
-        foreach (EventDelegate d in list) if (d != null && d.Equals(ev)) return;
-        list.Add(ev);
-    }
-
     // Removes the entry whose callback equals the given one (same target and method).
     public static bool Remove(List<EventDelegate> list, Callback callback)
     {
@@ -77,16 +61,6 @@ public class EventDelegate
         for (int i = 0; i < list.Count; ++i)
         {
             if (list[i] != null && list[i].Equals(callback)) { list.RemoveAt(i); return true; }
-        }
-        return false;
-    }
-
-    public static bool Remove(List<EventDelegate> list, EventDelegate ev)
-    {
-        if (list == null) return false;
-        for (int i = 0; i < list.Count; ++i)
-        {
-            if (list[i] != null && list[i].Equals(ev)) { list.RemoveAt(i); return true; }
         }
         return false;
     }

@@ -4,8 +4,8 @@ using UnityEngine;
 
 public class UIGrid : UIWidgetContainer
 {
-    public enum Arrangement { Horizontal, Vertical }
-    public enum Sorting { None, Alphabetic, Horizontal, Vertical, Custom }
+    public enum Arrangement { Horizontal }
+    public enum Sorting { None, Alphabetic }
 
     public delegate void OnReposition();
 
@@ -64,7 +64,7 @@ public class UIGrid : UIWidgetContainer
 
 public class UITable : UIWidgetContainer
 {
-    public enum Direction { Down, Up }
+    public enum Direction { Down }
 
     public delegate void OnReposition();
 
@@ -115,13 +115,12 @@ public class UITable : UIWidgetContainer
 
 public class UIScrollView : MonoBehaviour
 {
-    public enum Movement { Horizontal, Vertical, Unrestricted, Custom }
+    public enum Movement { Horizontal, Vertical }
 
     public delegate void OnDragFinished();
 
     public Movement movement = Movement.Horizontal;
     public bool disableDragIfFits = false;
-    public bool restrictWithinPanel = true;
     public OnDragFinished onDragFinished;
 
     // Back to the start of the content: the panel sits at its origin with no clip offset.
@@ -206,11 +205,4 @@ public static class NGUITools
         }
         return go;
     }
-
-    public static void SetActive(GameObject go, bool state)
-    {
-        if (go != null) go.SetActive(state);
-    }
-
-    public static bool GetActive(GameObject go) { return go != null && go.activeInHierarchy; }
 }

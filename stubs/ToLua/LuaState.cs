@@ -512,11 +512,6 @@ function tolua.traceback(m) return debug.traceback(tostring(m), 2) end
             if (!searchPaths.Contains(path)) searchPaths.Add(path);
         }
 
-        public object[] DoString(string chunk, string chunkName = "@LuaState.DoString")
-        {
-            return DoBuffer(Encoding.UTF8.GetBytes(chunk), chunkName);
-        }
-
         LuaState DoString(string chunk, string chunkName, LuaState argPushed)
         {
             // the argument is already on the stack: load, move below it, call
@@ -592,28 +587,6 @@ function tolua.traceback(m) return debug.traceback(tostring(m), 2) end
             lua.SetTop(top);
             if (t == null && beLogMiss) Debugger.LogWarning("Lua table {0} not exists", name);
             return t;
-        }
-
-        public object this[string name]
-        {
-            get
-            {
-                int top = lua.GetTop();
-                PushPath(name);
-                object o = ToLua.ToVarObject(L, -1);
-                lua.SetTop(top);
-                return o;
-            }
-            set
-            {
-                int top = lua.GetTop();
-                int dot = name.LastIndexOf('.');
-                if (dot < 0) lua.PushGlobalTable(); else PushPath(name.Substring(0, dot));
-                lua.PushString(name.Substring(dot + 1));
-                ToLua.Push(L, value);
-                ProtectedHelper("newindex", 3, 0);
-                lua.SetTop(top);
-            }
         }
 
         /// <summary>The one LuaFunction/LuaTable object of the Lua value at pos.</summary>
@@ -727,14 +700,6 @@ function tolua.traceback(m) return debug.traceback(tostring(m), 2) end
         public void DelayDispose(LuaBaseRef br)
         {
             if (br != null) delayDispose.Add(br);
-        }
-
-        public void Collect()
-        {
-            ReleaseCollected();
-            foreach (LuaBaseRef r in delayDispose) r.Dispose();
-            delayDispose.Clear();
-            lua.GarbageCollector(KeraLua.LuaGC.Collect, 0);
         }
 
         public void Dispose()

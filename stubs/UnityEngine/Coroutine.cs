@@ -13,7 +13,6 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { m_Seconds = seconds; }
     }
     public sealed partial class WaitForEndOfFrame : YieldInstruction { }
-    public sealed partial class WaitForFixedUpdate : YieldInstruction { }
 
     public abstract partial class CustomYieldInstruction : IEnumerator
     {
@@ -26,13 +25,11 @@ namespace UnityEngine
     public sealed partial class WaitUntil : CustomYieldInstruction
     {
         readonly Func<bool> m_p;
-        public WaitUntil(Func<bool> predicate) { m_p = predicate; }
         public override bool keepWaiting { get { return !m_p(); } }
     }
     public sealed partial class WaitWhile : CustomYieldInstruction
     {
         readonly Func<bool> m_p;
-        public WaitWhile(Func<bool> predicate) { m_p = predicate; }
         public override bool keepWaiting { get { return m_p(); } }
     }
 
@@ -42,8 +39,6 @@ namespace UnityEngine
         internal float m_progress;
         public bool isDone { get { return m_done; } }
         public float progress { get { return m_done ? 1f : m_progress; } }
-        public bool allowSceneActivation { get; set; } = true;
-        public int priority { get; set; }
         public event Action<AsyncOperation> completed;
         internal void Complete()
         {

@@ -21,11 +21,6 @@ namespace UnityEngine
 
         public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, false) { RefreshActive(true); }
-        public GameObject(string name, params Type[] components) : this(name, false)
-        {
-            RefreshActive(true);
-            foreach (Type t in components) AddComponent(t);
-        }
         internal GameObject(string name, bool building)
         {
             this.name = name;
@@ -54,9 +49,6 @@ namespace UnityEngine
                 return m_active && (p == null || p.gameObject.activeInHierarchy);
             }
         }
-        public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
-        public bool isStatic { get; set; }
-        public bool CompareTag(string t) { return tag == t; }
 
         public void SetActive(bool value)
         {
@@ -123,23 +115,11 @@ namespace UnityEngine
             foreach (Component c in m_components) if (!c.m_destroyed && c is T) r.Add((T)(object)c);
             return r.ToArray();
         }
-        public Component[] GetComponents(Type type)
-        {
-            List<Component> r = new List<Component>();
-            foreach (Component c in m_components) if (!c.m_destroyed && type.IsInstanceOfType(c)) r.Add(c);
-            return r.ToArray();
-        }
         public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
         public T GetComponentInChildren<T>(bool includeInactive)
         {
             T[] all = GetComponentsInChildren<T>(includeInactive);
             return all.Length > 0 ? all[0] : default(T);
-        }
-        public Component GetComponentInChildren(Type type)
-        {
-            List<Component> r = new List<Component>();
-            Collect(type, false, r);
-            return r.Count > 0 ? r[0] : null;
         }
         public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
         public T[] GetComponentsInChildren<T>(bool includeInactive)
@@ -149,12 +129,6 @@ namespace UnityEngine
             T[] a = new T[r.Count];
             for (int i = 0; i < a.Length; i++) a[i] = (T)(object)r[i];
             return a;
-        }
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
-        {
-            List<Component> r = new List<Component>();
-            Collect(type, includeInactive, r);
-            return r.ToArray();
         }
         public T GetComponentInParent<T>()
         {
@@ -202,14 +176,6 @@ namespace UnityEngine
             foreach (GameObject g in live) if (g.name == path && g.activeInHierarchy) return g;
             return null;
         }
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-        public static GameObject FindGameObjectWithTag(string tag)
-        {
-            foreach (GameObject g in AllLive()) if (g.tag == tag && g.activeInHierarchy) return g;
-            return null;
-        }
-
-        public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
         public void SendMessage(string methodName, object value, SendMessageOptions options)
@@ -221,13 +187,6 @@ namespace UnityEngine
             if (!got && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver! (" + name + ")");
         }
-        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            for (Transform t = m_transform; t != null; t = t.m_parent) t.gameObject.SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
-        }
-        public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
         public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
         {
             SendMessage(methodName, parameter, SendMessageOptions.DontRequireReceiver);
@@ -262,32 +221,14 @@ namespace UnityEngine
 
         public GameObject gameObject { get { return m_gameObject; } }
         public Transform transform { get { return m_gameObject == null ? null : m_gameObject.transform; } }
-        public string tag { get { return m_gameObject.tag; } set { m_gameObject.tag = value; } }
         internal override string GetName() { return m_gameObject == null ? "" : m_gameObject.name; }
         internal override void SetName(string v) { if (m_gameObject != null) m_gameObject.name = v; }
 
         public T GetComponent<T>() { return m_gameObject.GetComponent<T>(); }
         public Component GetComponent(Type type) { return m_gameObject.GetComponent(type); }
         public Component GetComponent(string type) { return m_gameObject.GetComponent(type); }
-        public T[] GetComponents<T>() { return m_gameObject.GetComponents<T>(); }
-        public Component[] GetComponents(Type type) { return m_gameObject.GetComponents(type); }
         public T GetComponentInChildren<T>() { return m_gameObject.GetComponentInChildren<T>(); }
-        public T GetComponentInChildren<T>(bool includeInactive) { return m_gameObject.GetComponentInChildren<T>(includeInactive); }
-        public Component GetComponentInChildren(Type type) { return m_gameObject.GetComponentInChildren(type); }
         public T[] GetComponentsInChildren<T>() { return m_gameObject.GetComponentsInChildren<T>(); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_gameObject.GetComponentsInChildren<T>(includeInactive); }
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) { return m_gameObject.GetComponentsInChildren(type, includeInactive); }
-        public T GetComponentInParent<T>() { return m_gameObject.GetComponentInParent<T>(); }
-        public bool CompareTag(string t) { return m_gameObject.tag == t; }
-
-        public void SendMessage(string methodName) { m_gameObject.SendMessage(methodName); }
-        public void SendMessage(string methodName, object value) { m_gameObject.SendMessage(methodName, value); }
-        public void SendMessage(string methodName, object value, SendMessageOptions options) { m_gameObject.SendMessage(methodName, value, options); }
-        public void SendMessage(string methodName, SendMessageOptions options) { m_gameObject.SendMessage(methodName, options); }
-        public void BroadcastMessage(string methodName) { m_gameObject.BroadcastMessage(methodName); }
-        public void BroadcastMessage(string methodName, object parameter) { m_gameObject.BroadcastMessage(methodName, parameter); }
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { m_gameObject.BroadcastMessage(methodName, parameter, options); }
-        public void BroadcastMessage(string methodName, SendMessageOptions options) { m_gameObject.BroadcastMessage(methodName, options); }
 
         /// <summary>The object became active in the hierarchy (or the component was added to an active one).</summary>
         internal virtual void OnActivated() { }

@@ -16,8 +16,6 @@ namespace UnityEngine
         internal virtual string GetName() { return m_name; }
         internal virtual void SetName(string v) { m_name = v ?? ""; }
 
-        public HideFlags hideFlags { get; set; }
-
         public int GetInstanceID() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
 
         static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.m_destroyed; }
@@ -90,20 +88,9 @@ namespace UnityEngine
         // ---- instantiate ----
         public static Object Instantiate(Object original) { return Cloner.Clone(original, null); }
         public static T Instantiate<T>(T original) where T : Object { return (T)Cloner.Clone(original, null); }
-        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Cloner.Clone(original, parent); }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            T r = (T)Cloner.Clone(original, null);
-            Transform t = r is GameObject ? ((GameObject)(Object)r).transform : (r is Component ? ((Component)(Object)r).transform : null);
-            if (t != null) { t.position = position; t.rotation = rotation; }
-            return r;
-        }
-        public static Object Instantiate(Object original, Transform parent) { return Cloner.Clone(original, parent); }
 
         internal virtual Object CloneAsset() { return (Object)MemberwiseClone(); }
     }
-
-    public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8, DontSave = 52, HideAndDontSave = 61 }
 
     /// <summary>Deep clone of a hierarchy as Unity's Instantiate does it.</summary>
     internal static class Cloner

@@ -74,10 +74,6 @@ namespace UnityEngine
         {
             s_invokes.RemoveAll(e => e.mb == mb && (name == null || e.name == name));
         }
-        internal static bool IsInvoking(MonoBehaviour mb, string name)
-        {
-            return s_invokes.Exists(e => e.mb == mb && (name == null || e.name == name));
-        }
 
         static bool Live(MonoBehaviour mb) { return !mb.m_destroyed && mb.m_enabled && mb.m_gameObject.activeInHierarchy; }
 
@@ -139,20 +135,6 @@ namespace UnityEngine
         {
             int n = (int)Math.Ceiling(seconds / FrameTime - 1e-4);
             RunFrames(Math.Max(n, 1));
-        }
-
-        /// <summary>Sends OnApplicationPause(paused) to every active behaviour, as the phone does when the app goes to the background.</summary>
-        public static void SendApplicationPause(bool paused)
-        {
-            foreach (MonoBehaviour mb in s_behaviours.ToArray())
-                if (Live(mb)) Messages.Call(mb, "OnApplicationPause", paused, true);
-        }
-
-        /// <summary>Sends OnApplicationFocus(focus) to every active behaviour.</summary>
-        public static void SendApplicationFocus(bool focus)
-        {
-            foreach (MonoBehaviour mb in s_behaviours.ToArray())
-                if (Live(mb)) Messages.Call(mb, "OnApplicationFocus", focus, true);
         }
 
         static void Safe(Action a)
