@@ -37,17 +37,10 @@ namespace UnityEngine
         static readonly string[] s_textExt = { ".txt", ".csv", ".json", ".bytes", ".xml", ".lua", ".html", ".htm", ".yaml" };
         static readonly Type[] s_art = { typeof(AudioClip), typeof(Font), typeof(Texture), typeof(Texture2D), typeof(Material), typeof(Sprite), typeof(Shader), typeof(AnimationClip), typeof(RuntimeAnimatorController) };
 
-        static string s_root;
-        /// <summary>The folder the assets are read from (default: Resources/ beside the program; UNITY_RESOURCES_PATH or a test may move it).</summary>
+        /// <summary>The folder the assets are read from: Resources/ beside the program.</summary>
         public static string root
         {
-            get
-            {
-                if (s_root != null) return s_root;
-                string p = Environment.GetEnvironmentVariable("UNITY_RESOURCES_PATH");
-                return string.IsNullOrEmpty(p) ? Path.Combine(AppContext.BaseDirectory, "Resources") : p;
-            }
-            set { s_root = value; s_cache.Clear(); }
+            get { return Path.Combine(AppContext.BaseDirectory, "Resources"); }
         }
         internal static void ClearCache() { s_cache.Clear(); }
 

@@ -7,6 +7,9 @@ using MileZa.Net;
 using UnityEngine;
 using Xunit;
 
+// Engine state is static: the test classes must not run at the same time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 // The steps the job tests share: the server stand-in, the net queue, the device lines and the login screen.
 public static class TestSupport
 {
