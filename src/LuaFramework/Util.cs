@@ -13,9 +13,6 @@ namespace LuaFramework
         // fonts loaded at start (Main), by name, to relink labels of loaded prefabs to
         static Dictionary<string, Font> cacheFonts = new Dictionary<string, Font>();
 
-        // the bundle cipher's key: EncryptBytes and DecryptBytes are the same XOR
-        static readonly byte[] cipherKey = System.Text.Encoding.ASCII.GetBytes("LuaFrameworkMudle");
-
         /// <summary>
         /// Calls module.func(args) in Lua (no self); null when there is no LuaManager or no function.
         /// </summary>
@@ -76,24 +73,19 @@ namespace LuaFramework
         }
 
         /// <summary>
-        /// Returns an encrypted copy of the bytes.
+        /// Hands the bytes on unchanged: the bundles' encoding is the game's own hidden resource
+        /// format and is not reproduced here.
         /// </summary>
         public static byte[] EncryptBytes(byte[] bytes)
         {
-            byte[] copy = (byte[])bytes.Clone();
-            DecryptBytes(copy);
-            return copy;
+            return bytes;
         }
 
         /// <summary>
-        /// Decrypts the bytes in place.
+        /// Leaves the bytes unchanged, for the same reason as EncryptBytes.
         /// </summary>
         public static void DecryptBytes(byte[] bytes)
         {
-            for (int i = 0; i < bytes.Length; i++)
-            {
-                bytes[i] ^= cipherKey[i % cipherKey.Length];
-            }
         }
 
         public static void AddCacheFont(Font font)

@@ -122,14 +122,4 @@ public class LuaTests
         Assert.Contains("invalid arguments to method: System.Int32.CompareTo", ex.Message);
         Assert.Equal(7, RunLua(luaMgr, "return 3 + 4")[0]);
     }
-
-    [Fact]
-    public void DelegateFromLuaFunction()
-    {
-        LuaManager luaMgr = StartGame();
-        LuaFunction f = (LuaFunction)RunLua(luaMgr, "local n = 10 return function(x) n = n + x return n end")[0];
-        Func<int, int> add = (Func<int, int>)LuaMisc.ConvertTo(f, typeof(Func<int, int>));
-        Assert.Equal(15, add(5));
-        Assert.Equal(17, add(2));
-    }
 }

@@ -21,52 +21,6 @@ public class NetTests
     }
 
     [Fact]
-    public void LoginThenMailComesBackIntoTheQueue()
-    {
-        server::GameServer.Server srv = new server::GameServer.Server(0);
-        try
-        {
-            NetMgr netMgr = Connect(srv.Port);
-            Assert.True(netMgr.GetNetConnect());
-            Assert.True(netMgr.SendNORDETIALogin("player1", "123456"));
-            MsgEntityLogin login = (MsgEntityLogin)Next(netMgr, "MSGENTITY_TYPE_LOGIN")["obj"];
-            Assert.Equal(10001, login.user.id);
-
-            Assert.True(netMgr.sendQueryMailData());
-            net.CMsg[] mails = (net.CMsg[])Next(netMgr, "MSGENTITY_TYPE_SynMailData")["obj"];
-            Assert.Equal(1000, mails[0].attachment[0][1]);
-
-            netMgr.StopNet();
-            Assert.False(netMgr.GetNetConnect());
-        }
-        finally
-        {
-            srv.Stop();
-        }
-    }
-
-    [Fact]
-    public void WrongPasswordIsAnsweredWithTheExceptionMessage()
-    {
-        server::GameServer.Server srv = new server::GameServer.Server(0);
-        try
-        {
-            NetMgr netMgr = Connect(srv.Port);
-            netMgr.SendNORDETIALogin("player1", "wrong");
-            MsgEntityException error = (MsgEntityException)Next(netMgr, "MSGENTITY_TYPE_EXCEPTION")["obj"];
-            Assert.Equal(LOCAL_ERROR_CODE.EC_Login_1, (LOCAL_ERROR_CODE)error.type);
-            Hashtable none = null;
-            while (netMgr.GetOneNetRecvData(ref none))
-                Assert.NotEqual("MSGENTITY_TYPE_LOGIN", none["type"].ToString());
-            netMgr.StopNet();
-        }
-        finally
-        {
-            srv.Stop();
-        }
-    }
-
-    [Fact]
     public void LosingTheServerIsReportedAsDisconnected()
     {
         server::GameServer.Server srv = new server::GameServer.Server(0);

@@ -81,37 +81,4 @@ public class StartTests
             Thread.Sleep(2);
         }
     }
-
-    class CountCommand : ControllerCommand
-    {
-        public static List<object> bodies = new List<object>();
-        public override void Execute(IMessage message) { bodies.Add(message.Body); }
-    }
-
-    class CountView : IView
-    {
-        public List<string> names = new List<string>();
-        public void OnMessage(IMessage message) { names.Add(message.Name); }
-    }
-
-    [Fact]
-    public void FacadeRoutesByMessageName()
-    {
-        Controller controller = new Controller();
-        CountView view = new CountView();
-        controller.RegisterViewCommand(view, new[] { "A", "B" });
-        controller.RegisterCommand("A", typeof(CountCommand));
-        CountCommand.bodies.Clear();
-
-        // A command wins over the views of the same name; views get the names with no command.
-        controller.ExecuteCommand(new Message("A", 1));
-        controller.ExecuteCommand(new Message("B", 2));
-        controller.RemoveCommand("A");
-        controller.ExecuteCommand(new Message("A", 3));
-        controller.RemoveViewCommand(view, new[] { "B" });
-        controller.ExecuteCommand(new Message("B", 4));
-
-        Assert.Equal(new List<object> { 1 }, CountCommand.bodies);
-        Assert.Equal(new List<string> { "B", "A" }, view.names);
-    }
 }

@@ -1,2 +1,0 @@
-// The game's namespace animationEffect: GuideMng imports it; nothing in it is used.
-namespace animationEffect { }
