@@ -1160,7 +1160,7 @@ public class gameInfo
 
     /// <summary>
     /// The billing order for a purchase: it is kept as pending (ext is its order id) and handed to
-    /// the SDK's pay.
+    /// the SDK's pay and, on Android, to the activity's, whose result comes back as Panel_Shop.passOrderResult.
     /// </summary>
     public void handlePayInfo(MsgEntityPayInfo entity, string ext)
     {
@@ -1171,6 +1171,10 @@ public class gameInfo
         }
         IsInPaying = true;
         Singleton<ShopDataMgr>.Instance.DoSdkPay(entity.payinfo);
+        if (Application.platform == RuntimePlatform.Android)
+        {
+            Panel_Shop.Instance.acceptOrderParams(ext, entity.payinfo);
+        }
     }
 
     public void handleQueryCharm(MsgEntityCharmValue entity)

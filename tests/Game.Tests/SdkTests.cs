@@ -55,8 +55,8 @@ public class SdkTests
     }
 
     // From the lobby's shop: a tap on a goods sends the buy test (c53), the server's go-ahead,
-    // SubmitBuy to the activity, the order (c35) it asks for, the pay info handed to the SDK, and the
-    // activity's unpaid result: nothing is credited and the panel stays in its paying state.
+    // SubmitBuy to the activity, the order (c35) it asks for, the pay info handed to the activity, and its
+    // unpaid result: the payment ends (the room takes new fish again), nothing is credited and the panel stays in its paying state.
     [Fact]
     public void ShopPurchaseGetsItsOrderAndEndsUnpaid()
     {
@@ -78,14 +78,13 @@ public class SdkTests
             Do("click UI Root/Camera/Panel_Shop/Sprite_CenterBg/Obj_ScrollView/Obj_Coin/Panel/Template1/Img1");
             Until(() => Called("acceptOrderGoods") != null, "the order to the activity");
             Assert.Equal(new object[] { "Panel_Shop", 1, 101 }, Called("acceptOrderGoods").args.Take(3).ToArray());
-            // The activity asks the panel for the order (applyOrderParams, c35); the pay info reaches the SDK.
-            Until(() => gameInfo.getInstance().IsInPaying, "the pay info");
-            Assert.False(LoadingUI.Instance.IsLoading);
-
-            // The activity's payment: acceptOrderParams, answered unpaid (passOrderResult "-1").
-            Panel_Shop.Instance.acceptOrderParams("order-1", "params");
-            Assert.Equal(new object[] { "order-1", "params" }, Called("acceptOrderParams").args);
+            // The activity asks the panel for the order (applyOrderParams, c35); the pay info goes to the
+            // activity's payment (acceptOrderParams: order id, "order,goods"), answered unpaid (passOrderResult "-1").
+            Until(() => Called("acceptOrderParams") != null, "the order's payment");
+            object[] pay = Called("acceptOrderParams").args;
+            Assert.Equal(pay[0] + ",101", pay[1]);
             PlayerLoop.RunFrames(5);
+            Assert.False(LoadingUI.Instance.IsLoading);
             Assert.True(Panel_Shop.Instance.bPaying);
             Assert.False(gameInfo.getInstance().IsInPaying);
             Assert.Equal(coins, gameInfo.getInstance().UserSelf.CoinCount);
