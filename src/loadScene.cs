@@ -6,7 +6,7 @@ using UnityEngine;
 /// The first scene after the start: it reads the centre file and connects (NetMgr.StartNet), asks
 /// the centre for the version and the work server (cs0: VerInfo goes to gameInfo.checkVersion,
 /// GETWORKIP to netManager, which connects there), and once the work server is connected the login
-/// scene follows.
+/// scene follows, unless a newer version's prompt is up.
 /// </summary>
 public class loadScene : MonoBehaviour
 {
@@ -41,6 +41,11 @@ public class loadScene : MonoBehaviour
         NetMgr.GetSingletonPtr().SendGetGameServerIP(MonoSingleton<netManager>.Instance.getUDID(), gameInfo.getInstance().VerCode);
         // on GETWORKIP netManager connects to the work server, where the login goes
         while (NetMgr.GetSingletonPtr().MYGFSOCKET == centre || !NetMgr.GetSingletonPtr().GetNetConnect())
+        {
+            yield return null;
+        }
+        // a newer version on the server (gameInfo.checkVersion) holds the player here until its prompt is closed
+        while (UpdateVersionUI.m_Instance != null && UpdateVersionUI.m_Instance.gameObject.activeSelf)
         {
             yield return null;
         }

@@ -110,6 +110,8 @@ namespace GameServer
         private static readonly int[] SevenIds = { 0, 1, 2, 41, 3, 42, 43 }, SevenNums = { 5, 5, 5, 1, 5, 1, 1 };
         // Path ids the room walks: the client reads normalPaths[pathId - 4], the scene's middle path0..path36.
         private const int FirstPath = 4, LastPath = 40;
+        // The latest client version that cs0 answers: the environment variable GAME_LATEST_VERSION, else the client's own.
+        private readonly string latestVersion = Environment.GetEnvironmentVariable("GAME_LATEST_VERSION");
 
         public World(int port, int seed)
         {
@@ -267,7 +269,8 @@ namespace GameServer
                 {
                     case "cs0":   // [uuid, version]: the version info (UI tag 1: the shop buys through the SDK's channel, not StoreKit), then the work server (this one)
                         s.Device = At<string>(v, 0);
-                        s.Send("OnSynVerInfo", At<int>(v, 1), At<int>(v, 1), 1, 0);
+                        int latest = latestVersion == null ? At<int>(v, 1) : int.Parse(latestVersion);   // a newer one than the client's shows its update prompt
+                        s.Send("OnSynVerInfo", latest, latest, 1, 0);
                         s.Send("DoGetServerIP", "127.0.0.1", port);
                         break;
                     case "c0":

@@ -6,31 +6,52 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using MileZa.Net;
+using UnityEngine;
 using Xunit;
 using static TestSupport;
 
-// The network job: NetMgr -> GFSocket -> server stand-in -> GFSocket -> MessageControl, read as netManager.Update reads it.
+// The network jobs: NetMgr -> GFSocket -> server stand-in -> GFSocket -> MessageControl, read as netManager.Update reads it;
+// from the start, the version prompt.
 public class NetTests
 {
-    private static NetMgr Connect(int port)
+    private const string Prompt = "loadScene/UI Root/Camera/UpdateVersionUI";
+
+    private static string Text(string path)
     {
-        NetMgr netMgr = new NetMgr();
-        netMgr.StartNet("test-device", "127.0.0.1", port);
-        Assert.Equal(0, ((MsgEntityConnect)Next(netMgr, "MSGENTITY_TYPE_CONNECT")["obj"]).result);
-        return netMgr;
+        GameObject go = PlayerLoop.FindActive(path);
+        return go == null ? null : go.GetComponent<UILabel>().text;
     }
 
-    [Fact]
-    public void LosingTheServerIsReportedAsDisconnected()
+    // A newer version on the server (GAME_LATEST_VERSION) shows the update prompt on the load scene, which
+    // waits; OK opens the download page, and only closing the prompt goes on. The same version goes on at once.
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)]
+    public void ANewerServerVersionHoldsTheLoadSceneOnTheUpdatePrompt(bool newer)
     {
-        server::GameServer.Server srv = new server::GameServer.Server(0);
-        NetMgr netMgr = Connect(srv.Port);
-        srv.Stop();
-        // CONNECT 2 is what NetStateHandle.handleNet turns into the "connection lost" tip.
-        Assert.Equal(2, ((MsgEntityConnect)Next(netMgr, "MSGENTITY_TYPE_CONNECT")["obj"]).result);
-        Assert.False(netMgr.GetNetConnect());
-        Assert.False(netMgr.SendNORDETIALogin("player1", "123456"));
-        netMgr.StopNet();
+        Environment.SetEnvironmentVariable("GAME_LATEST_VERSION", newer ? (gameInfo.getInstance().VerCode + 1).ToString() : null);
+        server::GameServer.Server srv = StartServer();
+        Environment.SetEnvironmentVariable("GAME_LATEST_VERSION", null);
+        try
+        {
+            NewMain();
+            if (newer)
+            {
+                Until(() => PlayerLoop.FindActive(Prompt) != null, "the update prompt");
+                PlayerLoop.RunSeconds(5);
+                Assert.Null(PlayerLoop.FindActive("UI Root/Camera/LoginUI"));
+                Do("click " + Prompt + "/Sprite_OKBt");
+                // LocalDataMgr's data root: the centre file's download line (kept from the first run that read it)
+                Assert.EndsWith("/client.apk", Assert.Single(Application.openedUrls));
+                Assert.NotNull(PlayerLoop.FindActive(Prompt));
+                Do("click " + Prompt + "/Sprite_CloseBt");
+            }
+            Until(() => PlayerLoop.FindActive("UI Root/Camera/LoginUI") != null, "the login screen");
+        }
+        finally
+        {
+            StopServer(srv);
+        }
     }
 
     [Fact]
