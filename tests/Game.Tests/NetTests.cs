@@ -11,7 +11,7 @@ using Xunit;
 using static TestSupport;
 
 // The network jobs: NetMgr -> GFSocket -> server stand-in -> GFSocket -> MessageControl, read as netManager.Update reads it;
-// from the start, the version prompt.
+// from the start, the version prompt, the load scene without a server, and a lost heartbeat or server.
 public class NetTests
 {
     private const string Prompt = "loadScene/UI Root/Camera/UpdateVersionUI";
@@ -52,6 +52,77 @@ public class NetTests
         {
             StopServer(srv);
         }
+    }
+
+    // Started with the server down, the load scene shows the reconnecting tip and tries again; the server comes up: the login screen.
+    [Fact]
+    public void WithTheServerDownTheLoadSceneReconnectsUntilItComesUp()
+    {
+        TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+        free.Start();
+        int port = ((IPEndPoint)free.LocalEndpoint).Port;
+        free.Stop();
+        PlayerLoop.Reset();
+        Environment.SetEnvironmentVariable("GAME_MAIN_URL", "http://127.0.0.1:" + port + "/ip2.txt");
+        CenterDataRoot.Clear();
+        NewMain();
+        Until(() => PlayerLoop.FindActive("loadScene/UI Root/Camera/NetStateTips") != null, "the reconnecting tip");
+        PlayerLoop.RunSeconds(10);
+        Assert.Equal(Singleton<CSVLoadMgr>.Instance.m_stringCSV.GetString(1504), Text("loadScene/UI Root/Camera/NetStateTips/Label"));
+
+        server::GameServer.Server srv = new server::GameServer.Server(port);
+        try
+        {
+            Until(() => PlayerLoop.FindActive("UI Root/Camera/LoginUI") != null, "the login screen");
+        }
+        finally
+        {
+            StopServer(srv);
+        }
+    }
+
+    // In the lobby, no heartbeat for Global.HeartOutTime of the game's clock (waitNextHeart), or the server
+    // stopped: the "connection lost" tip (1505).
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void ALostHeartbeatOrServerShowsTheConnectionLostTip(bool stopServer)
+    {
+        DateTime started = DateTime.Now;
+        server::GameServer.Server srv = StartServer();
+        try
+        {
+            NewMain();
+            LogIn("123456");
+            Until(() => gameInfo.getInstance().MiddleScene != null, "the lobby");
+            if (stopServer)
+            {
+                srv.Stop();
+            }
+            else
+            {
+                // the server's first heartbeat (5 s of real time) starts the wait; the frames then run on
+                // past it faster than the next beat comes
+                Until(() => DateTime.Now > started.AddSeconds(5.5), "the server's first heartbeat");
+                Assert.Null(PlayerLoop.FindActive("UI Root/Camera/TipDialogUI"));
+                PlayerLoop.RunSeconds(Global.HeartOutTime + 1);
+                Assert.True(NetMgr.GetSingletonPtr().GetNetConnect());
+            }
+            Until(() => PlayerLoop.FindActive("UI Root/Camera/TipDialogUI") != null, "the tip");
+            Assert.Contains(Util.LoadStringCsvFromDict(1505), Text("UI Root/Camera/TipDialogUI/Label"));
+        }
+        finally
+        {
+            StopServer(srv);
+        }
+    }
+
+    private static NetMgr Connect(int port)
+    {
+        NetMgr netMgr = new NetMgr();
+        netMgr.StartNet("test-device", "127.0.0.1", port);
+        Assert.Equal(0, ((MsgEntityConnect)Next(netMgr, "MSGENTITY_TYPE_CONNECT")["obj"]).result);
+        return netMgr;
     }
 
     [Fact]
