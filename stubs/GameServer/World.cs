@@ -123,6 +123,8 @@ namespace GameServer
             Account a = NewAccount("player1", Md5("123456"));
             a.Nick = "Player One";
             a.Charm = 200000;
+            // Pearls beyond the welcome mail's 5: a coin pack and a phone card from the exchange (50 + 10), or a dozen wheel spins.
+            a.Items[ItemPearl] = 60;
         }
 
         public static string Md5(string text)
