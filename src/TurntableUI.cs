@@ -12,6 +12,8 @@ public class TurntableUI : UIBase
     private UILabel m_lbPearl;
     private UILabel[] m_lbItems = new UILabel[8];
     private UILabel m_lbResult;
+    // How long the wheel turns before it shows the field it stopped on.
+    private const float SpinSeconds = 2f;
 
     public static TurntableUI Instance
     {
@@ -68,8 +70,20 @@ public class TurntableUI : UIBase
         }
     }
 
+    /// <summary>
+    /// The wheel turns to the field the server chose with its sound (soundManager's turntable
+    /// sound on the music source), and shows what it pays when it stops.
+    /// </summary>
     public void ShowSelect()
     {
+        m_lbResult.text = string.Empty;
+        MonoSingleton<soundManager>.Instance.PlayTurntableSound();
+        Invoke("StopSpin", SpinSeconds);
+    }
+
+    private void StopSpin()
+    {
+        MonoSingleton<soundManager>.Instance.StopTurntableSound();
         TurntableUIDataMgr data = Singleton<TurntableUIDataMgr>.Instance;
         m_lbResult.text = data.SelectID >= 1 && data.SelectID <= data.Items.Length
             ? data.Items[data.SelectID - 1] + " x" + data.Odds : string.Empty;
