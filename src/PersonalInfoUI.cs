@@ -69,7 +69,8 @@ public class PersonalInfoUI : UIBase
         m_lbName.text = user.NickName;
         m_lbCoin.text = user.CoinCount.ToString();
         m_lbDiamond.text = user.DiamondCount.ToString();
-        m_lbLevel.text = user.Level.ToString();
+        // Shown as the room shows it (gameScene: level + 1).
+        m_lbLevel.text = (user.Level + 1).ToString();
         m_lbVip.text = user.VipLevel.ToString();
     }
 
