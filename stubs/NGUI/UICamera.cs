@@ -1,4 +1,5 @@
 // Stand-in for NGUI 3.x (as this project modified it): UICamera, which turns the text device's taps and typing into NGUI events.
+using System.Globalization;
 using UnityEngine;
 
 public class UICamera : MonoBehaviour
@@ -89,10 +90,19 @@ public class UICamera : MonoBehaviour
         current = null;
     }
 
-    // Typing into the input at the object: it is selected and receives the characters.
+    // Typing into the input at the object: it is selected and receives the characters. A slider
+    // takes the typed number (0..1) as its value, as a drag to that point would set it.
     public static void Type(GameObject go, string text)
     {
         if (go == null) return;
+        UISlider slider = go.GetComponent<UISlider>();
+        if (slider != null)
+        {
+            float v;
+            if (float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out v)) slider.value = v;
+            else Debug.LogWarning("not a slider value: " + text);
+            return;
+        }
         UIInput input = go.GetComponent<UIInput>();
         if (input == null) input = go.GetComponentInChildren<UIInput>();
         if (input == null) { Debug.LogWarning("no input at " + go.name); return; }
