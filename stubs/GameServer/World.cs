@@ -1,4 +1,5 @@
 // Part of the game server stand-in: accounts, desks and fish in memory, and the answer to each command the client sends.
+// Stand-in accounts: player1 / 123456, and friend1 / 123456 for friends and gifts (bombs in its bag, a signature).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -30,6 +31,8 @@ namespace GameServer
         public HashSet<int> Friends = new HashSet<int>();
         public HashSet<int> Requests = new HashSet<int>();
         public string QuickReply = "";
+        // A bag gift's SMS check (c71-c48): null none asked, "" asked, else the code sent to the phone.
+        public string GiftCode;
         public int QuickReplyState;
         public int CharmTimes = 3;
         // Pirate treasure draws left today (CVip.vipcharmcount).
@@ -73,7 +76,7 @@ namespace GameServer
             EC_SEVEN_DAY_AWARD_NOT_ENABLE = 71, EC_SEVEN_DAY_AWARD_CLAIMED = 72;
 
         // emItemMsgResult values.
-        private const int ItemNotExist = 2, ItemNotEnough = 3;
+        private const int ItemNotExist = 2, ItemNotEnough = 3, ItemNotBind = 7, ItemCodeFalse = 8;
 
         private readonly object gate = new object();
         private readonly int port;
@@ -123,6 +126,13 @@ namespace GameServer
             Account a = NewAccount("player1", Md5("123456"));
             a.Nick = "Player One";
             a.Charm = 200000;
+            // The stand-in account for friends and gifts: fewer coins than player1, bombs to give, a signature.
+            Account f = NewAccount("friend1", Md5("123456"));
+            f.Nick = "Friend One";
+            f.Coin = 5000;
+            f.Sign = "Gone fishing";
+            f.Items[41] = 3;
+            f.Items[42] = 2;
         }
 
         public static string Md5(string text)
@@ -450,10 +460,10 @@ namespace GameServer
                         s.Send("DoOnlineAward", 100, 300);
                         s.Send("SynAddOrDelItem", new int[0], new int[0], a.Coin, -1);
                         break;
-                    case "c41":   // [rank type 1 coin]: the richest accounts
+                    case "c41":   // [rank type (RankTypeE)]: the accounts by that value, those without any left out
                         int rankType = At<int>(v, 0);
-                        CRank[] rank = accounts.Values.OrderByDescending(x => x.Coin).Take(20)
-                            .Select((x, i) => new CRank { custId = x.Id, name = x.Nick, icon = x.ImageIdx.ToString(), rank = i + 1, itemId = ItemCoin, num = x.Coin }).ToArray();
+                        CRank[] rank = accounts.Values.Where(x => RankValue(x, rankType) > 0).OrderByDescending(x => RankValue(x, rankType)).Take(20)
+                            .Select((x, i) => new CRank { custId = x.Id, name = x.Nick, icon = x.ImageIdx.ToString(), rank = i + 1, itemId = rankType == 1 ? ItemCoin : -1, num = RankValue(x, rankType) }).ToArray();
                         s.Send("OnGetRankInfo", rankType, rank);
                         break;
                     case "c42":   // [item id]
@@ -540,8 +550,13 @@ namespace GameServer
                         s.Send("onSendAlterSignInfo", 1, 10);
                         s.Send("SynAddOrDelItem", new int[0], new int[0], -1L, a.Diamond);
                         break;
-                    case "c75":   // [today's index from the account's first day, "0;1;..." claimed, award ids, award counts]
+                    case "c75":   // [today's index from the account's first day, "0;1;..." claimed, award ids, award counts], or [-1] once every award is taken
                         int today = (int)(DateTime.Today - a.Joined).TotalDays;
+                        if (a.SevenClaimed.All(c => c))
+                        {
+                            s.Send("MSGENTITY_TYPE_SEVEN_DAY_STATUS", -1);
+                            break;
+                        }
                         s.Send("MSGENTITY_TYPE_SEVEN_DAY_STATUS", today, string.Join(";", a.SevenClaimed.Select(c => c ? "1" : "0")),
                             SevenIds.Select(x => x.ToString()).ToArray(), SevenNums.Select(x => x.ToString()).ToArray());
                         break;
@@ -555,14 +570,17 @@ namespace GameServer
                         s.Send("MSGENTITY_TYPE_GOBROKE", 1, "x=1000;");
                         s.Send("SynAddOrDelItem", new int[0], new int[0], a.Coin, -1);
                         break;
-                    case "c89":   // [type, channel]: no lotto page here
+                    case "c89":   // [type, channel]: the page of a type for the web view (2 lotto, 3 fly), the shop page's token (5); nothing for 1 (vivo channel) and 4 (OAID)
+                        int page = At<int>(v, 0);
+                        if (page == 2 || page == 3) s.Send("MSGENTITY_TYPE_GETLOTTOHTTP", 2, "https://" + (page == 2 ? "lotto" : "fly") + ".example/?user=" + a.Id);
+                        else if (page == 5) s.Send("MSGENTITY_TYPE_GETLOTTOHTTP", 5, "shop-" + a.Id + "-" + DateTime.Now.Ticks);
                         break;
                     case "c90":   // real-name check: passed
                         s.Send("MSGENTITY_TYPE_THEREALNAMESYSTEM", 0, "");
                         break;
-                    case "c96":   // [nordetia id or account id]
-                        Account found;
-                        if (accounts.TryGetValue(At<int>(v, 0), out found))
+                    case "c96":   // [nordetia id or account id, or its "m"-prefixed form]
+                        Account found = ById(At<object>(v, 0));
+                        if (found != null)
                             s.Send("MSGENTITY_TYPE_FRIEND_QUERY", Friend(found));
                         else
                             Error(s, EC_NOT_FOUND_FRIEND);
@@ -573,12 +591,12 @@ namespace GameServer
                     case "c98":
                         s.Send("MSGENTITY_TYPE_FRIEND_REQUEST_LIST", a.Requests.Select(id => (object)Friend(accounts[id])).ToArray());
                         break;
-                    case "c105":
-                        s.Send("MSGENTITY_TYPE_FRIEND_RECOMMEND_LIST", accounts.Values.Where(x => x != a && !a.Friends.Contains(x.Id) && x.Online != null).Take(10).Select(x => (object)Friend(x)).ToArray());
+                    case "c105":  // the other accounts not yet friends, those online first
+                        s.Send("MSGENTITY_TYPE_FRIEND_RECOMMEND_LIST", accounts.Values.Where(x => x != a && !a.Friends.Contains(x.Id)).OrderBy(x => x.Online == null).Take(10).Select(x => (object)Friend(x)).ToArray());
                         break;
-                    case "c99":   // [id]: a request to that account
-                        Account to;
-                        if (!accounts.TryGetValue(At<int>(v, 0), out to)) Error(s, EC_NOT_FOUND_FRIEND);
+                    case "c99":   // [id or its "m"-prefixed form]: a request to that account
+                        Account to = ById(At<object>(v, 0));
+                        if (to == null) Error(s, EC_NOT_FOUND_FRIEND);
                         else if (to == a) Error(s, EC_CAN_NOT_REQUEST_SELF_FOR_FRIEND);
                         else if (a.Friends.Contains(to.Id)) Error(s, EC_ALREADY_FRIEND);
                         else
@@ -598,6 +616,21 @@ namespace GameServer
                     case "c101":
                         a.Requests.Remove(At<int>(v, 0));
                         break;
+                    case "c103":  // accept every request: the new friends in one reply
+                        Account[] accepted = a.Requests.Select(id => accounts[id]).ToArray();
+                        a.Requests.Clear();
+                        foreach (Account n in accepted)
+                        {
+                            a.Friends.Add(n.Id);
+                            n.Friends.Add(a.Id);
+                            if (n.Online != null) n.Online.Send("MSGENTITY_TYPE_FRIEND_NEW", Friend(a));
+                        }
+                        s.Send("MSGENTITY_TYPE_FRIEND_NEW", accepted.Select(n => (object)Friend(n)).ToArray());
+                        break;
+                    case "c104":  // refuse every request
+                        a.Requests.Clear();
+                        s.Send("MSGENTITY_TYPE_FRIEND_REDPOINT", 0);
+                        break;
                     case "c102":
                         int del = At<int>(v, 0);
                         a.Friends.Remove(del);
@@ -606,7 +639,7 @@ namespace GameServer
                         s.Send("MSGENTITY_TYPE_FRIEND_DEL", del);
                         break;
                     case "c107":
-                        s.Send("MSGENTITY_TYPE_FRIEND_REDPOINT", a.Requests.Count);
+                        s.Send("MSGENTITY_TYPE_FRIEND_REDPOINT", a.Requests.Count > 0 ? 1 : 0);
                         s.Send("MSGENTITY_TYPE_MAILREDPOINT", a.Mails.Count(m => m.Status == 0));
                         break;
                     case "c6":    // [CAward]: a login award is taken
@@ -712,12 +745,12 @@ namespace GameServer
                         Account who;
                         if (accounts.TryGetValue(At<int>(v, 0), out who)) s.Send("ChatPlayerInfoEventArgs", who.Id, who.Nick, who.ImageIdx);
                         break;
-                    case "c51":   // [mail id]: whom a gift would go to (the mail id is the account id)
-                        Account mailTo;
-                        if (accounts.TryGetValue(At<int>(v, 0), out mailTo))
+                    case "c51":   // [mail id]: whom a gift would go to (the mail id is the account id, or its "m"-prefixed form)
+                        Account mailTo = ById(At<object>(v, 0));
+                        if (mailTo != null)
                             s.Send("SynUserInfoByMailID", mailTo.Id, mailTo.Id, mailTo.Nick);
                         else
-                            s.Send("SynUserInfoByMailID", At<int>(v, 0), 0, "");
+                            s.Send("SynUserInfoByMailID", 0, 0, "");
                         break;
                     case "c48":   // [to mail id, items, nums, sms code]: the items go to the other account by mail
                         Account receiver;
@@ -727,16 +760,74 @@ namespace GameServer
                             s.Send("SynItemFreeGive", ItemNotExist, a.Level);
                             break;
                         }
+                        // A gift that c71 held for the SMS check needs a bound mobile and the code sent to it (c72).
+                        if (a.GiftCode != null && a.Phone.Length == 0)
+                        {
+                            s.Send("SynItemFreeGive", ItemNotBind, a.Level);
+                            break;
+                        }
+                        if (a.GiftCode != null && (a.GiftCode.Length == 0 || a.GiftCode != At<string>(v, 3)))
+                        {
+                            s.Send("SynItemFreeGive", ItemCodeFalse, a.Level);
+                            break;
+                        }
                         if (giveIds.Length == 0 || giveIds.Length != giveNums.Length || giveIds.Where((id, i) => giveNums[i] <= 0 || Count(a, id) < giveNums[i]).Any())
                         {
                             s.Send("SynItemFreeGive", ItemNotEnough, a.Level);
                             break;
                         }
+                        a.GiftCode = null;
                         for (int i = 0; i < giveIds.Length; i++) Add(a, giveIds[i], -giveNums[i]);
                         receiver.Mails.Add(new Mail { Id = nextMail++, Sender = a.Nick, Title = "Gift", Content = "A gift from " + a.Nick, Time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), Attachment = giveIds.Select((id, i) => new[] { id, giveNums[i] }).ToArray() });
                         if (receiver.Online != null) receiver.Online.Send("MSGENTITY_TYPE_MAILREDPOINT", receiver.Mails.Count(m => m.Status == 0));
-                        s.Send("SynItemFreeGive", 1, a.Level);
+                        // The counts first: the bag redraws its open panels on them, and the result then closes the confirm panel.
                         s.Send("SynAddOrDelItem", giveIds, giveIds.Select(id => Count(a, id)).ToArray(), a.Coin, a.Diamond);
+                        s.Send("SynItemFreeGive", 1, a.Level);
+                        break;
+                    case "c69":   // [mobile]: a code to bind it for gifts (to the console): 1 sent, 2 not a mobile number, 3 bound already, 5 empty
+                        string mobile = At<string>(v, 0) ?? "";
+                        if (mobile.Length == 0) s.Send("onGetSmsCode", 5);
+                        else if (mobile.Length != 11 || mobile[0] != '1' || !mobile.All(char.IsDigit)) s.Send("onGetSmsCode", 2);
+                        else if (a.Phone == mobile) s.Send("onGetSmsCode", 3);
+                        else
+                        {
+                            smsCodes[mobile] = random.Next(100000, 1000000).ToString();
+                            Console.WriteLine("SMS to " + mobile + ": " + smsCodes[mobile]);
+                            s.Send("onGetSmsCode", 1);
+                        }
+                        break;
+                    case "c70":   // [mobile, code]: 1 bound (the mobile goes to the client first), 2 the code is wrong
+                        string bindMobile = At<string>(v, 0) ?? "", bindSent;
+                        if (!smsCodes.TryGetValue(bindMobile, out bindSent) || bindSent != At<string>(v, 1))
+                        {
+                            s.Send("onSendSMsResult", 2);
+                            break;
+                        }
+                        smsCodes.Remove(bindMobile);
+                        a.Phone = bindMobile;
+                        s.Send("onSendGoods", a.Phone);
+                        s.Send("onSendSMsResult", 1);
+                        break;
+                    case "c71":   // [items, nums, to mail id]: -1 no such player, else 1: the gift waits for the SMS check (the bound mobile goes first)
+                        Account giftTo = ById(At<object>(v, 2));
+                        if (giftTo == null || giftTo == a)
+                        {
+                            s.Send("onSendSMsUseCode", -1);
+                            break;
+                        }
+                        a.GiftCode = "";
+                        if (a.Phone.Length > 0) s.Send("onSendGoods", a.Phone);
+                        s.Send("onSendSMsUseCode", 1, giftTo.Id, giftTo.Id, giftTo.Nick);
+                        break;
+                    case "c72":   // [items, nums]: the gift's code to the bound mobile (to the console): 1 sent, 2 no mobile bound
+                        if (a.Phone.Length == 0)
+                        {
+                            s.Send("onSendGoodsRetResult", 2);
+                            break;
+                        }
+                        a.GiftCode = random.Next(100000, 1000000).ToString();
+                        Console.WriteLine("SMS to " + a.Phone + ": " + a.GiftCode);
+                        s.Send("onSendGoodsRetResult", 1);
                         break;
                     case "c50":   // [bomb item, ext]: a bomb of tier n (items 41-45) pays n x 10000
                         int bomb = At<int>(v, 0);
@@ -857,6 +948,9 @@ namespace GameServer
             s.Send("onBankStateChanged", 1);
             s.Send("MSGENTITY_TYPE_MAILREDPOINT", a.Mails.Count(m => m.Status == 0));
             s.Send("OnUseDoubleWeapoinModle", new[] { 1, a.DoubleMax[0] }, new[] { 2, a.DoubleMax[1] });
+            // The bag (the props come in the login itself).
+            int[] bag = a.Items.Keys.ToArray();
+            s.Send("SynAddOrDelItem", bag, bag.Select(x => a.Items[x]).ToArray(), -1L, -1);
         }
 
         private static CCust Cust(Account a)
@@ -872,6 +966,24 @@ namespace GameServer
         private static CFriendInfo Friend(Account a)
         {
             return new CFriendInfo { avatar = a.ImageIdx, friendId = a.Id, nordetiaGameId = a.Id, nickname = a.Nick, sign = a.Sign, level = a.Level, nearestLoginTime = 0 };
+        }
+
+        /// <summary>What a rank kind lists by: 1 coins, 2 strength (the levels of the weapons owned), 3 bombs (items 41-45); 0 for another kind.</summary>
+        private static long RankValue(Account a, int kind)
+        {
+            if (kind == 1) return a.Coin;
+            if (kind == 2) return a.Weapons.Where(w => w > 0).Sum();
+            if (kind == 3) return Enumerable.Range(41, 5).Sum(b => Count(a, b));
+            return 0;
+        }
+
+        /// <summary>The account of an id as the client sends it: a number, or the "m"-prefixed form of the friends and gift boxes.</summary>
+        private Account ById(object id)
+        {
+            string text = Convert.ToString(id) ?? "";
+            int n;
+            Account found;
+            return int.TryParse(text.StartsWith("m") ? text.Substring(1) : text, out n) && accounts.TryGetValue(n, out found) ? found : null;
         }
 
         private static int Count(Account a, int item)

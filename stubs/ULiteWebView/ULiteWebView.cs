@@ -22,6 +22,7 @@ namespace Jing.ULiteWebView
         public void LoadUrl(string url)
         {
             this.url = url;
+            UnityEngine.Debug.Log("WebView " + url);
         }
 
         public void Close()
