@@ -4,7 +4,8 @@ using UnityEngine;
 /// The lobby header: the player's name, coins, diamonds, level and VIP from gameInfo.UserSelf.
 /// The head opens the player's own info (UserInfoModifyUI); the start button the room entry
 /// (GuideDialogUI); the friends and marine baby buttons their panels; the labour-day gift
-/// button shows while the server has that gift open.
+/// button shows while the server has that gift open, the lobby's seven-day entry while the
+/// server's seven-day status is not -1.
 /// </summary>
 public class PersonalInfoUI : UIBase
 {
@@ -53,6 +54,10 @@ public class PersonalInfoUI : UIBase
         updateInfo();
         // MarineBabyUI builds its chests once, in V_Init, from the chests the server has sent.
         MileZa.Net.NetMgr.GetSingletonPtr().GetMarineInfo();
+        // The seven-day entry (middleScene hides it) shows until the server's status (c75) is -1.
+        gameInfo.getInstance().LoginSevenDay = 1;
+        gameInfo.getInstance().MiddleScene.ShowOrHideLoginSeven();
+        MileZa.Net.NetMgr.GetSingletonPtr().SendSevenDayStatus();
     }
 
     /// <summary>

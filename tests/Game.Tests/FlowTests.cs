@@ -136,14 +136,11 @@ public class FlowTests : IDisposable
             Assert.True(PlayerLoop.FindActive(C + p[1]) == null, p[1] + " stays open");
         }
 
-        // The seven-day button shows only where gameInfo.LoginSevenDay is set, which nothing in the
-        // code does (middleScene hides it at the start): shown as ShowOrHideLoginSeven would, its
-        // click asks the server (c75), whose status reply opens the panel with the week's awards.
-        gameInfo.getInstance().LoginSevenDay = 1;
-        gameInfo.getInstance().MiddleScene.ShowOrHideLoginSeven();
+        // The seven-day button shows while the server's status is not -1: its click asks the server
+        // (c75), whose status reply opens the panel with the week's awards.
         Do("click UI Root/middleScene/ButtonPanel/SuperWeaponButton");
         Until(() => PlayerLoop.FindActive(C + "SevenDaysPanel") != null, "the seven-day panel");
-        Assert.Contains(C + "SevenDaysPanel/Days/Day7/ItemNumLabel = label \"1\"", PlayerLoop.Show());
+        Assert.Contains(C + "SevenDaysPanel/Days/Day6/ItemNumLabel = label \"1\"", PlayerLoop.Show());
         Do("click " + C + "SevenDaysPanel/CloseButton");
         Assert.Null(PlayerLoop.FindActive(C + "SevenDaysPanel"));
     }
