@@ -1,4 +1,6 @@
 // Part of the game server stand-in: accounts, desks and fish in memory, and the answer to each command the client sends.
+// The stand-in account player1 starts with 100,000 coins (the bank's smallest deposit is 50,000) and is certified
+// as an adult (real-name); accounts made here (registered, SDK, guest) start with 10,000 coins and not certified.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,7 +14,7 @@ namespace GameServer
     public class Mail
     {
         public int Id;
-        public byte Status;   // 0 unread, 1 read, 2 attachment taken
+        public byte Status = 1;   // the client's numbering (MailDataMgr): 1 unread, 0 read, 2 attachment taken
         public string Sender, Title, Content, Time;
         public int[][] Attachment;
     }
@@ -24,6 +26,8 @@ namespace GameServer
         public long Coin = 10000, Bank, Charm;
         public int Diamond = 50, Level = 1, Exp, Vip, ImageIdx, Sex;
         public string BankPwd;
+        // The ID number certified by the real-name check (c92); null until then.
+        public string IdNo;
         public int[] Props = new int[4];
         public Dictionary<int, int> Items = new Dictionary<int, int>();
         public List<Mail> Mails = new List<Mail>();
@@ -82,6 +86,10 @@ namespace GameServer
         private readonly Dictionary<int, Account> accounts = new Dictionary<int, Account>();
         private readonly Dictionary<string, Account> byUser = new Dictionary<string, Account>();
         private readonly Dictionary<string, string> smsCodes = new Dictionary<string, string>();
+        // The real-name check's SMS codes (c91) by phone.
+        private readonly Dictionary<string, string> realNameCodes = new Dictionary<string, string>();
+        // The VIP levels and the VIP exp that reaches each (the client's Vip table).
+        private readonly Dictionary<int, Dictionary<string, string>> vips = Tables.Load("Vip");
         private readonly List<Desk> desks = new List<Desk>();
         private readonly List<CRankChatInfo> chats = new List<CRankChatInfo>();
         // The exchange centre: good id to price in pearls and what is left (virtual goods, coins each).
@@ -123,6 +131,8 @@ namespace GameServer
             Account a = NewAccount("player1", Md5("123456"));
             a.Nick = "Player One";
             a.Charm = 200000;
+            a.Coin = 100000;
+            a.IdNo = "110101199001011237";
         }
 
         public static string Md5(string text)
@@ -265,9 +275,9 @@ namespace GameServer
                 Account a = s.Account;
                 switch (cmd)
                 {
-                    case "cs0":   // [uuid, version]: the version info (UI tag 1: the shop buys through the SDK's channel, not StoreKit), then the work server (this one)
+                    case "cs0":   // [uuid, version]: the version info (UI tags 1: the shop buys through the SDK's channel, not StoreKit; the Android client gets its full UI), then the work server (this one)
                         s.Device = At<string>(v, 0);
-                        s.Send("OnSynVerInfo", At<int>(v, 1), At<int>(v, 1), 1, 0);
+                        s.Send("OnSynVerInfo", At<int>(v, 1), At<int>(v, 1), 1, 1);
                         s.Send("DoGetServerIP", "127.0.0.1", port);
                         break;
                     case "c0":
@@ -318,18 +328,18 @@ namespace GameServer
                         break;
                     case "c52":   // [phone, type]: the code goes to the console, as an SMS gateway would send it
                         string phone = At<string>(v, 0) ?? "";
-                        if (byUser.ContainsKey(phone))
+                        if (PhoneTaken(phone))
                         {
                             s.Send("OnSynGetSMS", 1);
                             break;
                         }
-                        smsCodes[phone] = random.Next(1000, 10000).ToString();
+                        smsCodes[phone] = random.Next(100000, 1000000).ToString();
                         Console.WriteLine("SMS to " + phone + ": " + smsCodes[phone]);
                         s.Send("OnSynGetSMS", 0);
                         break;
-                    case "c22":   // [phone, md5(pwd), smsCode, user]
-                        string regPhone = At<string>(v, 0) ?? "", user = At<string>(v, 3) ?? regPhone, code;
-                        if (byUser.ContainsKey(user) || byUser.ContainsKey(regPhone))
+                    case "c22":   // [phone, md5(pwd), smsCode, user]: an empty user is a phone account (named by the phone)
+                        string regPhone = At<string>(v, 0) ?? "", user = AccountName(v, regPhone), code;
+                        if (byUser.ContainsKey(user) || PhoneTaken(regPhone))
                         {
                             Error(s, EC_Register_Phone_Registered);
                         }
@@ -465,12 +475,12 @@ namespace GameServer
                         break;
                     case "c45":
                         Mail read = a.Mails.FirstOrDefault(m => m.Id == At<int>(v, 0));
-                        if (read != null && read.Status == 0) read.Status = 1;
+                        if (read != null && read.Status == 1) read.Status = 0;
                         break;
                     case "c46":
                         a.Mails.RemoveAll(m => m.Id == At<int>(v, 0));
                         break;
-                    case "c47":   // [mail id, how]: 1 taken, 0 no such mail, 4 taken before
+                    case "c47":   // [mail id, how (1 the mail goes too)]: 1 taken, 0 no such mail, 4 taken before
                         Mail mail = a.Mails.FirstOrDefault(m => m.Id == At<int>(v, 0));
                         if (mail == null)
                         {
@@ -487,6 +497,7 @@ namespace GameServer
                         {
                             Add(a, att[0], att[1]);
                         }
+                        if (At<int>(v, 1) == 1) a.Mails.Remove(mail);
                         int[] got = (mail.Attachment ?? new int[0][]).Select(x => x[0]).Where(x => x != ItemCoin && x != ItemDiamond).ToArray();
                         s.Send("SynGetMailAttachment", 1, mail.Id, 2);
                         s.Send("SynAddOrDelItem", got, got.Select(x => Count(a, x)).ToArray(), a.Coin, a.Diamond);
@@ -557,8 +568,10 @@ namespace GameServer
                         break;
                     case "c89":   // [type, channel]: no lotto page here
                         break;
-                    case "c90":   // real-name check: passed
-                        s.Send("MSGENTITY_TYPE_THEREALNAMESYSTEM", 0, "");
+                    case "c90":   // [1 bank, 2 gift, 3 shop, 4 anti-addiction cancel]: [1, "1001"] not certified (the form with the phone's code), [1, "2002"] a certified minor, [0, ""] passed
+                        if (a.IdNo == null) s.Send("MSGENTITY_TYPE_THEREALNAMESYSTEM", 1, "1001");
+                        else if (Age(a.IdNo) < 18) s.Send("MSGENTITY_TYPE_THEREALNAMESYSTEM", 1, "2002");
+                        else s.Send("MSGENTITY_TYPE_THEREALNAMESYSTEM", 0, "");
                         break;
                     case "c96":   // [nordetia id or account id]
                         Account found;
@@ -607,7 +620,7 @@ namespace GameServer
                         break;
                     case "c107":
                         s.Send("MSGENTITY_TYPE_FRIEND_REDPOINT", a.Requests.Count);
-                        s.Send("MSGENTITY_TYPE_MAILREDPOINT", a.Mails.Count(m => m.Status == 0));
+                        s.Send("MSGENTITY_TYPE_MAILREDPOINT", MailPoint(a));
                         break;
                     case "c6":    // [CAward]: a login award is taken
                         CAward award = At<CAward>(v, 0);
@@ -660,12 +673,29 @@ namespace GameServer
                     case "c58":   // [code, password]: no redeem codes are out
                         s.Send("SynRedeemCode", 0);
                         break;
-                    case "c91":   // [mobile]: the code is sent (to the console)
-                        Console.WriteLine("SMS to " + At<string>(v, 0) + ": " + random.Next(1000, 10000));
+                    case "c91":   // [mobile]: the code is sent (to the console): 1 sent, 2 not a phone number
+                        string mobile = At<string>(v, 0) ?? "";
+                        if (mobile.Length != 11 || !mobile.All(char.IsDigit))
+                        {
+                            s.Send("MSGENTITY_TYPE_THEREALNAMESYSTEMCODE", 2);
+                            break;
+                        }
+                        realNameCodes[mobile] = random.Next(100000, 1000000).ToString();
+                        Console.WriteLine("SMS to " + mobile + ": " + realNameCodes[mobile]);
                         s.Send("MSGENTITY_TYPE_THEREALNAMESYSTEMCODE", 1);
                         break;
-                    case "c92":   // [name, id number, mobile, code]
-                        s.Send("MSGENTITY_TYPE_THEREALNAMESYSTEMINFO", string.IsNullOrEmpty(At<string>(v, 0)) || string.IsNullOrEmpty(At<string>(v, 1)) ? 1 : 5, "");
+                    case "c92":   // [name, id number, mobile, code]: 5 certified; 0 no phone or code, 1 not the code sent to that phone, 4 with "100102" certified before, "10015" no birth date in the ID
+                        string idNo = At<string>(v, 1) ?? "", realPhone = At<string>(v, 2) ?? "", realCode = At<string>(v, 3) ?? "", sent;
+                        if (a.IdNo != null) s.Send("MSGENTITY_TYPE_THEREALNAMESYSTEMINFO", 4, "100102");
+                        else if (realPhone.Length == 0 || realCode.Length == 0) s.Send("MSGENTITY_TYPE_THEREALNAMESYSTEMINFO", 0, "");
+                        else if (!realNameCodes.TryGetValue(realPhone, out sent) || sent != realCode) s.Send("MSGENTITY_TYPE_THEREALNAMESYSTEMINFO", 1, "");
+                        else if (Age(idNo) < 0) s.Send("MSGENTITY_TYPE_THEREALNAMESYSTEMINFO", 4, "10015");
+                        else
+                        {
+                            realNameCodes.Remove(realPhone);
+                            a.IdNo = idNo;
+                            s.Send("MSGENTITY_TYPE_THEREALNAMESYSTEMINFO", 5, "");
+                        }
                         break;
                     case "c79":   // [before chat id]: the last message with each player, by day
                         long before = At<long>(v, 0);
@@ -734,7 +764,7 @@ namespace GameServer
                         }
                         for (int i = 0; i < giveIds.Length; i++) Add(a, giveIds[i], -giveNums[i]);
                         receiver.Mails.Add(new Mail { Id = nextMail++, Sender = a.Nick, Title = "Gift", Content = "A gift from " + a.Nick, Time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), Attachment = giveIds.Select((id, i) => new[] { id, giveNums[i] }).ToArray() });
-                        if (receiver.Online != null) receiver.Online.Send("MSGENTITY_TYPE_MAILREDPOINT", receiver.Mails.Count(m => m.Status == 0));
+                        if (receiver.Online != null) receiver.Online.Send("MSGENTITY_TYPE_MAILREDPOINT", MailPoint(receiver));
                         s.Send("SynItemFreeGive", 1, a.Level);
                         s.Send("SynAddOrDelItem", giveIds, giveIds.Select(id => Count(a, id)).ToArray(), a.Coin, a.Diamond);
                         break;
@@ -782,7 +812,7 @@ namespace GameServer
                             break;
                         }
                         smsCodes.Remove(bindPhone);
-                        if (Bind(s, At<string>(v, 3) ?? bindPhone, At<string>(v, 1))) a.Phone = bindPhone;
+                        if (Bind(s, AccountName(v, bindPhone), At<string>(v, 1))) a.Phone = bindPhone;
                         break;
                     case "c43":   // ["0"] the wheel's fields, ["1"] a spin
                         Turntable(s, At<string>(v, 0));
@@ -851,12 +881,42 @@ namespace GameServer
             }
             a.Online = s;
             s.Account = a;
+            // The lobby's switches, before the login reply that opens the lobby: the mail and the rank buttons show, no lotto.
+            s.Send("MSGENTITY_TYPE_SHOWMSGANDRANK", 1, 1, 0);
             s.Send("DoLogin", onlineType, 300, 0, Cust(a), a.PwdMd5 != null ? 1 : 0, loginType, a.Guide == "1" ? 1 : 0, 0, a.Id,
                 (int[])a.Weapons.Clone(), 0, 10, 0, new CAward[0], (int[])a.Props.Clone());
-            s.Send("DoVip", new CVip { userid = a.Id, viplevel = a.Vip, curvipexp = 0, upneedvipexp = 100, bankruptcyopen = 1, vipcharmcount = a.CharmDraws });
+            s.Send("DoVip", new CVip { userid = a.Id, viplevel = a.Vip, curvipexp = 0, upneedvipexp = Tables.Int(vips[Math.Min(a.Vip + 1, vips.Keys.Max())], "price"), bankruptcyopen = 1, vipcharmcount = a.CharmDraws });
             s.Send("onBankStateChanged", 1);
-            s.Send("MSGENTITY_TYPE_MAILREDPOINT", a.Mails.Count(m => m.Status == 0));
+            s.Send("MSGENTITY_TYPE_MAILREDPOINT", MailPoint(a));
             s.Send("OnUseDoubleWeapoinModle", new[] { 1, a.DoubleMax[0] }, new[] { 2, a.DoubleMax[1] });
+        }
+
+        /// <summary>The mail button's red point: 1 while a mail is unread.</summary>
+        private static int MailPoint(Account a)
+        {
+            return a.Mails.Any(m => m.Status == 1) ? 1 : 0;
+        }
+
+        /// <summary>The account name of a register or bind request: its user, or the phone when that is empty (a phone account).</summary>
+        private static string AccountName(object[] v, string phone)
+        {
+            string user = At<string>(v, 3);
+            return string.IsNullOrEmpty(user) ? phone : user;
+        }
+
+        private bool PhoneTaken(string phone)
+        {
+            return byUser.ContainsKey(phone) || accounts.Values.Any(x => x.Phone == phone);
+        }
+
+        /// <summary>The age in years by the birth date in an ID number (18 digits: yyyyMMdd from the 7th; 15: yyMMdd of the 1900s); -1 when it has none.</summary>
+        private static int Age(string idNo)
+        {
+            DateTime born;
+            string date = idNo.Length == 18 ? idNo.Substring(6, 8) : idNo.Length == 15 ? "19" + idNo.Substring(6, 6) : "";
+            if (!DateTime.TryParseExact(date, "yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out born) || born > DateTime.Today) return -1;
+            int age = DateTime.Today.Year - born.Year;
+            return born.AddYears(age) > DateTime.Today ? age - 1 : age;
         }
 
         private static CCust Cust(Account a)
