@@ -83,19 +83,16 @@ public class FlowTests : IDisposable
         Assert.Equal(gameConfig.GameState.OnLogin, gameInfo.getInstance().CurrentState);
     }
     // Each lobby panel the way a user opens it (the menu's column and row buttons, the header, the
-    // lobby's own buttons), shown with its labels, and closed by its close button. Mail, bank and
-    // bind show in the column only when the server's flags say so (ShowMsg, the Android UI tag, an
-    // unbound account): the test adds them as those branches of MainMenuUI.V_Init would.
+    // lobby's own buttons), shown with its labels, and closed by its close button. Bind shows in the
+    // column only for an unbound account (player1 is bound): the test adds it as that branch of
+    // MainMenuUI.V_Init would.
     [Fact]
     public void EachLobbyPanelOpensFromItsButtonAndClosesWithItsCloseButton()
     {
         Login("123456");
         Until(() => gameInfo.getInstance().MiddleScene != null && PlayerLoop.FindActive("UI Root/Camera/UINotice") != null, "the lobby and its notice");
         Do("click UI Root/Camera/UINotice/BtnClose");
-        MainMenuUI.Instance.SetColumeButton(MainMenuColume.Mail);
         MainMenuUI.Instance.SetColumeButton(MainMenuColume.Bind);
-        gameInfo.getInstance().NORDETIAGameId = 1;
-        MainMenuUI.Instance.SetColumeButton(MainMenuColume.Bank);
         const string M = "UI Root/Camera/MainMenuUI/", C = "UI Root/Camera/";
         string[][] panels =
         {

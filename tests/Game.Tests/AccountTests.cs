@@ -1,0 +1,280 @@
+extern alias server;
+using System;
+using System.IO;
+using System.Text.RegularExpressions;
+using MileZa.Net;
+using UnityEngine;
+using Xunit;
+using static TestSupport;
+
+// The account jobs from the start through the server stand-in: registering a phone account with the
+// SMS code the server prints (as its SMS gateway would send it), binding a phone to an SDK account,
+// the real-name gate in front of the shop, the VIP progress, mail, the bank and the nickname.
+public class AccountTests : IDisposable
+{
+    private const string C = "UI Root/Camera/", R = C + "Panel_Register/MobilePhoneRegistered/";
+    private readonly server::GameServer.Server srv;
+    private readonly TextWriter console = Console.Out;
+    private readonly StringWriter sms = new StringWriter();
+
+    public AccountTests()
+    {
+        srv = StartServer();
+        Console.SetOut(TextWriter.Synchronized(sms));
+        NewMain();
+        Until(() => PlayerLoop.FindActive(C + "LoginUI") != null, "the login screen");
+    }
+
+    public void Dispose()
+    {
+        Console.SetOut(console);
+        StopServer(srv);
+    }
+
+    private static string Text(string path)
+    {
+        GameObject go = PlayerLoop.FindActive(path);
+        return go == null ? null : go.GetComponent<UILabel>().text;
+    }
+
+    private static void UntilTip(string text)
+    {
+        Until(() => (Text(C + "TipDialogUI/Label") ?? "").Contains(text), "the tip " + text);
+        Do("click " + C + "TipDialogUI/ok");
+    }
+
+    // the code the server sent to the phone (its console is the SMS gateway)
+    private string Sms(string phone)
+    {
+        Match m = null;
+        Until(() => (m = Regex.Match(sms.ToString(), "SMS to " + phone + ": (\\d+)")).Success, "the SMS to " + phone);
+        return m.Groups[1].Value;
+    }
+
+    private static void Lobby()
+    {
+        Until(() => gameInfo.getInstance().MiddleScene != null && PlayerLoop.FindActive(C + "PersonalInfoUI/Label_Name") != null, "the lobby");
+    }
+
+    private static void LogInAs(string account, string password)
+    {
+        Until(() => PlayerLoop.FindActive(C + "LoginUI") != null, "the login screen");
+        Do("click " + C + "LoginUI/Button_NORDETIA");
+        Do("type " + C + "LoginUI/NORDETIALogin/Input_Account " + account);
+        Do("type " + C + "LoginUI/NORDETIALogin/Input_Password " + password);
+        Do("click " + C + "LoginUI/NORDETIALogin/Button_Login");
+        Lobby();
+    }
+
+    private static void LogOut()
+    {
+        Do("click " + C + "MainMenuUI/Button_Menu");
+        PlayerLoop.RunFrames(30);
+        Do("click " + C + "MainMenuUI/Menu_Row/Button_Out");
+        Until(() => PlayerLoop.FindActive(C + "LoginUI") != null, "the login screen");
+    }
+
+    // The QQ button: the SDK's sign-in makes an account that no platform account is bound to.
+    private static void LogInWithQQ()
+    {
+        Do("click " + C + "LoginUI/Button_QQ");
+        Lobby();
+    }
+
+    // The register form in phone mode (an empty user name): phone, password and the SMS code.
+    private void Register(string phone, string password, Func<string, string> code)
+    {
+        Until(() => PlayerLoop.FindActive(C + "Panel_Register") != null, "the register form");
+        Do("type " + R + "Input_Phone " + phone);
+        if (!sms.ToString().Contains("SMS to " + phone))
+        {
+            Do("click " + C + "Panel_Register/Sprite_GetSMSBt");
+            UntilTip(Util.LoadStringCsvFromDict(5708));
+        }
+        Do("type " + R + "Input_Password " + password);
+        Do("type " + R + "Input_SMS " + code(Sms(phone)));
+        Do("click " + R + "Sprite_SumitBt");
+    }
+
+    [Fact]
+    public void APhoneAccountRegistersWithItsSmsCodeAndLogsInByThePhone()
+    {
+        Do("click " + C + "LoginUI/Button_NORDETIA");
+        Do("click " + C + "LoginUI/NORDETIALogin/Button_Register");
+        // a code the server did not send is refused
+        Register("13800000001", "secret1", code => (code[0] == '1' ? "2" : "1") + code.Substring(1));
+        UntilTip(Util.FindErrorContentFromErrorType(LOCAL_ERROR_CODE.EC_Register_SMS_TimeOut));
+        Assert.Equal(gameConfig.GameState.OnLogin, gameInfo.getInstance().CurrentState);
+
+        Do("click " + C + "Panel_Register/Sprite_CloseBt");
+        Do("click " + C + "LoginUI/NORDETIALogin/Button_Register");
+        Register("13800000001", "secret1", code => code);
+        Lobby();
+        int id = gameInfo.getInstance().UserId;
+        Assert.Equal("13800000001", gameInfo.getInstance().UserSelf.PhoneNum);
+
+        LogOut();
+        LogInAs("13800000001", "secret1");
+        Assert.Equal(id, gameInfo.getInstance().UserId);
+        Assert.Equal("Player" + id, Text(C + "PersonalInfoUI/Label_Name"));
+    }
+
+    [Fact]
+    public void APhoneBoundToAnSdkAccountLogsItIn()
+    {
+        LogInWithQQ();
+        int id = gameInfo.getInstance().UserId;
+        Do("click " + C + "MainMenuUI/Menu_Column/Button_Bind");
+        // a platform account name that is taken is refused (c25)
+        Do("type " + C + "Panel_BindNORDETIA/Input_Account player1");
+        Do("type " + C + "Panel_BindNORDETIA/Input_Password secret2");
+        Do("click " + C + "Panel_BindNORDETIA/Sprite_SumitBt");
+        UntilTip(Util.FindErrorContentFromErrorType(LOCAL_ERROR_CODE.EC_registerUserInfo_1));
+
+        // the register form from the bind panel binds a phone account (c29)
+        Do("click " + C + "MainMenuUI/Menu_Column/Button_Bind");
+        Do("click " + C + "Panel_BindNORDETIA/Sprite_RegisterBt");
+        Register("13900000002", "secret2", code => code);
+        UntilTip(Util.LoadStringCsvFromDict(1052));
+
+        LogInAs("13900000002", "secret2");
+        Assert.Equal(id, gameInfo.getInstance().UserId);
+        Assert.Equal(1, gameInfo.getInstance().UserIsBind);
+        Assert.Null(PlayerLoop.FindActive(C + "MainMenuUI/Menu_Column/Button_Bind"));
+    }
+
+    // The shop's gate (c90 with 3) on an account not certified: the certification form, its phone's
+    // code (c91) and the submit (c92); a code cut short is refused, the whole one certifies.
+    private void Certify(string idNo)
+    {
+        LogInWithQQ();
+        Do("click " + C + "MainMenuUI/Menu_Column/Button_Recharge");
+        Until(() => PlayerLoop.FindActive(C + "CertificationPanel") != null, "the certification form");
+        Do("type " + C + "CertificationPanel/Input_Identity " + idNo);
+        Do("type " + C + "CertificationPanel/Input_UserName 张三");
+        Do("type " + C + "CertificationPanel/Input_Mobile 13700000003");
+        Do("click " + C + "CertificationPanel/GetCodeBtn");
+        string code = Sms("13700000003");
+        Do("type " + C + "CertificationPanel/Input_MobileCode " + code.Substring(0, 5));
+        Do("click " + C + "CertificationPanel/SubmitButton");
+        UntilTip("验证码错误！");
+        Do("type " + C + "CertificationPanel/Input_MobileCode " + code.Substring(5));
+        Do("click " + C + "CertificationPanel/SubmitButton");
+        UntilTip("认证成功！");
+        Assert.Null(PlayerLoop.FindActive(C + "CertificationPanel"));
+        Do("click " + C + "MainMenuUI/Menu_Column/Button_Recharge");
+    }
+
+    [Fact]
+    public void TheRealNameGateCertifiesWithThePhonesCodeThenOpensTheShop()
+    {
+        Certify("110101199001011237");
+        Until(() => PlayerLoop.FindActive(C + "Panel_Shop") != null, "the shop");
+        Assert.Null(PlayerLoop.FindActive(C + "CertificationPanel"));
+    }
+
+    [Fact]
+    public void ACertifiedMinorGetsTheAntiAddictionPanelAtTheGate()
+    {
+        Certify("110101" + DateTime.Today.AddYears(-10).ToString("yyyyMMdd") + "0014");
+        Until(() => PlayerLoop.FindActive(C + "AntiAddictionPanel") != null, "the anti-addiction panel");
+        Assert.Contains("5小时", Text(C + "AntiAddictionPanel/Label"));
+        Assert.Null(PlayerLoop.FindActive(C + "Panel_Shop"));
+    }
+
+    [Fact]
+    public void TheVipPanelShowsTheProgressToTheNextLevelsPrice()
+    {
+        LogIn("123456");
+        Lobby();
+        Do("click " + C + "MainMenuUI/VipBtn");
+        int price = CSVLoadMgr.Instance.m_VipCsv.VipPrice(1);
+        Assert.Equal("0/" + price, Text(C + "VipPanel/SliderLabel"));
+        Assert.EndsWith(price.ToString(), Text(C + "VipPanel/VipMoneys"));
+    }
+
+    [Fact]
+    public void AMailIsReadAndCollectedAndCollectAndDeleteTakesItAway()
+    {
+        const string M = C + "Panel_Mail/";
+        LogIn("123456");
+        Lobby();
+        Until(() => PlayerLoop.FindActive(C + "MainMenuUI/Menu_Column/Button_Mail/Sprite_RedPoint") != null, "the unread mail's red point");
+        Do("click " + C + "MainMenuUI/Menu_Column/Button_Mail");
+        Until(() => Text(M + "Sprite_MailBg/Panel/Template1/Label_Title") == "Welcome", "the mail");
+        Do("click " + M + "Sprite_MailBg/Panel/Template1");
+        Assert.Equal("Welcome", Text(M + "Sprite_InfoBg2/Label_Title"));
+        // the welcome mail holds 1000 coins
+        Do("click " + M + "Sprite_GetBt");
+        UntilTip(Util.LoadStringCsvFromDict(5607));
+        Until(() => Text(C + "PersonalInfoUI/Label_Coin") == "101000", "the attachment's coins in the header");
+        Assert.Null(PlayerLoop.FindActive(M + "Sprite_GetBt"));
+        Do("click " + M + "Sprite_CloseBt");
+        Assert.Null(PlayerLoop.FindActive(C + "MainMenuUI/Menu_Column/Button_Mail/Sprite_RedPoint"));
+
+        // another account's welcome mail, collected and deleted: it is gone when the mail is asked for again
+        LogOut();
+        LogInWithQQ();
+        Do("click " + C + "MainMenuUI/Menu_Column/Button_Mail");
+        Until(() => Text(M + "Sprite_MailBg/Panel/Template1/Label_Title") == "Welcome", "the mail");
+        Do("click " + M + "Sprite_MailBg/Panel/Template1");
+        Do("click " + M + "Sprite_GetDelBt");
+        UntilTip(Util.LoadStringCsvFromDict(5607));
+        Until(() => Text(C + "PersonalInfoUI/Label_Coin") == "11000", "the attachment's coins in the header");
+        Do("click " + M + "Sprite_CloseBt");
+        // the mail box asks the server again after ten seconds
+        PlayerLoop.RunSeconds(10.5f);
+        Do("click " + C + "MainMenuUI/Menu_Column/Button_Mail");
+        Until(() => Text(M + "Sprite_InfoBg/Label_NoMailTips") == Util.LoadStringCsvFromDict(5603), "the empty mail box");
+        Assert.Null(PlayerLoop.FindActive(M + "Sprite_MailBg/Panel"));
+    }
+
+    [Fact]
+    public void ADepositMovesCoinsToTheBankWithinTheMinimumAndThePocket()
+    {
+        const string F = C + "FortuneCenterUI/MainContent/Sprite_ContentFortune/";
+        LogIn("123456");
+        Lobby();
+        Do("click " + C + "MainMenuUI/Menu_Column/Button_bank");
+        Until(() => Text(F + "Sprite_ShowBankNumber/Label_ShowBankNumber") == "0", "the bank");
+        Assert.Equal("100000", Text(F + "Sprite_ShowCoinNumber/Label_ConvertNumber"));
+        // the digits as they are typed: 5 is below the 50,000 minimum, 50000 goes in, 500000 is more than is left
+        Do("type " + F + "Input_AccessCoinInput 5");
+        Do("click " + F + "Button_Storage");
+        UntilTip(Util.LoadStringCsvFromDict(2054));
+        Do("type " + F + "Input_AccessCoinInput 0000");
+        Do("click " + F + "Button_Storage");
+        UntilTip(Util.LoadStringCsvFromDict(2057));
+        Assert.Equal("50000", Text(F + "Sprite_ShowBankNumber/Label_ShowBankNumber"));
+        Assert.Equal("50000", Text(F + "Sprite_ShowCoinNumber/Label_ConvertNumber"));
+        Until(() => Text(C + "PersonalInfoUI/Label_Coin") == "50000", "the header's coins");
+        Do("type " + F + "Input_AccessCoinInput 0");
+        Do("click " + F + "Button_Storage");
+        UntilTip(Util.LoadStringCsvFromDict(2055));
+        Assert.Equal("50000", Text(F + "Sprite_ShowBankNumber/Label_ShowBankNumber"));
+    }
+
+    [Fact]
+    public void ANewNicknameIsKeptAndOneTooLongIsRefused()
+    {
+        const string U = C + "UserInfoModifyUI/Obj_Modify/";
+        LogIn("123456");
+        Lobby();
+        // the field holds the nickname and takes what is typed after it: 13 characters are too many
+        Do("click " + C + "PersonalInfoUI/Sprite_Head");
+        Do("type " + U + "Sprite_NameBg abc");
+        Do("click " + U + "Button_Save");
+        UntilTip(Util.LoadStringCsvFromDict(2017));
+        Do("click " + U + "Button_Close");
+
+        Do("click " + C + "PersonalInfoUI/Sprite_Head");
+        Do("type " + U + "Sprite_NameBg X");
+        Do("click " + U + "Button_Save");
+        Until(() => Text(C + "PersonalInfoUI/Label_Name") == "Player OneX", "the new nickname");
+
+        LogOut();
+        LogIn("123456");
+        Lobby();
+        Assert.Equal("Player OneX", Text(C + "PersonalInfoUI/Label_Name"));
+    }
+}
