@@ -1,7 +1,7 @@
 // Part of the game server stand-in: accounts, desks and fish in memory, and the answer to each command the client sends.
 // Stand-in accounts: player1 / 123456, and friend1 / 123456 for friends and gifts (bombs in its bag, a signature).
-// The stand-in account player1 starts with 100,000 coins (the bank's smallest deposit is 50,000) and is certified
-// as an adult (real-name); accounts made here (registered, SDK, guest) start with 10,000 coins and not certified.
+// player1 starts with 100,000 coins (the bank's smallest deposit is 50,000), friend1 with 5,000; both are certified
+// as adults (real-name); accounts made here (registered, SDK, guest) start with 10,000 coins and not certified.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -147,6 +147,7 @@ namespace GameServer
             f.Sign = "Gone fishing";
             f.Items[41] = 3;
             f.Items[42] = 2;
+            f.IdNo = "110101198505050016";
         }
 
         public static string Md5(string text)
@@ -820,14 +821,14 @@ namespace GameServer
                         s.Send("SynItemFreeGive", 1, a.Level);
                         break;
                     case "c69":   // [mobile]: a code to bind it for gifts (to the console): 1 sent, 2 not a mobile number, 3 bound already, 5 empty
-                        string mobile = At<string>(v, 0) ?? "";
-                        if (mobile.Length == 0) s.Send("onGetSmsCode", 5);
-                        else if (mobile.Length != 11 || mobile[0] != '1' || !mobile.All(char.IsDigit)) s.Send("onGetSmsCode", 2);
-                        else if (a.Phone == mobile) s.Send("onGetSmsCode", 3);
+                        string giftMobile = At<string>(v, 0) ?? "";
+                        if (giftMobile.Length == 0) s.Send("onGetSmsCode", 5);
+                        else if (giftMobile.Length != 11 || giftMobile[0] != '1' || !giftMobile.All(char.IsDigit)) s.Send("onGetSmsCode", 2);
+                        else if (a.Phone == giftMobile) s.Send("onGetSmsCode", 3);
                         else
                         {
-                            smsCodes[mobile] = random.Next(100000, 1000000).ToString();
-                            Console.WriteLine("SMS to " + mobile + ": " + smsCodes[mobile]);
+                            smsCodes[giftMobile] = random.Next(100000, 1000000).ToString();
+                            Console.WriteLine("SMS to " + giftMobile + ": " + smsCodes[giftMobile]);
                             s.Send("onGetSmsCode", 1);
                         }
                         break;

@@ -224,7 +224,7 @@ public class SocialTests : IDisposable
     public void AMarineBabyChestOpensForItsPriceAndOneTooDearOpensTheShop()
     {
         const string M = C + "MarineBabyUI/";
-        LogInAs("player1");
+        LogInAs("friend1");
         long coins = gameInfo.getInstance().UserSelf.CoinCount;
         Do("click " + C + "PersonalInfoUI/Button_MarineBaby");
         Until(() => Text(M + "Scroll View/BaoXiangGrid/Item1/Sprite_GoldBg/Label") == "2000", "the chests");
@@ -237,7 +237,7 @@ public class SocialTests : IDisposable
         Do("click " + M + "JiangLiBg/JiangLi/mJiangLiBtn_ok");
 
         Until(() => MarineBabyUI.Instance.IsCanClick, "the chest closed again");
-        Do("click " + M + "Scroll View/BaoXiangGrid/Item3");
+        Do("click " + M + "Scroll View/BaoXiangGrid/Item2");
         Until(() => PlayerLoop.FindActive(C + "Panel_Shop") != null, "the coin shop");
         Assert.Equal(coins - 2000, gameInfo.getInstance().UserSelf.CoinCount);
     }
