@@ -37,6 +37,8 @@ public class UICamera : MonoBehaviour
     public static void Hook()
     {
         PlayerLoop.onTap = Tap;
+        PlayerLoop.onPress = (go, point) => Press(go, point);
+        PlayerLoop.onRelease = Release;
         PlayerLoop.onType = Type;
     }
 
@@ -46,23 +48,40 @@ public class UICamera : MonoBehaviour
         return null;
     }
 
-    // A tap on the object: hover, press, release and click, as the camera sends them when a finger
-    // goes down and up on its collider; current, currentCamera and currentTouch are set meanwhile.
-    public static void Tap(GameObject go)
+    // A tap on the object at the screen point (else the object's own point): hover, press, release and
+    // click, as the camera sends them when a finger goes down and up on its collider.
+    public static void Tap(GameObject go, Vector2? point)
     {
-        if (go == null || !go.activeInHierarchy) return;
+        if (Press(go, point)) Release();
+    }
+
+    // The finger goes down on the object's collider at the point (else the object's own point) and
+    // stays; down again on the pressed object moves it there (OnDrag with the move). current,
+    // currentCamera, currentTouch and the pointer (Input.mousePosition) are set meanwhile.
+    public static bool Press(GameObject go, Vector2? point)
+    {
+        if (go == null || !go.activeInHierarchy) return false;
         Collider col = go.GetComponent<Collider>();
-        if (col != null && !col.enabled) return;
+        if (col != null && !col.enabled) return false;
 
         current = Find();
         if (current != null && current.cachedCamera != null) currentCamera = current.cachedCamera;
         Camera cam = currentCamera != null ? currentCamera : Camera.main;
-        Vector2 pos = cam != null ? (Vector2)cam.WorldToScreenPoint(go.transform.position)
-                                  : new Vector2(Screen.width * 0.5f, Screen.height * 0.5f);
+        Vector2 pos = point ?? (cam != null ? (Vector2)cam.WorldToScreenPoint(go.transform.position)
+                                            : new Vector2(Screen.width * 0.5f, Screen.height * 0.5f));
+        Input.mousePosition = pos;
 
         if (currentTouch == null) currentTouch = new MouseOrTouch();
         currentTouch.lastPos = currentTouch.pos;
         currentTouch.pos = pos;
+        if (currentTouch.pressed == go)
+        {
+            currentTouch.delta = pos - currentTouch.lastPos;
+            currentTouch.totalDelta += currentTouch.delta;
+            go.SendMessage("OnDrag", currentTouch.delta, SendMessageOptions.DontRequireReceiver);
+            current = null;
+            return true;
+        }
         currentTouch.delta = Vector2.zero;
         currentTouch.totalDelta = Vector2.zero;
         currentTouch.pressedCam = cam;
@@ -82,8 +101,18 @@ public class UICamera : MonoBehaviour
             go.SendMessage("OnSelect", true, SendMessageOptions.DontRequireReceiver);
         }
         go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+        current = null;
+        return true;
+    }
+
+    // The finger comes up: release, and a click unless it was dragged.
+    public static void Release()
+    {
+        GameObject go = currentTouch == null ? null : currentTouch.pressed;
+        if (go == null) return;
+        current = Find();
         if (go != null && go.activeInHierarchy) go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
-        if (go != null && go.activeInHierarchy) go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+        if (go != null && go.activeInHierarchy && currentTouch.totalDelta == Vector2.zero) go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
         currentTouch.last = go;
         currentTouch.pressed = null;
         current = null;

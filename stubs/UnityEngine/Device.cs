@@ -1,4 +1,4 @@
-// Part of the Unity engine stand-in: the text input and screen device (click, type, key, wait, show, quit) over the player loop.
+// Part of the Unity engine stand-in: the text input and screen device (click, press, release, type, key, wait, show, quit) over the player loop.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -13,8 +13,11 @@ namespace UnityEngine
 
     public static partial class PlayerLoop
     {
-        /// <summary>Set by the UI library: a tap on an object (else OnPress(true), OnPress(false), OnClick are sent).</summary>
-        public static Action<GameObject> onTap;
+        /// <summary>Set by the UI library: a tap on an object at a screen point, null for the object's own point (else OnPress(true), OnPress(false), OnClick are sent).</summary>
+        public static Action<GameObject, Vector2?> onTap;
+        /// <summary>Set by the UI library: the finger goes down on an object at a screen point and stays (down again on it: it moves there); onRelease lifts it.</summary>
+        public static Action<GameObject, Vector2?> onPress;
+        public static Action onRelease;
         /// <summary>Set by the UI library: text typed into the input on an object.</summary>
         public static Action<GameObject, string> onType;
 
@@ -43,9 +46,24 @@ namespace UnityEngine
             return null;
         }
 
-        public static void Tap(GameObject go)
+        /// <summary>The active object at a path that may end in a screen point "x y".</summary>
+        static GameObject FindAt(string rest, out Vector2? point)
         {
-            if (onTap != null) { onTap(go); return; }
+            point = null;
+            string[] w = rest.Split(' ');
+            float x, y;
+            System.Globalization.CultureInfo c = System.Globalization.CultureInfo.InvariantCulture;
+            if (w.Length > 2 && float.TryParse(w[w.Length - 2], System.Globalization.NumberStyles.Float, c, out x) && float.TryParse(w[w.Length - 1], System.Globalization.NumberStyles.Float, c, out y))
+            {
+                GameObject at = FindActive(string.Join(" ", w, 0, w.Length - 2));
+                if (at != null) { point = new Vector2(x, y); return at; }
+            }
+            return FindActive(rest);
+        }
+
+        public static void Tap(GameObject go, Vector2? point = null)
+        {
+            if (onTap != null) { onTap(go, point); return; }
             go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
             go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
             go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
@@ -94,16 +112,21 @@ namespace UnityEngine
             switch (cmd)
             {
                 case "click":
+                case "press":
                     {
-                        GameObject go = FindActive(rest);
+                        Vector2? point;
+                        GameObject go = FindAt(rest, out point);
                         if (go == null) { output.WriteLine("no active object " + rest); return 0; }
                         // a tap comes in a frame (NGUI's UICamera.Update): a scene it loads comes at that frame's end
                         bool inFrame = s_inFrame;
                         s_inFrame = true;
-                        try { Tap(go); }
+                        try { if (cmd == "click") Tap(go, point); else if (onPress != null) onPress(go, point); }
                         finally { s_inFrame = inFrame; }
                         return 1;
                     }
+                case "release":
+                    if (onRelease != null) onRelease();
+                    return 1;
                 case "type":
                     {
                         string[] words = rest.Split(' ');

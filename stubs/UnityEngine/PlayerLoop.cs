@@ -153,7 +153,7 @@ namespace UnityEngine
             lock (s_mainThread) s_mainThread.Clear();
             quitRequested = false;
             onLateFrame = null;
-            onTap = null; onType = null;
+            onTap = null; onType = null; onPress = null; onRelease = null;
             Time.Reset();
             Input.Reset();
             Resources.ClearCache();
