@@ -88,6 +88,8 @@ public class GuideScene : MonoSingleton<GuideScene>
     private void Start()
     {
         SceneMgr.Instance.SetUIRoot(base.transform.parent.GetComponent<UIRoot>());
+        // The room panel's Lua side (Lua/fish/Fish3D.lua) points at this scene: the guide's coins fly to its seat.
+        LuaFramework.Util.CallMethod("Fish3D", "OnGuideOpen", this);
         this.initScene();
         // HasEnterDesk is set here, so the activity dialog can appear only on the first entry, and
         // only when activities exist.

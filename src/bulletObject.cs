@@ -539,7 +539,7 @@ public class bulletObject : MonoBehaviour
                 // bomb square is added to bombFishs.
                 addBombFishs(minaFishs, bombFishs);
 
-                if (mGameInfo.CurrentState == gameConfig.GameState.OnGame || Util.IsLuaMode())
+                if (mGameInfo.CurrentState == gameConfig.GameState.OnGame || Util.IsLuaMode() && mGameInfo.CurrentState != gameConfig.GameState.OnGuide)
                 {
                     int[] bombIds = null;
                     if (bombFishs.Count > 0)

@@ -36,6 +36,15 @@ function Fish3D.OnRoomOpen(scene, bullets, net)
         ugi.DeskIndex, ugi.WeaponType, ugi.WeaponLevel))
 end
 
+-- The tutorial opens (GuideScene.Start): its fish die on the C# side, which asks the room panel
+-- where the coins fly; no shot or hit goes to the server.
+function Fish3D.OnGuideOpen(scene)
+    room.scene, room.bullets = scene, nil
+    local ctx = fishContext.getInstace()
+    ctx.fish3DData = nil
+    ctx.fish3DPanelGame = Fish3DPanelGame
+end
+
 -- ---- fish3DData -------------------------------------------------------------------------------
 
 function Fish3DData:GetScore()
@@ -97,6 +106,7 @@ end
 
 -- a fish the own seat had locked is gone (dead, or out of the screen): the lock is let go
 local function dropLock(fish)
+    if room.bullets == nil then return end   -- the tutorial's locks stay on its own side
     local desk = userGame().DeskIndex
     if room.bullets:GetLockFishId(desk) == fish.Id then
         Fish3DData:SendLockFish(userGame().TableId, desk, fish.Id, 1)
