@@ -19,6 +19,7 @@ public static class LuaBinder
         "LuaFramework.CertificateHandlerWrap", "LuaFramework.AppMessageLooper", "LuaFramework.Util", "LuaFramework.LuaManager",
         "AppFacade", "AppConfig", "gameInfo", "MileZa.StaticDataType", "soundManager", "TideFishComingUI", "BombRewardUI", "MileZa.Net.LitJsonMapper",
         "BombRewardUI_Volcano", "UnityEngine.Resources", "UnityEngine.TextAsset", "UnityEngine.GameObject", "UnityEngine.Transform", "UnityEngine.Vector3", "UnityEngine.AudioClip",
+        "UIEventListener",
     };
 
     public static void Bind(LuaState L)

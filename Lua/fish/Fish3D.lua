@@ -32,6 +32,11 @@ function Fish3D.OnRoomOpen(scene, bullets, net)
             if bar then bullets:SetLockBar(i, bar.gameObject:GetComponent("lockBarObject")) end
         end
     end
+    -- a finger held on the sea turns the barrel after it and fires at the gun's rate (a tap is the
+    -- view's clickBackCollider)
+    local sea = UIEventListener.Get(scene.transform.parent:Find("Camera/backCollider").gameObject)
+    sea.onPress = function(go, down) if down then bullets:pressBackCollider() else bullets:releaseBackCollider() end end
+    sea.onDrag = function(go, delta) bullets:dragBackCollider(go, delta) end
     bullets:SetWeaponInfo(string.format('{"seatNo":%d,"type":%d,"level":%d,"modeIdx":0,"liziWeaponRate":0}',
         ugi.DeskIndex, ugi.WeaponType, ugi.WeaponLevel))
 end
