@@ -64,7 +64,7 @@ public class WareHouseDialogUI : UIBase
         base.V_Init();
         // Registered with gameInfo on init and cleared in OnDestroy, so other code reaches this
         // screen only while it exists.
-        mGameInfo.WareHouseScene = m_Instance;
+        mGameInfo.WareHouseScene = this;
         dialogPanel = Util.Child(transform, "dialogPanel");
         weaponItem = Util.Child(transform, "frame/WeaponItem");
         // The item template stays inactive; initScene clones it and activates each copy.
