@@ -927,6 +927,8 @@ public class gameInfo
         SetWeaponInfo(entity.weaponforceinfo);
 
         mLoginAward = null;
+        // no online award unless the awards carry one
+        setOnlineAward(0, entity.onlineawardtime);
         for (int i = 0; i < entity.awardCount && i < entity.awards.Length; i++)
         {
             if (entity.awards[i] != null)
@@ -934,7 +936,6 @@ public class gameInfo
                 handleGetAward(entity.awards[i]);
             }
         }
-        setOnlineAward(0, entity.onlineawardtime);
 
         bool reconnect = entity.onlinetype == 1
             && (CurrentState == gameConfig.GameState.OnGame || CurrentState == gameConfig.GameState.OnMiddleUI);
