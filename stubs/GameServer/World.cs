@@ -42,6 +42,9 @@ namespace GameServer
         public Dictionary<int, int> Bought = new Dictionary<int, int>();
         // The two boost modes (1 explode rate, 2 double coin): 1 locked, 2 unlocked.
         public int[] DoubleMax = { 1, 1 };
+        // The online awards taken, and when the next may be taken.
+        public int OnlineAwardsTaken;
+        public DateTime OnlineAwardDue;
         public Session Online;
     }
 
@@ -70,7 +73,7 @@ namespace GameServer
             EC_Register_SMS_TimeOut = 52, EC_Register_Phone_Registered = 53, EC_ALREADY_FRIEND = 78, EC_NOT_FOUND_FRIEND = 79,
             EC_CAN_NOT_REQUEST_SELF_FOR_FRIEND = 81, EC_NORDETIABind_Have = 7, EC_Weapontype_ERROR = 26,
             EC_Weaponforce_Level_ERROR = 31, EC_UserNoWeapon_ERROR = 32, EC_Have_Weapon = 40, EC_Paymoney_DataError = 43,
-            EC_SEVEN_DAY_AWARD_NOT_ENABLE = 71, EC_SEVEN_DAY_AWARD_CLAIMED = 72;
+            EC_SEVEN_DAY_AWARD_NOT_ENABLE = 71, EC_SEVEN_DAY_AWARD_CLAIMED = 72, EC_AwardData_ERROR = 38, EC_OnlineAwardLimit = 66;
 
         // emItemMsgResult values.
         private const int ItemNotExist = 2, ItemNotEnough = 3;
@@ -97,6 +100,10 @@ namespace GameServer
         // The lucky wheel: coins on each of its eight fields; a spin costs pearls.
         private static readonly int[] Wheel = { 100, 200, 500, 1000, 2000, 5000, 10000, 50000 };
         private const int WheelPearls = 5;
+        // The online awards in turn: coins, and the seconds online before each may be taken.
+        private static readonly int[] OnlineCoins = { 100, 200, 500 }, OnlineWaits = { 10, 60, 300 };
+        // A room prop (slots 0-3) bought with diamonds, at the client's prices (gameScene.UseProp).
+        private static readonly int[] PropPrices = { 2, 1, 0, 2 };
         // Unlocking a boost mode costs diamonds.
         private const int DoublePrice = 50;
         // The marine baby chests: "item=count" paid, and the "item=count;..." one of which comes out.
@@ -119,10 +126,13 @@ namespace GameServer
             {
                 weapons[Tables.Int(w, "ServerIndex")] = w;
             }
-            // The stand-in account for the account login (c21), with charm for the pirate treasure.
+            // The stand-in account for the account login (c21), with charm for the pirate treasure,
+            // diamonds for a cannon of the warehouse and room props of the first slot in stock.
             Account a = NewAccount("player1", Md5("123456"));
             a.Nick = "Player One";
             a.Charm = 200000;
+            a.Diamond = 300;
+            a.Props[0] = 3;
         }
 
         public static string Md5(string text)
@@ -374,15 +384,15 @@ namespace GameServer
                     case "c12":   // [fishId, type]
                         if (s.Desk != null) Broadcast(s.Desk, null, "DoLockFish", s.Desk.Id, (int)s.Seat, At<int>(v, 0), At<int>(v, 1));
                         break;
-                    case "c14":   // [prop]: a prop costs 10 diamonds
+                    case "c14":   // [prop]: a prop bought for its price in diamonds, and used at once
                         int prop = At<int>(v, 0);
                         if (prop < 0 || prop > 3) break;
-                        if (a.Diamond < 10)
+                        if (a.Diamond < PropPrices[prop])
                         {
                             Error(s, EC_Zuanshi_NotEnough);
                             break;
                         }
-                        a.Diamond -= 10;
+                        a.Diamond -= PropPrices[prop];
                         s.Send("DoPaydaoju", prop);
                         s.Send("SynAddOrDelItem", new int[0], new int[0], -1L, a.Diamond);
                         break;
@@ -445,9 +455,20 @@ namespace GameServer
                     case "c36":
                         s.Send("DoQueryCharmValue", a.Charm, a.CharmTimes);
                         break;
-                    case "c32":   // online award: 100 coins
-                        a.Coin += 100;
-                        s.Send("DoOnlineAward", 100, 300);
+                    case "c32":   // online award: paid when the account's time is up; the reply is the next one (0 coins: none left today)
+                        if (a.OnlineAwardsTaken >= OnlineCoins.Length)
+                        {
+                            Error(s, EC_OnlineAwardLimit);
+                            break;
+                        }
+                        if (DateTime.Now < a.OnlineAwardDue)
+                        {
+                            Error(s, EC_AwardData_ERROR);
+                            break;
+                        }
+                        a.Coin += OnlineCoins[a.OnlineAwardsTaken++];
+                        a.OnlineAwardDue = DateTime.Now.AddSeconds(a.OnlineAwardsTaken < OnlineWaits.Length ? OnlineWaits[a.OnlineAwardsTaken] : 0);
+                        s.Send("DoOnlineAward", a.OnlineAwardsTaken < OnlineCoins.Length ? OnlineCoins[a.OnlineAwardsTaken] : 0, OnlineSecondsLeft(a));
                         s.Send("SynAddOrDelItem", new int[0], new int[0], a.Coin, -1);
                         break;
                     case "c41":   // [rank type 1 coin]: the richest accounts
@@ -616,7 +637,15 @@ namespace GameServer
                         s.Send("DoGetAwardOK", award);
                         s.Send("SynAddOrDelItem", new int[0], new int[0], a.Coin, a.Diamond);
                         break;
-                    case "c13":   // a prop is used: nothing to answer
+                    case "c13":   // [prop]: one of the stock is used
+                        int used = At<int>(v, 0);
+                        if (used < 0 || used > 3 || a.Props[used] <= 0)
+                        {
+                            Error(s, EC_Daojutype_ERROR);
+                            break;
+                        }
+                        a.Props[used]--;
+                        s.Send("SynAddOrDelItem", new[] { used }, new[] { a.Props[used] }, -1L, -1);
                         break;
                     case "c37":   // [charm, md5(bank password)]: charm turns into coins one to one
                         long charm = At<long>(v, 0);
@@ -851,17 +880,27 @@ namespace GameServer
             }
             a.Online = s;
             s.Account = a;
-            s.Send("DoLogin", onlineType, 300, 0, Cust(a), a.PwdMd5 != null ? 1 : 0, loginType, a.Guide == "1" ? 1 : 0, 0, a.Id,
-                (int[])a.Weapons.Clone(), 0, 10, 0, new CAward[0], (int[])a.Props.Clone());
+            // The next online award (gameConfig.AwardType.OnLine: coins, seconds left), counted from the first login.
+            if (a.OnlineAwardDue == DateTime.MinValue) a.OnlineAwardDue = DateTime.Now.AddSeconds(OnlineWaits[0]);
+            CAward[] awards = a.OnlineAwardsTaken < OnlineCoins.Length
+                ? new[] { new CAward { type = 1, param1 = OnlineCoins[a.OnlineAwardsTaken], param2 = OnlineSecondsLeft(a) } } : new CAward[0];
+            s.Send("DoLogin", onlineType, 300, awards.Length, Cust(a), a.PwdMd5 != null ? 1 : 0, loginType, a.Guide == "1" ? 1 : 0, 0, a.Id,
+                (int[])a.Weapons.Clone(), 0, 10, 0, awards, (int[])a.Props.Clone());
             s.Send("DoVip", new CVip { userid = a.Id, viplevel = a.Vip, curvipexp = 0, upneedvipexp = 100, bankruptcyopen = 1, vipcharmcount = a.CharmDraws });
             s.Send("onBankStateChanged", 1);
             s.Send("MSGENTITY_TYPE_MAILREDPOINT", a.Mails.Count(m => m.Status == 0));
             s.Send("OnUseDoubleWeapoinModle", new[] { 1, a.DoubleMax[0] }, new[] { 2, a.DoubleMax[1] });
         }
 
+        private static int OnlineSecondsLeft(Account a)
+        {
+            return (int)Math.Max(0, Math.Ceiling((a.OnlineAwardDue - DateTime.Now).TotalSeconds));
+        }
+
         private static CCust Cust(Account a)
         {
-            return new CCust { id = a.Id, coin = a.Coin, weaponVal = 1, nickName = a.Nick, exp = a.Exp, maxExp = 100 * a.Level, diamond = a.Diamond, level = a.Level, vipLevel = a.Vip, phone = a.Phone, imageIdx = a.ImageIdx, sex = a.Sex, weaponModeIdx = 0 };
+            // weaponVal: the room's first stake, the lowest of the client's stake list (gameScene.addGun)
+            return new CCust { id = a.Id, coin = a.Coin, weaponVal = 5, nickName = a.Nick, exp = a.Exp, maxExp = 100 * a.Level, diamond = a.Diamond, level = a.Level, vipLevel = a.Vip, phone = a.Phone, imageIdx = a.ImageIdx, sex = a.Sex, weaponModeIdx = 0 };
         }
 
         private static CWeapon Weapon(Session s)
