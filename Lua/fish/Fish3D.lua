@@ -32,8 +32,22 @@ function Fish3D.OnRoomOpen(scene, bullets, net)
             if bar then bullets:SetLockBar(i, bar.gameObject:GetComponent("lockBarObject")) end
         end
     end
+    -- a finger held on the sea turns the barrel after it and fires at the gun's rate (a tap is the
+    -- view's clickBackCollider)
+    local sea = UIEventListener.Get(scene.transform.parent:Find("Camera/backCollider").gameObject)
+    sea.onPress = function(go, down) if down then bullets:pressBackCollider() else bullets:releaseBackCollider() end end
+    sea.onDrag = function(go, delta) bullets:dragBackCollider(go, delta) end
     bullets:SetWeaponInfo(string.format('{"seatNo":%d,"type":%d,"level":%d,"modeIdx":0,"liziWeaponRate":0}',
         ugi.DeskIndex, ugi.WeaponType, ugi.WeaponLevel))
+end
+
+-- The tutorial opens (GuideScene.Start): its fish die on the C# side, which asks the room panel
+-- where the coins fly; no shot or hit goes to the server.
+function Fish3D.OnGuideOpen(scene)
+    room.scene, room.bullets = scene, nil
+    local ctx = fishContext.getInstace()
+    ctx.fish3DData = nil
+    ctx.fish3DPanelGame = Fish3DPanelGame
 end
 
 -- ---- fish3DData -------------------------------------------------------------------------------
@@ -97,6 +111,7 @@ end
 
 -- a fish the own seat had locked is gone (dead, or out of the screen): the lock is let go
 local function dropLock(fish)
+    if room.bullets == nil then return end   -- the tutorial's locks stay on its own side
     local desk = userGame().DeskIndex
     if room.bullets:GetLockFishId(desk) == fish.Id then
         Fish3DData:SendLockFish(userGame().TableId, desk, fish.Id, 1)
