@@ -337,11 +337,14 @@ public class RoomTests
     {
         server::GameServer.Server srv = EnterRoom("Skip", () =>
         {
-            Do("click UI Root/Camera/PersonalInfoUI/Button_MarineBaby");
-            Until(() => PlayerLoop.FindActive("UI Root/Camera/MarineBabyUI/Scroll View/BaoXiangGrid/Item2") != null, "the chests");
-            Do("click UI Root/Camera/MarineBabyUI/Scroll View/BaoXiangGrid/Item2");
-            Until(() => gameInfo.getInstance().UserSelf.CoinCount < 5, "the coins spent");
-            Do("click UI Root/Camera/MarineBabyUI/prite_Collider/Sprite_btn_close");
+            // all but 4 of player1's 100,000 coins go to the bank
+            const string F = "UI Root/Camera/FortuneCenterUI/MainContent/Sprite_ContentFortune/";
+            Do("click UI Root/Camera/MainMenuUI/Menu_Column/Button_bank");
+            Until(() => PlayerLoop.FindActive(F + "Input_AccessCoinInput") != null, "the bank");
+            Do("type " + F + "Input_AccessCoinInput 99996");
+            Do("click " + F + "Button_Storage");
+            Until(() => gameInfo.getInstance().UserSelf.CoinCount < 5, "the coins banked");
+            Do("click UI Root/Camera/FortuneCenterUI/Button_Close");
         });
         try
         {

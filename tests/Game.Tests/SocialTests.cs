@@ -72,9 +72,10 @@ public class SocialTests : IDisposable
         Do("click UI Root/middleScene/ButtonPanel/SuperWeaponButton");
         Until(() => PlayerLoop.FindActive(C + "SevenDaysPanel/GetButton") != null, "the seven-day panel");
         string award = Text(C + "SevenDaysPanel/Days/Day0/ItemNumLabel");
+        int props = gameInfo.getInstance().UserSelf.PropAmount[0];
 
         Do("click " + C + "SevenDaysPanel/GetButton");
-        Until(() => gameInfo.getInstance().UserSelf.PropAmount[0] == int.Parse(award), "today's award counted");
+        Until(() => gameInfo.getInstance().UserSelf.PropAmount[0] == props + int.Parse(award), "today's award counted");
         UntilTip(Str(5607));
         Assert.NotNull(PlayerLoop.FindActive(C + "SevenDaysPanel/Days/Day0/ArGet"));
         Assert.Null(PlayerLoop.FindActive(C + "SevenDaysPanel/GetButton"));
@@ -107,11 +108,12 @@ public class SocialTests : IDisposable
         Do("click " + R + "Scroll View/Item1/Sprite_Bg");
         Until(() => Text(R + "Scroll View/Item1/ObjSign/ObjSignInfo/Label") == "Gone fishing", "friend1's signature");
 
+        int diamonds = gameInfo.getInstance().UserSelf.DiamondCount;
         Do("click " + R + "BtnMySign");
         Do("type " + R + "UIAlterSign/Input_Sign Big catch today");
         Do("click " + R + "UIAlterSign/BtnSave");
         UntilTip(Str(6640));
-        Assert.Equal(40, gameInfo.getInstance().UserSelf.DiamondCount);
+        Assert.Equal(diamonds - 10, gameInfo.getInstance().UserSelf.DiamondCount);
         Do("click " + R + "Sprite_Tabs/Sprite_Coin");
         Until(() => Text(R + "Scroll View/Item1/Sprite_Name/Label_Name") == "Player One", "the coin rank again");
         Do("click " + R + "Scroll View/Item1/Sprite_Bg");
