@@ -31,15 +31,10 @@ public class AccountTests : IDisposable
         StopServer(srv);
     }
 
-    private static string Text(string path)
-    {
-        GameObject go = PlayerLoop.FindActive(path);
-        return go == null ? null : go.GetComponent<UILabel>().text;
-    }
-
+    // the tip with that text, closed by its OK
     private static void UntilTip(string text)
     {
-        Until(() => (Text(C + "TipDialogUI/Label") ?? "").Contains(text), "the tip " + text);
+        TestSupport.UntilTip(text);
         Do("click " + C + "TipDialogUI/ok");
     }
 
@@ -54,24 +49,6 @@ public class AccountTests : IDisposable
     private static void Lobby()
     {
         Until(() => gameInfo.getInstance().MiddleScene != null && PlayerLoop.FindActive(C + "PersonalInfoUI/Label_Name") != null, "the lobby");
-    }
-
-    private static void LogInAs(string account, string password)
-    {
-        Until(() => PlayerLoop.FindActive(C + "LoginUI") != null, "the login screen");
-        Do("click " + C + "LoginUI/Button_NORDETIA");
-        Do("type " + C + "LoginUI/NORDETIALogin/Input_Account " + account);
-        Do("type " + C + "LoginUI/NORDETIALogin/Input_Password " + password);
-        Do("click " + C + "LoginUI/NORDETIALogin/Button_Login");
-        Lobby();
-    }
-
-    private static void LogOut()
-    {
-        Do("click " + C + "MainMenuUI/Button_Menu");
-        PlayerLoop.RunFrames(30);
-        Do("click " + C + "MainMenuUI/Menu_Row/Button_Out");
-        Until(() => PlayerLoop.FindActive(C + "LoginUI") != null, "the login screen");
     }
 
     // The QQ button: the SDK's sign-in makes an account that no platform account is bound to.

@@ -16,19 +16,11 @@ public class FlowTests : IDisposable
     public FlowTests()
     {
         srv = StartServer();
-        // a fresh start: the notice opens once per login (a static that only the menu's Out button sets again)
-        typeof(MainMenuUI).GetField("_isShowNotice", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, true);
     }
 
     public void Dispose()
     {
         StopServer(srv);
-    }
-
-    private static string Text(string path)
-    {
-        GameObject go = PlayerLoop.FindActive(path);
-        return go == null ? null : go.GetComponent<UILabel>().text;
     }
 
     private static void Login(string password)

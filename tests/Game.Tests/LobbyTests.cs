@@ -21,30 +21,18 @@ public class LobbyTests : IDisposable
         FreshProcess();
     }
 
-    // what a new process of the game starts with: the notice opens once per login, the pearls are
-    // asked for once, the settings are read from the device, the first event hub takes the events
+    // what a new process of the game starts with (beside TestSupport's): the pearls are asked for
+    // once, the settings are read from the device
     private static void FreshProcess()
     {
-        typeof(MainMenuUI).GetField("_isShowNotice", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
+        FreshStatics();
         Singleton<ExchangeDataMgr>.Instance.PearlNumInit = false;
         typeof(gameInfo).GetField("mInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        typeof(GameEvent).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
     }
 
     public void Dispose()
     {
         StopServer(srv);
-    }
-
-    private static string Text(string path)
-    {
-        GameObject go = PlayerLoop.FindActive(path);
-        return go == null ? null : go.GetComponent<UILabel>().text;
-    }
-
-    private static string Str(int id)
-    {
-        return Singleton<CSVLoadMgr>.Instance.m_stringCSV.GetString(id);
     }
 
     private static bool On(string path)

@@ -16,12 +16,6 @@ public class NetTests
 {
     private const string Prompt = "loadScene/UI Root/Camera/UpdateVersionUI";
 
-    private static string Text(string path)
-    {
-        GameObject go = PlayerLoop.FindActive(path);
-        return go == null ? null : go.GetComponent<UILabel>().text;
-    }
-
     // A newer version on the server (GAME_LATEST_VERSION) shows the update prompt on the load scene, which
     // waits; OK opens the download page, and only closing the prompt goes on. The same version goes on at once.
     [Theory]

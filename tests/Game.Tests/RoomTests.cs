@@ -36,8 +36,6 @@ public class RoomTests
         StopServer(srv);
     }
 
-    static string Text(string path) { return PlayerLoop.FindActive(path).GetComponent<UILabel>().text; }
-
     const string Coins = "UI Root/gameScene/area0/userInfo/coinCount", Sea = "UI Root/Camera/backCollider";
 
     // the turn from a screen point (or the sea's x-z plane) toward another, counterclockwise from up the screen

@@ -17,50 +17,12 @@ public class SocialTests : IDisposable
     public SocialTests()
     {
         srv = StartServer();
-        // a fresh start: the first GameEvent that wakes stays the event queue, and its static field is
-        // no engine object, so an earlier test's destroyed one would keep the friends' events
-        typeof(GameEvent).GetField("m_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
         NewMain();
     }
 
     public void Dispose()
     {
         StopServer(srv);
-    }
-
-    private static string Text(string path)
-    {
-        GameObject go = PlayerLoop.FindActive(path);
-        return go == null ? null : go.GetComponent<UILabel>().text;
-    }
-
-    private static string Str(int id)
-    {
-        return Util.LoadStringCsvFromDict(id);
-    }
-
-    private static void UntilTip(string text)
-    {
-        Until(() => (Text(C + "TipDialogUI/Label") ?? "").Contains(text), "the tip " + text);
-    }
-
-    // the login form with an account of the server stand-in, then the lobby
-    private static void LogInAs(string user)
-    {
-        Until(() => PlayerLoop.FindActive(C + "LoginUI") != null, "the login screen");
-        Do("click " + C + "LoginUI/Button_NORDETIA");
-        Do("type " + C + "LoginUI/NORDETIALogin/Input_Account " + user);
-        Do("type " + C + "LoginUI/NORDETIALogin/Input_Password 123456");
-        Do("click " + C + "LoginUI/NORDETIALogin/Button_Login");
-        Until(() => gameInfo.getInstance().MiddleScene != null && PlayerLoop.FindActive(C + "PersonalInfoUI") != null, "the lobby");
-    }
-
-    // the menu row's out button, back to the login screen
-    private static void LogOut()
-    {
-        Do("click " + C + "MainMenuUI/Button_Menu");
-        PlayerLoop.RunFrames(30);
-        Do("click " + C + "MainMenuUI/Menu_Row/Button_Out");
     }
 
     // The entry shows from the server's status; today's award is claimed and counted; a make-up at VIP 0 is refused.

@@ -2,6 +2,7 @@ extern alias server;
 using System;
 using System.Collections;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using MileZa.Net;
 using UnityEngine;
@@ -17,10 +18,20 @@ public static class TestSupport
     public static server::GameServer.Server StartServer()
     {
         PlayerLoop.Reset();
+        FreshStatics();
         server::GameServer.Server srv = new server::GameServer.Server(0);
         Environment.SetEnvironmentVariable("GAME_MAIN_URL", "http://127.0.0.1:" + srv.Port + "/ip2.txt");
         CenterDataRoot.Clear();
         return srv;
+    }
+
+    // the statics a new process starts with: the notice opens once per login (only the menu's Out button sets
+    // it again), and the first GameEvent that wakes takes the events (its static field is no engine object, so
+    // an earlier test's destroyed one would keep them)
+    public static void FreshStatics()
+    {
+        typeof(MainMenuUI).GetField("_isShowNotice", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
+        typeof(GameEvent).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
     }
 
     public static void StopServer(server::GameServer.Server srv)
@@ -76,12 +87,46 @@ public static class TestSupport
     }
 
     // the login screen: the NORDETIA account form filled in and sent
-    public static void LogIn(string password)
+    public static void LogIn(string password, string user = "player1")
     {
         Until(() => PlayerLoop.FindActive("UI Root/Camera/LoginUI") != null, "the login screen");
         Do("click UI Root/Camera/LoginUI/Button_NORDETIA");
-        Do("type UI Root/Camera/LoginUI/NORDETIALogin/Input_Account player1");
+        Do("type UI Root/Camera/LoginUI/NORDETIALogin/Input_Account " + user);
         Do("type UI Root/Camera/LoginUI/NORDETIALogin/Input_Password " + password);
         Do("click UI Root/Camera/LoginUI/NORDETIALogin/Button_Login");
+    }
+
+    // an account of the server stand-in logged in, up to its lobby
+    public static void LogInAs(string user, string password = "123456")
+    {
+        LogIn(password, user);
+        Until(() => gameInfo.getInstance().MiddleScene != null && PlayerLoop.FindActive("UI Root/Camera/PersonalInfoUI/Label_Name") != null, "the lobby");
+    }
+
+    // the menu row's out button, back to the login screen
+    public static void LogOut()
+    {
+        Do("click UI Root/Camera/MainMenuUI/Button_Menu");
+        PlayerLoop.RunFrames(30);
+        Do("click UI Root/Camera/MainMenuUI/Menu_Row/Button_Out");
+        Until(() => PlayerLoop.FindActive("UI Root/Camera/LoginUI") != null, "the login screen");
+    }
+
+    // a label's text, null while it is not shown
+    public static string Text(string path)
+    {
+        GameObject go = PlayerLoop.FindActive(path);
+        return go == null ? null : go.GetComponent<UILabel>().text;
+    }
+
+    public static string Str(int id)
+    {
+        return Util.LoadStringCsvFromDict(id);
+    }
+
+    // until the tip dialog shows that text
+    public static void UntilTip(string text)
+    {
+        Until(() => (Text("UI Root/Camera/TipDialogUI/Label") ?? "").Contains(text), "the tip " + text);
     }
 }
