@@ -13,7 +13,8 @@ local room = {}   -- scene (gameScene), bullets (bulletManager), net (NetMgr) of
 local function userGame() return gameInfo.getInstance().UserGameInfo end
 
 -- The room opens: the tables go into fishContext, and the bullet manager learns the seats' muzzles,
--- lock bars, the own seat, its weapon and its stake.
+-- lock bars, the own seat, its stake and each seat's weapon (the own seat's; another seat's type is
+-- set by setBattery when a player sits down there).
 function Fish3D.OnRoomOpen(scene, bullets, net)
     room.scene, room.bullets, room.net = scene, bullets, net
     local ctx = fishContext.getInstace()
@@ -31,9 +32,10 @@ function Fish3D.OnRoomOpen(scene, bullets, net)
             local bar = muzzle:Find("lockBar")
             if bar then bullets:SetLockBar(i, bar.gameObject:GetComponent("lockBarObject")) end
         end
+        local own = i == ugi.DeskIndex
+        bullets:SetWeaponInfo(string.format('{"seatNo":%d,"type":%d,"level":%d,"modeIdx":0,"liziWeaponRate":0}',
+            i, own and ugi.WeaponType or 0, own and ugi.WeaponLevel or 1))
     end
-    bullets:SetWeaponInfo(string.format('{"seatNo":%d,"type":%d,"level":%d,"modeIdx":0,"liziWeaponRate":0}',
-        ugi.DeskIndex, ugi.WeaponType, ugi.WeaponLevel))
 end
 
 -- ---- fish3DData -------------------------------------------------------------------------------

@@ -16,6 +16,8 @@ namespace GameServer
         public Desk Desk;
         public byte Seat;
         public int WeaponType;
+        // The room said it is ready (c30): its fish came in that reply, new ones go to it from then on.
+        public bool Ready;
         // The boost modes' state in the room (mode 1 explode rate, 2 double coin): 1 off, 2 on.
         public int[] DoubleOpen = { 1, 1 };
         // Bullets fired and not yet spent on a hit: ball id to the value paid for it.

@@ -61,6 +61,10 @@ namespace GameServer
 
     public class World
     {
+        // The second stand-in account: VIP 1 at level 10, so it may chat in the room (ChatDialog asks VIP 1 and
+        // level 9 to send, level 9 to show others' lines), with three bronze torpedoes (item 41) for the bomb menu.
+        public const string ChatUser = "player2", ChatPassword = "123456";
+        public const int ChatLevel = 10, ChatVip = 1, ChatBombs = 3;
         // Item ids of Defines.PropType: props 0-3, diamond 4, coin 5, pearl 14.
         private const int ItemDiamond = 4, ItemCoin = 5, ItemPearl = 14;
         // LOCAL_ERROR_CODE values the checks answer with.
@@ -123,6 +127,11 @@ namespace GameServer
             Account a = NewAccount("player1", Md5("123456"));
             a.Nick = "Player One";
             a.Charm = 200000;
+            Account chat = NewAccount(ChatUser, Md5(ChatPassword));
+            chat.Level = ChatLevel;
+            chat.Vip = ChatVip;
+            chat.Nick = "Player Two";
+            chat.Items[41] = ChatBombs;
         }
 
         public static string Md5(string text)
@@ -209,7 +218,11 @@ namespace GameServer
                     {
                         d.Fish.Remove(id);
                     }
-                    Broadcast(d, null, "SynCreateNewFish", (object)NewFish(d, 3));
+                    CFish[] fish = NewFish(d, 3);
+                    foreach (Session ready in d.Players.Where(p => p.Ready))
+                    {
+                        ready.Send("SynCreateNewFish", (object)fish);
+                    }
                 }
             }
         }
@@ -350,6 +363,7 @@ namespace GameServer
                         break;
                     case "c30":   // the room is ready: the others at the desk, and the fish swimming
                         if (s.Desk == null) break;
+                        s.Ready = true;
                         foreach (Session o in s.Desk.Players.Where(o => o != s))
                         {
                             s.Send("DoInDeskOther", Cust(o.Account), Weapon(o));
@@ -866,7 +880,8 @@ namespace GameServer
 
         private static CWeapon Weapon(Session s)
         {
-            return new CWeapon { seatNo = s.Seat, type = (byte)s.WeaponType, level = 1, modeIdx = 0, liziWeaponRate = 0 };
+            // liziWeaponRate 1: no lizi cannon (any other rate gives the seat one, gameScene.handleSomeoneEnterDesk).
+            return new CWeapon { seatNo = s.Seat, type = (byte)s.WeaponType, level = 1, modeIdx = 0, liziWeaponRate = 1 };
         }
 
         private static CFriendInfo Friend(Account a)
@@ -1068,10 +1083,14 @@ namespace GameServer
             d.Seats[s.Seat] = s;
             s.Desk = d;
             s.WeaponType = weapon;
+            s.Ready = false;
             s.DoubleOpen = new[] { 1, 1 };
             s.Balls.Clear();
             s.Send("DoInDeskOwn", d.Id, 0, Weapon(s));
             s.Send("MSGENTITY_TYPE_COMMONFIELD", s.Account.Coin, s.Account.Diamond, (int[])s.Account.Weapons.Clone());
+            // the torpedoes the room's bomb menu counts (items 41-45)
+            int[] bombs = { 41, 42, 43, 44, 45 };
+            s.Send("SynAddOrDelItem", bombs, bombs.Select(b => Count(s.Account, b)).ToArray(), -1L, -1);
         }
 
         private void LeaveDesk(Session s)
