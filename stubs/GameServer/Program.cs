@@ -1,4 +1,4 @@
-// Part of the game server stand-in: its command line, `GameServer <port> [heartbeat seconds]`.
+// Part of the game server stand-in: its command line, `GameServer <port> [heartbeat seconds] [tide seconds]`.
 using System;
 using System.Threading;
 
@@ -10,7 +10,8 @@ namespace GameServer
         {
             int port = args.Length > 0 ? int.Parse(args[0]) : 0;
             double heart = args.Length > 1 ? double.Parse(args[1]) : 5;
-            Server server = new Server(port, heart);
+            double tide = args.Length > 2 ? double.Parse(args[2]) : 60;
+            Server server = new Server(port, heart, 1, tide);
             Console.WriteLine("GameServer on 127.0.0.1:" + server.Port + " (centre file http://127.0.0.1:" + server.Port + "/ip2.txt)");
             Thread.Sleep(Timeout.Infinite);
         }

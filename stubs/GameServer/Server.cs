@@ -18,6 +18,12 @@ namespace GameServer
         public int WeaponType;
         // The room said it is ready (c30): its fish came in that reply, new ones go to it from then on.
         public bool Ready;
+        // The special battery a catch gave the seat (23 drill, 24 laser; 0 none), the stake its catches pay at,
+        // the end of its one shot (MaxValue until fired, c93), whether that end was told and the coins it won.
+        public int Special, SpecialStake;
+        public DateTime SpecialEnds = DateTime.MaxValue;
+        public bool SpecialOver;
+        public long SpecialGold;
         // The boost modes' state in the room (mode 1 explode rate, 2 double coin): 1 off, 2 on.
         public int[] DoubleOpen = { 1, 1 };
         // Bullets fired and not yet spent on a hit: ball id to the value paid for it.
@@ -52,13 +58,13 @@ namespace GameServer
 
         public int Port { get; private set; }
 
-        /// <summary>Listens on 127.0.0.1:port (0 picks a free port); a heartbeat goes to every client each heartSeconds.</summary>
-        public Server(int port, double heartSeconds = 5, int seed = 1)
+        /// <summary>Listens on 127.0.0.1:port (0 picks a free port); a heartbeat goes to every client each heartSeconds; a desk's fish tide comes each tideSeconds.</summary>
+        public Server(int port, double heartSeconds = 5, int seed = 1, double tideSeconds = 60)
         {
             listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
             Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            world = new World(Port, seed);
+            world = new World(Port, seed, tideSeconds);
             new Thread(AcceptLoop) { IsBackground = true }.Start();
             heart = new Timer(_ => world.Heartbeat(), null, TimeSpan.FromSeconds(heartSeconds), TimeSpan.FromSeconds(heartSeconds));
             tick = new Timer(_ => world.Tick(), null, 2000, 2000);

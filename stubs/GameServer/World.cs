@@ -56,6 +56,12 @@ namespace GameServer
         public int Id, Scene;
         public Session[] Seats = new Session[4];
         public Dictionary<int, Fish> Fish = new Dictionary<int, Fish>();
+        // Fish made at the desk (every eighth is of a special kind), when its next tide comes, and the tide
+        // swimming (its fish, and its end; null while none).
+        public int Made;
+        public DateTime NextTide;
+        public CFish[] Tide;
+        public DateTime TideEnds;
         public IEnumerable<Session> Players { get { return Seats.Where(s => s != null); } }
     }
 
@@ -114,11 +120,27 @@ namespace GameServer
         private static readonly int[] SevenIds = { 0, 1, 2, 41, 3, 42, 43 }, SevenNums = { 5, 5, 5, 1, 5, 1, 1 };
         // Path ids the room walks: the client reads normalPaths[pathId - 4], the scene's middle path0..path36.
         private const int FirstPath = 4, LastPath = 40;
+        // The special kinds among the fish, in turn: the drill fish (32) and the laser fish (33), whose catch gives
+        // the seat a special battery (animationManager flies the drill or laser icon), and the bomb fish (21),
+        // whose catch takes the fish around it (bulletObject.addBombFishs sends them with the hit).
+        private static readonly int[] SpecialKinds = { 32, 33, 21 };
+        private const int SpecialRate = 10;
+        // SPECIAL_READY's prop: the ice prop (emLittleGame.em_LittleGame_ICE) gives battery 23, any other battery 24.
+        private const int PropIce = 2, PropSpring = 3;
+        // How long a special battery's shot goes on before the server ends it: the drill flies, the laser only flashes.
+        private static readonly TimeSpan DrillTime = TimeSpan.FromSeconds(8), LaserTime = TimeSpan.FromSeconds(2);
+        // The fish tide (tideFishManager type 1, the pyramids): its kinds and how many of each its five waves
+        // spawn (type 8 the pyramids, 7/9/10/11/12 the centre and side fish, 13-16 the big fish), and how long it lasts.
+        private const int TideType = 1;
+        private static readonly int[][] TideFish = { new[] { 8, 25 }, new[] { 7, 13 }, new[] { 9, 7 }, new[] { 10, 1 }, new[] { 11, 6 }, new[] { 12, 8 }, new[] { 13, 2 }, new[] { 14, 1 }, new[] { 15, 1 }, new[] { 16, 1 } };
+        private static readonly TimeSpan TideTime = TimeSpan.FromSeconds(60);
+        private readonly TimeSpan tideEvery;
 
-        public World(int port, int seed)
+        public World(int port, int seed, double tideSeconds = 60)
         {
             this.port = port;
             random = new Random(seed);
+            tideEvery = TimeSpan.FromSeconds(tideSeconds);
             foreach (Dictionary<string, string> w in Tables.Load("WeaponInfo").Values)
             {
                 weapons[Tables.Int(w, "ServerIndex")] = w;
@@ -218,6 +240,30 @@ namespace GameServer
                     {
                         d.Fish.Remove(id);
                     }
+                    foreach (Session due in d.Players.Where(p => p.Special != 0 && !p.SpecialOver && p.SpecialEnds <= DateTime.Now).ToList())
+                    {
+                        EndSpecial(due);
+                    }
+                    if (d.Tide == null && DateTime.Now >= d.NextTide)
+                    {
+                        d.Tide = NewTide(d);
+                        d.TideEnds = DateTime.Now + TideTime;
+                        foreach (Session ready in d.Players.Where(p => p.Ready))
+                        {
+                            ready.Send("SynCreateFish", 1, TideType, d.Tide);
+                        }
+                    }
+                    else if (d.Tide != null && DateTime.Now >= d.TideEnds)
+                    {
+                        d.Tide = null;
+                        d.NextTide = DateTime.Now + tideEvery;
+                        foreach (Session ready in d.Players.Where(p => p.Ready))
+                        {
+                            ready.Send("SynCreateFish", 0, TideType, new CFish[0]);
+                        }
+                    }
+                    // no plain fish while a tide swims
+                    if (d.Tide != null) continue;
                     CFish[] fish = NewFish(d, 3);
                     foreach (Session ready in d.Players.Where(p => p.Ready))
                     {
@@ -227,16 +273,36 @@ namespace GameServer
             }
         }
 
+        /// <summary>The tide's fish: one block of ids for each kind (TideFishInfo hands them out in turn).</summary>
+        private CFish[] NewTide(Desk d)
+        {
+            if (nextFish + TideFish.Sum(k => k[1]) > 9999) nextFish = 0;
+            CFish[] tide = new CFish[TideFish.Length];
+            for (int i = 0; i < tide.Length; i++)
+            {
+                int type = TideFish[i][0], num = TideFish[i][1];
+                tide[i] = new CFish { id = nextFish + 1, type = type, rate = 2 * type, num = num, itemId = -1, pathId = FirstPath, ext = "" };
+                for (int n = 0; n < num; n++)
+                {
+                    nextFish++;
+                    d.Fish[nextFish] = new Fish { Data = new CFish { id = nextFish, type = type, rate = 2 * type, num = 1, itemId = -1, pathId = FirstPath, ext = "" }, Born = DateTime.Now };
+                }
+            }
+            return tide;
+        }
+
         private CFish[] NewFish(Desk d, int n)
         {
             CFish[] fish = new CFish[n];
             for (int i = 0; i < n; i++)
             {
-                // Plain fish (types 3-10: no chain, martin, bomb, boss or tide among them) on one of the room's paths.
-                int type = random.Next(3, 11);
+                // Plain fish (types 3-10: no chain, martin, boss or tide among them) on one of the room's paths;
+                // every eighth fish of the desk is of a special kind, in turn.
+                d.Made++;
+                int type = d.Made % 8 == 0 ? SpecialKinds[(d.Made / 8 - 1) % SpecialKinds.Length] : random.Next(3, 11);
                 // The client keeps fish ids below 10000.
                 nextFish = nextFish % 9999 + 1;
-                fish[i] = new CFish { id = nextFish, type = type, rate = 2 * type, num = 1, itemId = -1, pathId = random.Next(FirstPath, LastPath + 1), ext = "" };
+                fish[i] = new CFish { id = nextFish, type = type, rate = type > 10 ? SpecialRate : 2 * type, num = 1, itemId = -1, pathId = random.Next(FirstPath, LastPath + 1), ext = "" };
                 d.Fish[fish[i].id] = new Fish { Data = fish[i], Born = DateTime.Now };
             }
             return fish;
@@ -370,7 +436,10 @@ namespace GameServer
                             o.Send("DoInDeskOther", Cust(a), Weapon(s));
                         }
                         CFish[] swimming = s.Desk.Fish.Values.Select(f => f.Data).ToArray();
-                        s.Send("SynCreateNewFish", (object)(swimming.Length > 0 ? swimming : NewFish(s.Desk, 5)));
+                        if (s.Desk.Tide != null)
+                            s.Send("SynCreateFish", 1, TideType, s.Desk.Tide);
+                        else
+                            s.Send("SynCreateNewFish", (object)(swimming.Length > 0 ? swimming : NewFish(s.Desk, 5)));
                         break;
                     case "c5":
                         LeaveDesk(s);
@@ -378,8 +447,22 @@ namespace GameServer
                     case "c3":    // [paoValue, CBall[], lock] or [desk, seat, paoValue, n, CBall[], lock]
                         Fire(s, v);
                         break;
-                    case "c4":    // [bulletId, fishId (, int[] others)]
-                        Hit(s, At<int>(v, 0), At<int>(v, 1));
+                    case "c4":    // [bulletId, fishId (, int[] the fish a bomb fish takes with it)]
+                        Hit(s, At<int>(v, 0), At<int>(v, 1), At<int[]>(v, 2) ?? new int[0]);
+                        break;
+                    case "c93":   // [angle]: the special battery's one shot; it goes on until the server ends it
+                        if (s.Desk == null || s.Special == 0 || s.SpecialEnds != DateTime.MaxValue) break;
+                        s.SpecialEnds = DateTime.Now + (s.Special == 23 ? DrillTime : LaserTime);
+                        Broadcast(s.Desk, s, "MSGENTITY_TYPE_SPECIAL_SHOOTING", (int)s.Seat, At<float>(v, 0));
+                        break;
+                    case "c94":   // [last, fish ids]: the fish the special shot went through
+                        if (s.Desk != null && s.Special != 0 && s.SpecialEnds != DateTime.MaxValue) SpecialKill(s, At<int[]>(v, 1) ?? new int[0]);
+                        break;
+                    case "c95":   // [fish ids]: the fish where the drill stops (at the server's end, or the client's own after 30 s); its battery is spent
+                        if (s.Desk == null || s.Special != 23 || s.SpecialEnds == DateTime.MaxValue) break;
+                        SpecialKill(s, At<int[]>(v, 0) ?? new int[0]);
+                        s.Special = 0;
+                        s.SpecialOver = true;
                         break;
                     case "c10":   // [weapon type]
                         s.WeaponType = At<int>(v, 0);
@@ -1076,7 +1159,7 @@ namespace GameServer
             Desk d = desks.FirstOrDefault(x => x.Scene == scene && x.Seats.Any(seat => seat == null));
             if (d == null)
             {
-                d = new Desk { Id = nextDesk++, Scene = scene };
+                d = new Desk { Id = nextDesk++, Scene = scene, NextTide = DateTime.Now + tideEvery };
                 desks.Add(d);
             }
             s.Seat = (byte)Array.IndexOf(d.Seats, null);
@@ -1084,6 +1167,7 @@ namespace GameServer
             s.Desk = d;
             s.WeaponType = weapon;
             s.Ready = false;
+            s.Special = 0;
             s.DoubleOpen = new[] { 1, 1 };
             s.Balls.Clear();
             s.Send("DoInDeskOwn", d.Id, 0, Weapon(s));
@@ -1126,7 +1210,7 @@ namespace GameServer
             Broadcast(s.Desk, s, "DoFaPaoOther", s.Seat, a.Coin, value, (byte)balls.Length, lockFish, balls);
         }
 
-        private void Hit(Session s, int ballId, int fishId)
+        private void Hit(Session s, int ballId, int fishId, int[] others)
         {
             int value;
             if (s.Desk == null || !s.Balls.TryGetValue(ballId, out value)) return;
@@ -1136,14 +1220,54 @@ namespace GameServer
             // A fish of rate r is caught by one bullet in r and pays r times the bullet.
             int rate = fish.Data.rate;
             if (random.Next(rate) != 0) return;
-            s.Desk.Fish.Remove(fishId);
-            int won = value * rate;
+            // a bomb fish takes the fish around it along
+            int type = fish.Data.type;
+            Kill(s, value, type == 21 ? new[] { fishId }.Concat(others).ToArray() : new[] { fishId });
+            if (type == 32 || type == 33)
+            {
+                // the drill or laser fish: the seat's battery turns special (after a second, netManager) and its catches pay this stake
+                s.Special = type == 32 ? 23 : 24;
+                s.SpecialStake = value;
+                s.SpecialEnds = DateTime.MaxValue;
+                s.SpecialOver = false;
+                s.SpecialGold = 0;
+                Broadcast(s.Desk, null, "MSGENTITY_TYPE_SPECIAL_READY", (int)s.Seat, type == 32 ? PropIce : PropSpring);
+            }
+        }
+
+        /// <summary>The fish of these ids still swimming die for the seat, each paying its rate times value; the coins won.</summary>
+        private long Kill(Session s, int value, int[] ids)
+        {
+            Fish[] dead = ids.Distinct().Where(id => s.Desk.Fish.ContainsKey(id)).Select(id => s.Desk.Fish[id]).ToArray();
+            if (dead.Length == 0) return 0;
+            int[] deadIds = dead.Select(f => f.Data.id).ToArray();
+            foreach (int id in deadIds) s.Desk.Fish.Remove(id);
+            int won = value * dead.Sum(f => f.Data.rate);
             Account a = s.Account;
             a.Coin += won;
-            s.Send("SynFishDeadOwn", value, a.Coin, 0, won, 0, 1, null, 1, (byte)0, 1, null,
-                new[] { fishId }, -1, new int[0], new int[0], new int[0]);
-            Broadcast(s.Desk, s, "SynFishDeadOther", s.Seat, value, a.Coin, 0, won, 0, (byte)1, 1, (byte)0, 1, null, null,
-                new[] { fishId }, -1);
+            s.Send("SynFishDeadOwn", value, a.Coin, 0, won, 0, dead.Length, null, 1, (byte)0, 1, null,
+                deadIds, -1, new int[0], new int[0], new int[0]);
+            Broadcast(s.Desk, s, "SynFishDeadOther", s.Seat, value, a.Coin, 0, won, 0, (byte)dead.Length, 1, (byte)0, 1, null, null,
+                deadIds, -1);
+            return won;
+        }
+
+        /// <summary>The special shot's catches pay its stake; the desk learns its coins so far (SPECIAL_GAIN_GOLD: seat, won now, won in all).</summary>
+        private void SpecialKill(Session s, int[] ids)
+        {
+            long won = Kill(s, s.SpecialStake, ids);
+            if (won == 0) return;
+            s.SpecialGold += won;
+            Broadcast(s.Desk, null, "MSGENTITY_TYPE_SPECIAL_GAIN_GOLD", (int)s.Seat, won, s.SpecialGold);
+        }
+
+        /// <summary>The special shot is over: the desk gets its coins and its end (the drill still sends c95 where it stops).</summary>
+        private void EndSpecial(Session s)
+        {
+            s.SpecialOver = true;
+            Broadcast(s.Desk, null, "MSGENTITY_TYPE_SPECIAL_GAIN_GOLD", (int)s.Seat, 0L, s.SpecialGold);
+            Broadcast(s.Desk, null, "MSGENTITY_TYPE_SPECIAL_END", (int)s.Seat);
+            if (s.Special == 24) s.Special = 0;
         }
     }
 }
