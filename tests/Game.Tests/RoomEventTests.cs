@@ -83,7 +83,7 @@ public class RoomEventTests : IDisposable
 
             peer.SendQuitGamescene(0);
             Until(() => !Room.areas[seat].area.activeSelf, "the seat left empty");
-            Assert.Empty(errors);
+            Assert.True(errors.Count == 0, string.Join("\n", errors));
         }
         finally
         {
@@ -128,7 +128,7 @@ public class RoomEventTests : IDisposable
             Do("click UI Root/Camera/TipDialogUI/ok");
             Assert.Equal(Util.LoadStringCsvFromDict(5761), PlayerLoop.FindActive("UI Root/Camera/TipDialogUI/Label").GetComponent<UILabel>().text);
             Assert.Equal("hi", PlayerLoop.FindActive("UI Root/Camera/chatDialog/input").GetComponent<UIInput>().value);
-            Assert.Empty(errors);
+            Assert.True(errors.Count == 0, string.Join("\n", errors));
         }
         finally
         {
@@ -161,7 +161,7 @@ public class RoomEventTests : IDisposable
             Assert.Equal("10000", PlayerLoop.FindActive("UI Root/Camera/BombRewardUI/Label_RewardCount").GetComponent<UILabel>().text);
             Assert.Equal(coins + 10000, gameInfo.getInstance().UserSelf.CoinCount);
             Assert.Equal(server::GameServer.World.ChatBombs - 1, Singleton<ItemDataMgr>.Instance.GetItemCount(41));
-            Assert.Empty(errors);
+            Assert.True(errors.Count == 0, string.Join("\n", errors));
         }
         finally { StopServer(srv); }
     }
@@ -206,7 +206,33 @@ public class RoomEventTests : IDisposable
             Assert.NotNull(PlayerLoop.FindActive("UI Root/Camera/BombRewardUI"));
             Assert.Equal(stake, gameInfo.getInstance().UserGameInfo.GunValue);
             Assert.NotNull(muzzle.Find("battery/paoguan"));
-            Assert.Empty(errors);
+            Assert.True(errors.Count == 0, string.Join("\n", errors));
+        }
+        finally { StopServer(srv); }
+    }
+
+    // A fish tide (SynCreateFish state 1, the pyramids; the server's tide every 3 s here): the banner
+    // shows, the room's fish make way and the tide's own fish come in on its path, a pyramid of 13
+    // riding its carrier.
+    [Fact]
+    public void AFishTideComesOnItsPath()
+    {
+        PlayerLoop.Reset();
+        server::GameServer.Server srv = new server::GameServer.Server(0, 5, 1, 3);
+        Environment.SetEnvironmentVariable("GAME_MAIN_URL", "http://127.0.0.1:" + srv.Port + "/ip2.txt");
+        CenterDataRoot.Clear();
+        try
+        {
+            EnterRoom("player1");
+            Until(() => PlayerLoop.FindActive("UI Root/Camera/TideFishComingUI/Sprite_Animation/Sprite_Fish") != null, "the tide's banner", 15);
+            Assert.Equal("boss-img-yuqun", PlayerLoop.FindActive("UI Root/Camera/TideFishComingUI/Sprite_Animation/Sprite_Fish").GetComponent<UISprite>().spriteName);
+            Until(() => fishManager.Instance.fishTable.ContainsKey(10008), "the first pyramid", 30);
+            Assert.Equal(gameConfig.GameModel.Tide, gameInfo.getInstance().CurrentModel);
+            fishObject carrier = fishManager.Instance.fishTable[10008];
+            Assert.Same(tideFishManager.Instance.arrowFishPath[0], carrier.Hm.pathContainer);
+            Assert.Equal(13, carrier.transform.Find("Children").childCount);
+            Assert.Equal(14, fishManager.Instance.fishTable.Count);
+            Assert.True(errors.Count == 0, string.Join("\n", errors));
         }
         finally { StopServer(srv); }
     }
