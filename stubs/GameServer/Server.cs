@@ -24,6 +24,9 @@ namespace GameServer
         public DateTime SpecialEnds = DateTime.MaxValue;
         public bool SpecialOver;
         public long SpecialGold;
+        // The lizi cannon (from a fish carrying the ray cannon): its rate (2 double, 3 triple; 1 none) and its end.
+        public int LiziRate = 1;
+        public DateTime LiziEnds;
         // The boost modes' state in the room (mode 1 explode rate, 2 double coin): 1 off, 2 on.
         public int[] DoubleOpen = { 1, 1 };
         // Bullets fired and not yet spent on a hit: ball id to the value paid for it.

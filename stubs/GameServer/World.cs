@@ -56,7 +56,7 @@ namespace GameServer
         public int Id, Scene;
         public Session[] Seats = new Session[4];
         public Dictionary<int, Fish> Fish = new Dictionary<int, Fish>();
-        // Fish made at the desk (every eighth is of a special kind), when its next tide comes, and the tide
+        // Fish made at the desk (every fourth is of a special kind), when its next tide comes, and the tide
         // swimming (its fish, and its end; null while none).
         public int Made;
         public DateTime NextTide;
@@ -123,8 +123,12 @@ namespace GameServer
         // The special kinds among the fish, in turn: the drill fish (32) and the laser fish (33), whose catch gives
         // the seat a special battery (animationManager flies the drill or laser icon), and the bomb fish (21),
         // whose catch takes the fish around it (bulletObject.addBombFishs sends them with the hit).
-        private static readonly int[] SpecialKinds = { 32, 33, 21 };
-        private const int SpecialRate = 10;
+        // A fourth turn is a plain fish carrying the ray cannon (GameItemType.ITYPE_RAYCANNON): its catch gives the
+        // lizi cannon, a double or triple battery (bulletManager.setBatteryLiZi) whose catches pay that many times.
+        private static readonly int[] SpecialKinds = { 32, 33, 21, 0 };
+        private const int ItemRayCannon = 6;
+        private const int LiziSeconds = 20;
+        private const int SpecialRate = 4;
         // SPECIAL_READY's prop: the ice prop (emLittleGame.em_LittleGame_ICE) gives battery 23, any other battery 24.
         private const int PropIce = 2, PropSpring = 3;
         // How long a special battery's shot goes on before the server ends it: the drill flies, the laser only flashes.
@@ -244,6 +248,12 @@ namespace GameServer
                     {
                         EndSpecial(due);
                     }
+                    // the lizi cannon ends (status 1) before its time runs out on the client, whose timer then sends c112
+                    foreach (Session due in d.Players.Where(p => p.LiziRate > 1 && p.LiziEnds <= DateTime.Now).ToList())
+                    {
+                        Broadcast(d, null, "MSGENTITY_TYPE_LIZIWEAPON", new CLiZiWeapon { status = 1, weaponRate = due.LiziRate, seatId = due.Seat });
+                        due.LiziRate = 1;
+                    }
                     if (d.Tide == null && DateTime.Now >= d.NextTide)
                     {
                         d.Tide = NewTide(d);
@@ -297,12 +307,14 @@ namespace GameServer
             for (int i = 0; i < n; i++)
             {
                 // Plain fish (types 3-10: no chain, martin, boss or tide among them) on one of the room's paths;
-                // every eighth fish of the desk is of a special kind, in turn.
+                // every fourth fish of the desk is of a special kind, in turn.
                 d.Made++;
-                int type = d.Made % 8 == 0 ? SpecialKinds[(d.Made / 8 - 1) % SpecialKinds.Length] : random.Next(3, 11);
+                int type = d.Made % 4 == 0 ? SpecialKinds[(d.Made / 4 - 1) % SpecialKinds.Length] : random.Next(3, 11);
+                int item = type == 0 ? ItemRayCannon : -1;
+                if (type == 0) type = random.Next(3, 11);
                 // The client keeps fish ids below 10000.
                 nextFish = nextFish % 9999 + 1;
-                fish[i] = new CFish { id = nextFish, type = type, rate = type > 10 ? SpecialRate : 2 * type, num = 1, itemId = -1, pathId = random.Next(FirstPath, LastPath + 1), ext = "" };
+                fish[i] = new CFish { id = nextFish, type = type, rate = type > 10 || item == ItemRayCannon ? SpecialRate : 2 * type, num = 1, itemId = item, pathId = random.Next(FirstPath, LastPath + 1), ext = "" };
                 d.Fish[fish[i].id] = new Fish { Data = fish[i], Born = DateTime.Now };
             }
             return fish;
@@ -457,6 +469,9 @@ namespace GameServer
                         break;
                     case "c94":   // [last, fish ids]: the fish the special shot went through
                         if (s.Desk != null && s.Special != 0 && s.SpecialEnds != DateTime.MaxValue) SpecialKill(s, At<int[]>(v, 1) ?? new int[0]);
+                        break;
+                    case "c112":  // the lizi cannon's time ran out on the client
+                        s.LiziRate = 1;
                         break;
                     case "c95":   // [fish ids]: the fish where the drill stops (at the server's end, or the client's own after 30 s); its battery is spent
                         if (s.Desk == null || s.Special != 23 || s.SpecialEnds == DateTime.MaxValue) break;
@@ -963,8 +978,8 @@ namespace GameServer
 
         private static CWeapon Weapon(Session s)
         {
-            // liziWeaponRate 1: no lizi cannon (any other rate gives the seat one, gameScene.handleSomeoneEnterDesk).
-            return new CWeapon { seatNo = s.Seat, type = (byte)s.WeaponType, level = 1, modeIdx = 0, liziWeaponRate = 1 };
+            // liziWeaponRate: the seat's lizi cannon, 1 none (any other rate gives the seat one, gameScene.handleSomeoneEnterDesk).
+            return new CWeapon { seatNo = s.Seat, type = (byte)s.WeaponType, level = 1, modeIdx = 0, liziWeaponRate = s.LiziRate };
         }
 
         private static CFriendInfo Friend(Account a)
@@ -1168,6 +1183,7 @@ namespace GameServer
             s.WeaponType = weapon;
             s.Ready = false;
             s.Special = 0;
+            s.LiziRate = 1;
             s.DoubleOpen = new[] { 1, 1 };
             s.Balls.Clear();
             s.Send("DoInDeskOwn", d.Id, 0, Weapon(s));
@@ -1223,6 +1239,12 @@ namespace GameServer
             // a bomb fish takes the fish around it along
             int type = fish.Data.type;
             Kill(s, value, type == 21 ? new[] { fishId }.Concat(others).ToArray() : new[] { fishId });
+            if (fish.Data.itemId == ItemRayCannon && s.LiziRate == 1)
+            {
+                s.LiziRate = random.Next(2, 4);
+                s.LiziEnds = DateTime.Now.AddSeconds(LiziSeconds - 3);
+                Broadcast(s.Desk, null, "MSGENTITY_TYPE_LIZIWEAPON", new CLiZiWeapon { status = 0, weaponRate = s.LiziRate, seatId = s.Seat, remainTime = LiziSeconds, deadFishId = fishId, genLiziWeaponValue = value });
+            }
             if (type == 32 || type == 33)
             {
                 // the drill or laser fish: the seat's battery turns special (after a second, netManager) and its catches pay this stake
@@ -1242,12 +1264,13 @@ namespace GameServer
             if (dead.Length == 0) return 0;
             int[] deadIds = dead.Select(f => f.Data.id).ToArray();
             foreach (int id in deadIds) s.Desk.Fish.Remove(id);
-            int won = value * dead.Sum(f => f.Data.rate);
+            // the lizi cannon's catches pay its rate times (ballRate)
+            int won = value * dead.Sum(f => f.Data.rate) * s.LiziRate;
             Account a = s.Account;
             a.Coin += won;
-            s.Send("SynFishDeadOwn", value, a.Coin, 0, won, 0, dead.Length, null, 1, (byte)0, 1, null,
+            s.Send("SynFishDeadOwn", value, a.Coin, 0, won, 0, dead.Length, null, 1, (byte)0, s.LiziRate, null,
                 deadIds, -1, new int[0], new int[0], new int[0]);
-            Broadcast(s.Desk, s, "SynFishDeadOther", s.Seat, value, a.Coin, 0, won, 0, (byte)dead.Length, 1, (byte)0, 1, null, null,
+            Broadcast(s.Desk, s, "SynFishDeadOther", s.Seat, value, a.Coin, 0, won, 0, (byte)dead.Length, 1, (byte)0, s.LiziRate, null, null,
                 deadIds, -1);
             return won;
         }

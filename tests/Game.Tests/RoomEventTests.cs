@@ -59,6 +59,19 @@ public class RoomEventTests : IDisposable
 
     static gameScene Room { get { return gameInfo.getInstance().GameScene; } }
 
+    // fires, and reports each shot's bullet on the fish, as its hit would be, until the catch (one in its rate) shows
+    static void Catch(int fishId, Func<bool> caught, string what)
+    {
+        Until(() =>
+        {
+            int shot = bulletManager.Instance.BulletId;
+            Do("click UI Root/Camera/backCollider");
+            if (bulletManager.Instance.BulletId > shot)
+                fishContext.getInstace().CallFish3DDataMethod("SendHitFish", new object[] { fishContext.getInstace().fish3DData, shot, fishId, null });
+            return caught();
+        }, what, 60);
+    }
+
     // Another player enters: its seat shows its name and gun; its shot turns that gun to the shot's
     // angle, is drawn as a bullet of that seat, and its coins drop by the stake; when it leaves, the
     // seat is empty again.
@@ -180,15 +193,7 @@ public class RoomEventTests : IDisposable
             Until(() => fishManager.Instance.fishTable.Values.Any(f => f.Type == 32), "the drill fish", 15);
             int drill = fishManager.Instance.fishTable.Values.First(f => f.Type == 32).Id;
             int stake = gameInfo.getInstance().UserGameInfo.GunValue;
-            // each shot's bullet is reported on the drill fish, as its hit would be, until one catches it (one in its rate)
-            Until(() =>
-            {
-                int shot = bulletManager.Instance.BulletId;
-                Do("click UI Root/Camera/backCollider");
-                if (bulletManager.Instance.BulletId > shot)
-                    fishContext.getInstace().CallFish3DDataMethod("SendHitFish", new object[] { fishContext.getInstace().fish3DData, shot, drill, null });
-                return gameInfo.getInstance().CurrentSpecialBatteryType == 23;
-            }, "the drill battery", 60);
+            Catch(drill, () => gameInfo.getInstance().CurrentSpecialBatteryType == 23, "the drill battery");
             Transform muzzle = bulletManager.Instance.Muzzles[bulletManager.Instance.OwnDeskIndex];
             Assert.NotNull(muzzle.Find("battery/paotong"));
             Do("click UI Root/gameScene/area0/addGun");
@@ -232,6 +237,35 @@ public class RoomEventTests : IDisposable
             Assert.Same(tideFishManager.Instance.arrowFishPath[0], carrier.Hm.pathContainer);
             Assert.Equal(13, carrier.transform.Find("Children").childCount);
             Assert.Equal(14, fishManager.Instance.fishTable.Count);
+            Assert.True(errors.Count == 0, string.Join("\n", errors));
+        }
+        finally { StopServer(srv); }
+    }
+
+    // A fish carrying the ray cannon (item 6), caught, gives the lizi cannon: the seat's battery
+    // becomes the double or triple cannon showing the stake, the stake is fixed, and the seat's
+    // shots leave as that cannon's bullets.
+    [Fact]
+    public void TheRayCannonFishGivesTheLiziCannon()
+    {
+        server::GameServer.Server srv = StartServer();
+        try
+        {
+            EnterRoom("player1");
+            Until(() => fishManager.Instance.fishTable.Values.Any(f => f.PropType == 6), "the ray cannon fish", 20);
+            int ray = fishManager.Instance.fishTable.Values.First(f => f.PropType == 6).Id;
+            int stake = gameInfo.getInstance().UserGameInfo.GunValue;
+            byte own = bulletManager.Instance.OwnDeskIndex;
+            Catch(ray, () => bulletManager.Instance.mSeatGetLiZiPao == own, "the lizi cannon");
+            int rate = bulletManager.Instance.mWeaponRate;
+            Assert.Contains(rate, new[] { 2, 3 });
+            Assert.Equal(stake.ToString(), bulletManager.Instance.Muzzles[own].Find("battery/paoValue").GetComponent<UILabel>().text);
+            Do("click UI Root/gameScene/area0/addGun");
+            Assert.Equal(stake, gameInfo.getInstance().UserGameInfo.GunValue);
+
+            int shots = bulletManager.Instance.BulletId;
+            Until(() => { Do("click UI Root/Camera/backCollider"); return bulletManager.Instance.BulletId > shots; }, "a lizi shot");
+            Assert.Contains(bulletManager.Instance._allBulletTransforms, b => b.name == "lizipao_" + rate);
             Assert.True(errors.Count == 0, string.Join("\n", errors));
         }
         finally { StopServer(srv); }
