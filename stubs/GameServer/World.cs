@@ -308,10 +308,13 @@ namespace GameServer
             {
                 // Plain fish (types 3-10: no chain, martin, boss or tide among them) on one of the room's paths;
                 // every fourth fish of the desk is of a special kind, in turn.
-                d.Made++;
-                int type = d.Made % 4 == 0 ? SpecialKinds[(d.Made / 4 - 1) % SpecialKinds.Length] : random.Next(3, 11);
-                int item = type == 0 ? ItemRayCannon : -1;
-                if (type == 0) type = random.Next(3, 11);
+                int type = random.Next(3, 11), item = -1;
+                if (++d.Made % 4 == 0)
+                {
+                    int kind = SpecialKinds[(d.Made / 4 - 1) % SpecialKinds.Length];
+                    if (kind == 0) item = ItemRayCannon;
+                    else type = kind;
+                }
                 // The client keeps fish ids below 10000.
                 nextFish = nextFish % 9999 + 1;
                 fish[i] = new CFish { id = nextFish, type = type, rate = type > 10 || item == ItemRayCannon ? SpecialRate : 2 * type, num = 1, itemId = item, pathId = random.Next(FirstPath, LastPath + 1), ext = "" };
