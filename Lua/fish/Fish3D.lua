@@ -13,7 +13,8 @@ local room = {}   -- scene (gameScene), bullets (bulletManager), net (NetMgr) of
 local function userGame() return gameInfo.getInstance().UserGameInfo end
 
 -- The room opens: the tables go into fishContext, and the bullet manager learns the seats' muzzles,
--- lock bars, the own seat, its weapon and its stake.
+-- lock bars, the own seat, its stake and each seat's weapon (the own seat's; another seat's type is
+-- set by setBattery when a player sits down there).
 function Fish3D.OnRoomOpen(scene, bullets, net)
     room.scene, room.bullets, room.net = scene, bullets, net
     local ctx = fishContext.getInstace()
@@ -31,14 +32,15 @@ function Fish3D.OnRoomOpen(scene, bullets, net)
             local bar = muzzle:Find("lockBar")
             if bar then bullets:SetLockBar(i, bar.gameObject:GetComponent("lockBarObject")) end
         end
+        local own = i == ugi.DeskIndex
+        bullets:SetWeaponInfo(string.format('{"seatNo":%d,"type":%d,"level":%d,"modeIdx":0,"liziWeaponRate":0}',
+            i, own and ugi.WeaponType or 0, own and ugi.WeaponLevel or 1))
     end
     -- a finger held on the sea turns the barrel after it and fires at the gun's rate (a tap is the
     -- view's clickBackCollider)
     local sea = UIEventListener.Get(scene.transform.parent:Find("Camera/backCollider").gameObject)
     sea.onPress = function(go, down) if down then bullets:pressBackCollider() else bullets:releaseBackCollider() end end
     sea.onDrag = function(go, delta) bullets:dragBackCollider(go, delta) end
-    bullets:SetWeaponInfo(string.format('{"seatNo":%d,"type":%d,"level":%d,"modeIdx":0,"liziWeaponRate":0}',
-        ugi.DeskIndex, ugi.WeaponType, ugi.WeaponLevel))
 end
 
 -- The tutorial opens (GuideScene.Start): its fish die on the C# side, which asks the room panel

@@ -1,7 +1,8 @@
 // Part of the game server stand-in: accounts, desks and fish in memory, and the answer to each command the client sends.
-// Stand-in accounts: player1 / 123456, and friend1 / 123456 for friends and gifts (bombs in its bag, a signature).
+// Stand-in accounts: player1 / 123456, friend1 / 123456 for friends and gifts (bombs in its bag, a signature), and
+// player2 / 123456, who may chat in the room (VIP 1, level 10; ChatUser below) and holds torpedoes.
 // player1 starts with 100,000 coins (the bank's smallest deposit is 50,000), friend1 with 5,000; both are certified
-// as adults (real-name); accounts made here (registered, SDK, guest) start with 10,000 coins and not certified.
+// as adults (real-name); player2 and the accounts made here (registered, SDK, guest) start with 10,000 coins and not certified.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -66,11 +67,21 @@ namespace GameServer
         public int Id, Scene;
         public Session[] Seats = new Session[4];
         public Dictionary<int, Fish> Fish = new Dictionary<int, Fish>();
+        // Fish made at the desk (every fourth is of a special kind), when its next tide comes, and the tide
+        // swimming (its fish, and its end; null while none).
+        public int Made;
+        public DateTime NextTide;
+        public CFish[] Tide;
+        public DateTime TideEnds;
         public IEnumerable<Session> Players { get { return Seats.Where(s => s != null); } }
     }
 
     public class World
     {
+        // The second stand-in account: VIP 1 at level 10, so it may chat in the room (ChatDialog asks VIP 1 and
+        // level 9 to send, level 9 to show others' lines), with three bronze torpedoes (item 41) for the bomb menu.
+        public const string ChatUser = "player2", ChatPassword = "123456";
+        public const int ChatLevel = 10, ChatVip = 1, ChatBombs = 3;
         // Item ids of Defines.PropType: props 0-3, diamond 4, coin 5, pearl 14.
         private const int ItemDiamond = 4, ItemCoin = 5, ItemPearl = 14;
         // LOCAL_ERROR_CODE values the checks answer with.
@@ -130,11 +141,31 @@ namespace GameServer
         private const int FirstPath = 4, LastPath = 40;
         // The latest client version that cs0 answers: the environment variable GAME_LATEST_VERSION, else the client's own.
         private readonly string latestVersion = Environment.GetEnvironmentVariable("GAME_LATEST_VERSION");
+        // The special kinds among the fish, in turn: the drill fish (32) and the laser fish (33), whose catch gives
+        // the seat a special battery (animationManager flies the drill or laser icon), and the bomb fish (21),
+        // whose catch takes the fish around it (bulletObject.addBombFishs sends them with the hit).
+        // A fourth turn is a plain fish carrying the ray cannon (GameItemType.ITYPE_RAYCANNON): its catch gives the
+        // lizi cannon, a double or triple battery (bulletManager.setBatteryLiZi) whose catches pay that many times.
+        private static readonly int[] SpecialKinds = { 32, 33, 21, 0 };
+        private const int ItemRayCannon = 6;
+        private const int LiziSeconds = 20;
+        private const int SpecialRate = 4;
+        // SPECIAL_READY's prop: the ice prop (emLittleGame.em_LittleGame_ICE) gives battery 23, any other battery 24.
+        private const int PropIce = 2, PropSpring = 3;
+        // How long a special battery's shot goes on before the server ends it: the drill flies, the laser only flashes.
+        private static readonly TimeSpan DrillTime = TimeSpan.FromSeconds(8), LaserTime = TimeSpan.FromSeconds(2);
+        // The fish tide (tideFishManager type 1, the pyramids): its kinds and how many of each its five waves
+        // spawn (type 8 the pyramids, 7/9/10/11/12 the centre and side fish, 13-16 the big fish), and how long it lasts.
+        private const int TideType = 1;
+        private static readonly int[][] TideFish = { new[] { 8, 25 }, new[] { 7, 13 }, new[] { 9, 7 }, new[] { 10, 1 }, new[] { 11, 6 }, new[] { 12, 8 }, new[] { 13, 2 }, new[] { 14, 1 }, new[] { 15, 1 }, new[] { 16, 1 } };
+        private static readonly TimeSpan TideTime = TimeSpan.FromSeconds(60);
+        private readonly TimeSpan tideEvery;
 
-        public World(int port, int seed)
+        public World(int port, int seed, double tideSeconds = 60)
         {
             this.port = port;
             random = new Random(seed);
+            tideEvery = TimeSpan.FromSeconds(tideSeconds);
             foreach (Dictionary<string, string> w in Tables.Load("WeaponInfo").Values)
             {
                 weapons[Tables.Int(w, "ServerIndex")] = w;
@@ -158,6 +189,11 @@ namespace GameServer
             f.Items[41] = 3;
             f.Items[42] = 2;
             f.IdNo = "110101198505050016";
+            Account chat = NewAccount(ChatUser, Md5(ChatPassword));
+            chat.Level = ChatLevel;
+            chat.Vip = ChatVip;
+            chat.Nick = "Player Two";
+            chat.Items[41] = ChatBombs;
         }
 
         public static string Md5(string text)
@@ -244,9 +280,61 @@ namespace GameServer
                     {
                         d.Fish.Remove(id);
                     }
-                    Broadcast(d, null, "SynCreateNewFish", (object)NewFish(d, 3));
+                    foreach (Session due in d.Players.Where(p => p.Special != 0 && !p.SpecialOver && p.SpecialEnds <= DateTime.Now).ToList())
+                    {
+                        EndSpecial(due);
+                    }
+                    // the lizi cannon ends (status 1) before its time runs out on the client, whose timer then sends c112
+                    foreach (Session due in d.Players.Where(p => p.LiziRate > 1 && p.LiziEnds <= DateTime.Now).ToList())
+                    {
+                        Broadcast(d, null, "MSGENTITY_TYPE_LIZIWEAPON", new CLiZiWeapon { status = 1, weaponRate = due.LiziRate, seatId = due.Seat });
+                        due.LiziRate = 1;
+                    }
+                    if (d.Tide == null && DateTime.Now >= d.NextTide)
+                    {
+                        d.Tide = NewTide(d);
+                        d.TideEnds = DateTime.Now + TideTime;
+                        foreach (Session ready in d.Players.Where(p => p.Ready))
+                        {
+                            ready.Send("SynCreateFish", 1, TideType, d.Tide);
+                        }
+                    }
+                    else if (d.Tide != null && DateTime.Now >= d.TideEnds)
+                    {
+                        d.Tide = null;
+                        d.NextTide = DateTime.Now + tideEvery;
+                        foreach (Session ready in d.Players.Where(p => p.Ready))
+                        {
+                            ready.Send("SynCreateFish", 0, TideType, new CFish[0]);
+                        }
+                    }
+                    // no plain fish while a tide swims
+                    if (d.Tide != null) continue;
+                    CFish[] fish = NewFish(d, 3);
+                    foreach (Session ready in d.Players.Where(p => p.Ready))
+                    {
+                        ready.Send("SynCreateNewFish", (object)fish);
+                    }
                 }
             }
+        }
+
+        /// <summary>The tide's fish: one block of ids for each kind (TideFishInfo hands them out in turn).</summary>
+        private CFish[] NewTide(Desk d)
+        {
+            if (nextFish + TideFish.Sum(k => k[1]) > 9999) nextFish = 0;
+            CFish[] tide = new CFish[TideFish.Length];
+            for (int i = 0; i < tide.Length; i++)
+            {
+                int type = TideFish[i][0], num = TideFish[i][1];
+                tide[i] = new CFish { id = nextFish + 1, type = type, rate = 2 * type, num = num, itemId = -1, pathId = FirstPath, ext = "" };
+                for (int n = 0; n < num; n++)
+                {
+                    nextFish++;
+                    d.Fish[nextFish] = new Fish { Data = new CFish { id = nextFish, type = type, rate = 2 * type, num = 1, itemId = -1, pathId = FirstPath, ext = "" }, Born = DateTime.Now };
+                }
+            }
+            return tide;
         }
 
         private CFish[] NewFish(Desk d, int n)
@@ -254,11 +342,18 @@ namespace GameServer
             CFish[] fish = new CFish[n];
             for (int i = 0; i < n; i++)
             {
-                // Plain fish (types 3-10: no chain, martin, bomb, boss or tide among them) on one of the room's paths.
-                int type = random.Next(3, 11);
+                // Plain fish (types 3-10: no chain, martin, boss or tide among them) on one of the room's paths;
+                // every fourth fish of the desk is of a special kind, in turn.
+                int type = random.Next(3, 11), item = -1;
+                if (++d.Made % 4 == 0)
+                {
+                    int kind = SpecialKinds[(d.Made / 4 - 1) % SpecialKinds.Length];
+                    if (kind == 0) item = ItemRayCannon;
+                    else type = kind;
+                }
                 // The client keeps fish ids below 10000.
                 nextFish = nextFish % 9999 + 1;
-                fish[i] = new CFish { id = nextFish, type = type, rate = 2 * type, num = 1, itemId = -1, pathId = random.Next(FirstPath, LastPath + 1), ext = "" };
+                fish[i] = new CFish { id = nextFish, type = type, rate = type > 10 || item == ItemRayCannon ? SpecialRate : 2 * type, num = 1, itemId = item, pathId = random.Next(FirstPath, LastPath + 1), ext = "" };
                 d.Fish[fish[i].id] = new Fish { Data = fish[i], Born = DateTime.Now };
             }
             return fish;
@@ -386,13 +481,17 @@ namespace GameServer
                         break;
                     case "c30":   // the room is ready: the others at the desk, and the fish swimming
                         if (s.Desk == null) break;
+                        s.Ready = true;
                         foreach (Session o in s.Desk.Players.Where(o => o != s))
                         {
                             s.Send("DoInDeskOther", Cust(o.Account), Weapon(o));
                             o.Send("DoInDeskOther", Cust(a), Weapon(s));
                         }
                         CFish[] swimming = s.Desk.Fish.Values.Select(f => f.Data).ToArray();
-                        s.Send("SynCreateNewFish", (object)(swimming.Length > 0 ? swimming : NewFish(s.Desk, 5)));
+                        if (s.Desk.Tide != null)
+                            s.Send("SynCreateFish", 1, TideType, s.Desk.Tide);
+                        else
+                            s.Send("SynCreateNewFish", (object)(swimming.Length > 0 ? swimming : NewFish(s.Desk, 5)));
                         break;
                     case "c5":
                         LeaveDesk(s);
@@ -400,8 +499,25 @@ namespace GameServer
                     case "c3":    // [paoValue, CBall[], lock] or [desk, seat, paoValue, n, CBall[], lock]
                         Fire(s, v);
                         break;
-                    case "c4":    // [bulletId, fishId (, int[] others)]
-                        Hit(s, At<int>(v, 0), At<int>(v, 1));
+                    case "c4":    // [bulletId, fishId (, int[] the fish a bomb fish takes with it)]
+                        Hit(s, At<int>(v, 0), At<int>(v, 1), At<int[]>(v, 2) ?? new int[0]);
+                        break;
+                    case "c93":   // [angle]: the special battery's one shot; it goes on until the server ends it
+                        if (s.Desk == null || s.Special == 0 || s.SpecialEnds != DateTime.MaxValue) break;
+                        s.SpecialEnds = DateTime.Now + (s.Special == 23 ? DrillTime : LaserTime);
+                        Broadcast(s.Desk, s, "MSGENTITY_TYPE_SPECIAL_SHOOTING", (int)s.Seat, At<float>(v, 0));
+                        break;
+                    case "c94":   // [last, fish ids]: the fish the special shot went through
+                        if (s.Desk != null && s.Special != 0 && s.SpecialEnds != DateTime.MaxValue) SpecialKill(s, At<int[]>(v, 1) ?? new int[0]);
+                        break;
+                    case "c112":  // the lizi cannon's time ran out on the client
+                        s.LiziRate = 1;
+                        break;
+                    case "c95":   // [fish ids]: the fish where the drill stops (at the server's end, or the client's own after 30 s); its battery is spent
+                        if (s.Desk == null || s.Special != 23 || s.SpecialEnds == DateTime.MaxValue) break;
+                        SpecialKill(s, At<int[]>(v, 0) ?? new int[0]);
+                        s.Special = 0;
+                        s.SpecialOver = true;
                         break;
                     case "c10":   // [weapon type]
                         s.WeaponType = At<int>(v, 0);
@@ -1065,7 +1181,8 @@ namespace GameServer
 
         private static CWeapon Weapon(Session s)
         {
-            return new CWeapon { seatNo = s.Seat, type = (byte)s.WeaponType, level = 1, modeIdx = 0, liziWeaponRate = 0 };
+            // liziWeaponRate: the seat's lizi cannon, 1 none (any other rate gives the seat one, gameScene.handleSomeoneEnterDesk).
+            return new CWeapon { seatNo = s.Seat, type = (byte)s.WeaponType, level = 1, modeIdx = 0, liziWeaponRate = s.LiziRate };
         }
 
         private static CFriendInfo Friend(Account a)
@@ -1278,17 +1395,23 @@ namespace GameServer
             Desk d = desks.FirstOrDefault(x => x.Scene == scene && x.Seats.Any(seat => seat == null));
             if (d == null)
             {
-                d = new Desk { Id = nextDesk++, Scene = scene };
+                d = new Desk { Id = nextDesk++, Scene = scene, NextTide = DateTime.Now + tideEvery };
                 desks.Add(d);
             }
             s.Seat = (byte)Array.IndexOf(d.Seats, null);
             d.Seats[s.Seat] = s;
             s.Desk = d;
             s.WeaponType = weapon;
+            s.Ready = false;
+            s.Special = 0;
+            s.LiziRate = 1;
             s.DoubleOpen = new[] { 1, 1 };
             s.Balls.Clear();
             s.Send("DoInDeskOwn", d.Id, 0, Weapon(s));
             s.Send("MSGENTITY_TYPE_COMMONFIELD", s.Account.Coin, s.Account.Diamond, (int[])s.Account.Weapons.Clone());
+            // the torpedoes the room's bomb menu counts (items 41-45)
+            int[] bombs = { 41, 42, 43, 44, 45 };
+            s.Send("SynAddOrDelItem", bombs, bombs.Select(b => Count(s.Account, b)).ToArray(), -1L, -1);
         }
 
         private void LeaveDesk(Session s)
@@ -1324,7 +1447,7 @@ namespace GameServer
             Broadcast(s.Desk, s, "DoFaPaoOther", s.Seat, a.Coin, value, (byte)balls.Length, lockFish, balls);
         }
 
-        private void Hit(Session s, int ballId, int fishId)
+        private void Hit(Session s, int ballId, int fishId, int[] others)
         {
             int value;
             if (s.Desk == null || !s.Balls.TryGetValue(ballId, out value)) return;
@@ -1334,14 +1457,61 @@ namespace GameServer
             // A fish of rate r is caught by one bullet in r and pays r times the bullet.
             int rate = fish.Data.rate;
             if (random.Next(rate) != 0) return;
-            s.Desk.Fish.Remove(fishId);
-            int won = value * rate;
+            // a bomb fish takes the fish around it along
+            int type = fish.Data.type;
+            Kill(s, value, type == 21 ? new[] { fishId }.Concat(others).ToArray() : new[] { fishId });
+            if (fish.Data.itemId == ItemRayCannon && s.LiziRate == 1)
+            {
+                s.LiziRate = random.Next(2, 4);
+                s.LiziEnds = DateTime.Now.AddSeconds(LiziSeconds - 3);
+                Broadcast(s.Desk, null, "MSGENTITY_TYPE_LIZIWEAPON", new CLiZiWeapon { status = 0, weaponRate = s.LiziRate, seatId = s.Seat, remainTime = LiziSeconds, deadFishId = fishId, genLiziWeaponValue = value });
+            }
+            if (type == 32 || type == 33)
+            {
+                // the drill or laser fish: the seat's battery turns special (after a second, netManager) and its catches pay this stake
+                s.Special = type == 32 ? 23 : 24;
+                s.SpecialStake = value;
+                s.SpecialEnds = DateTime.MaxValue;
+                s.SpecialOver = false;
+                s.SpecialGold = 0;
+                Broadcast(s.Desk, null, "MSGENTITY_TYPE_SPECIAL_READY", (int)s.Seat, type == 32 ? PropIce : PropSpring);
+            }
+        }
+
+        /// <summary>The fish of these ids still swimming die for the seat, each paying its rate times value; the coins won.</summary>
+        private long Kill(Session s, int value, int[] ids)
+        {
+            Fish[] dead = ids.Distinct().Where(id => s.Desk.Fish.ContainsKey(id)).Select(id => s.Desk.Fish[id]).ToArray();
+            if (dead.Length == 0) return 0;
+            int[] deadIds = dead.Select(f => f.Data.id).ToArray();
+            foreach (int id in deadIds) s.Desk.Fish.Remove(id);
+            // the lizi cannon's catches pay its rate times (ballRate)
+            int won = value * dead.Sum(f => f.Data.rate) * s.LiziRate;
             Account a = s.Account;
             a.Coin += won;
-            s.Send("SynFishDeadOwn", value, a.Coin, 0, won, 0, 1, null, 1, (byte)0, 1, null,
-                new[] { fishId }, -1, new int[0], new int[0], new int[0]);
-            Broadcast(s.Desk, s, "SynFishDeadOther", s.Seat, value, a.Coin, 0, won, 0, (byte)1, 1, (byte)0, 1, null, null,
-                new[] { fishId }, -1);
+            s.Send("SynFishDeadOwn", value, a.Coin, 0, won, 0, dead.Length, null, 1, (byte)0, s.LiziRate, null,
+                deadIds, -1, new int[0], new int[0], new int[0]);
+            Broadcast(s.Desk, s, "SynFishDeadOther", s.Seat, value, a.Coin, 0, won, 0, (byte)dead.Length, 1, (byte)0, s.LiziRate, null, null,
+                deadIds, -1);
+            return won;
+        }
+
+        /// <summary>The special shot's catches pay its stake; the desk learns its coins so far (SPECIAL_GAIN_GOLD: seat, won now, won in all).</summary>
+        private void SpecialKill(Session s, int[] ids)
+        {
+            long won = Kill(s, s.SpecialStake, ids);
+            if (won == 0) return;
+            s.SpecialGold += won;
+            Broadcast(s.Desk, null, "MSGENTITY_TYPE_SPECIAL_GAIN_GOLD", (int)s.Seat, won, s.SpecialGold);
+        }
+
+        /// <summary>The special shot is over: the desk gets its coins and its end (the drill still sends c95 where it stops).</summary>
+        private void EndSpecial(Session s)
+        {
+            s.SpecialOver = true;
+            Broadcast(s.Desk, null, "MSGENTITY_TYPE_SPECIAL_GAIN_GOLD", (int)s.Seat, 0L, s.SpecialGold);
+            Broadcast(s.Desk, null, "MSGENTITY_TYPE_SPECIAL_END", (int)s.Seat);
+            if (s.Special == 24) s.Special = 0;
         }
     }
 }
