@@ -1401,7 +1401,8 @@ namespace GameServer
             s.Seat = (byte)Array.IndexOf(d.Seats, null);
             d.Seats[s.Seat] = s;
             s.Desk = d;
-            s.WeaponType = weapon;
+            // the weapon asked for if the account owns it (the client asks for the last one it held), else the free one
+            s.WeaponType = weapon >= 0 && weapon < s.Account.Weapons.Length && s.Account.Weapons[weapon] >= 0 ? weapon : 0;
             s.Ready = false;
             s.Special = 0;
             s.LiziRate = 1;

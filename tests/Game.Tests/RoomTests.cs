@@ -185,6 +185,13 @@ public class RoomTests
             Do("click " + Sea + " 900 500");
             Assert.Equal(1, bullets.BulletId);
 
+            // the lock takes the fish of the highest odds on screen: tapped while that one swims in front of the gun
+            Until(() =>
+            {
+                fishObject first = fishManager.Instance.findLockNeedFish(-2);
+                Vector3 at = first == null ? Vector3.zero : sea.WorldToScreenPoint(first.GetComponent<Collider>().bounds.center);
+                return at.y > gun.y + 200 && at.y < 620 && at.x > 100 && at.x < 1180;
+            }, "a fish to lock in front of the gun", 30);
             Do("click UI Root/gameScene/prop/attribute2");
             Until(() => bullets.LockFishId[0] > -1, "a locked fish");
             int shots = bullets.BulletId;

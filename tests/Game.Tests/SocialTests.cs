@@ -57,11 +57,14 @@ public class SocialTests : IDisposable
         LogInAs("player1");
         Do("click " + C + "MainMenuUI/Menu_Column/Button_Top");
         Until(() => Text(R + "Scroll View/Item1/Sprite_Name/Label_Name") == "Player One", "the coin rank");
-        Assert.Equal("Friend One", Text(R + "Scroll View/Item2/Sprite_Name/Label_Name"));
+        Assert.Equal("Player Two", Text(R + "Scroll View/Item2/Sprite_Name/Label_Name"));
+        Assert.Equal("Friend One", Text(R + "Scroll View/Item3/Sprite_Name/Label_Name"));
 
+        // friend1's five bombs before player2's three; player1 has none and is left out
         Do("click " + R + "Sprite_Tabs/Sprite_Bomb");
         Until(() => Text(R + "Scroll View/Item1/Sprite_Name/Label_Name") == "Friend One", "the bomb rank");
-        Assert.Null(PlayerLoop.FindActive(R + "Scroll View/Item2"));
+        Assert.Equal("Player Two", Text(R + "Scroll View/Item2/Sprite_Name/Label_Name"));
+        Assert.Null(PlayerLoop.FindActive(R + "Scroll View/Item3"));
         Assert.Equal("5", PlayerLoop.FindActive(R + "Scroll View/Item1").transform.Find("Sprite_ShowCoin/Label_CoinNum").GetComponent<UILabel>().text);
         Do("click " + R + "Sprite_Tabs/Sprite_Bomb");
         Assert.Contains(R + "Sprite_Tabs/Sprite_Bomb = toggle on", PlayerLoop.Show());
