@@ -32,12 +32,7 @@ public class RoomEventTests : IDisposable
     static void EnterRoom(string user)
     {
         NewMain();
-        Until(() => PlayerLoop.FindActive("UI Root/Camera/LoginUI") != null, "the login screen");
-        Do("click UI Root/Camera/LoginUI/Button_NORDETIA");
-        Do("type UI Root/Camera/LoginUI/NORDETIALogin/Input_Account " + user);
-        Do("type UI Root/Camera/LoginUI/NORDETIALogin/Input_Password 123456");
-        Do("click UI Root/Camera/LoginUI/NORDETIALogin/Button_Login");
-        Until(() => gameInfo.getInstance().MiddleScene != null, "the lobby");
+        LogInAs(user);
         Do("click UI Root/Camera/PersonalInfoUI/Button_Start");
         Do("click UI Root/Camera/GuideDialogUI/Skip");
         Until(() => gameInfo.getInstance().CurrentState == gameConfig.GameState.OnGame && gameInfo.getInstance().GameScene != null, "the room");
