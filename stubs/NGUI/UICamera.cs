@@ -112,8 +112,8 @@ public class UICamera : MonoBehaviour
         GameObject go = currentTouch == null ? null : currentTouch.pressed;
         if (go == null) return;
         current = Find();
-        if (go != null && go.activeInHierarchy) go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
-        if (go != null && go.activeInHierarchy && currentTouch.totalDelta == Vector2.zero) go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+        if (go.activeInHierarchy) go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+        if (go.activeInHierarchy && currentTouch.totalDelta == Vector2.zero) go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
         currentTouch.last = go;
         currentTouch.pressed = null;
         current = null;
