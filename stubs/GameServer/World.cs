@@ -1,6 +1,7 @@
 // Part of the game server stand-in: accounts, desks and fish in memory, and the answer to each command the client sends.
 // Stand-in accounts: player1 / 123456, friend1 / 123456 for friends and gifts (bombs in its bag, a signature), and
-// player2 / 123456, who may chat in the room (VIP 1, level 10; ChatUser below) and holds torpedoes.
+// player2 / 123456, who may chat in the room (VIP 1, level 10; ChatUser below), holds torpedoes and joined
+// three days before the server started (days 0-2 of its seven-day awards missed, for a VIP's make-up).
 // player1 starts with 100,000 coins (the bank's smallest deposit is 50,000), friend1 with 5,000; both are certified
 // as adults (real-name); player2 and the accounts made here (registered, SDK, guest) start with 10,000 coins and not certified.
 using System;
@@ -81,7 +82,7 @@ namespace GameServer
         // The second stand-in account: VIP 1 at level 10, so it may chat in the room (ChatDialog asks VIP 1 and
         // level 9 to send, level 9 to show others' lines), with three bronze torpedoes (item 41) for the bomb menu.
         public const string ChatUser = "player2", ChatPassword = "123456";
-        public const int ChatLevel = 10, ChatVip = 1, ChatBombs = 3;
+        public const int ChatLevel = 10, ChatVip = 1, ChatBombs = 3, ChatJoinedDaysAgo = 3;
         // Item ids of Defines.PropType: props 0-3, diamond 4, coin 5, pearl 14.
         private const int ItemDiamond = 4, ItemCoin = 5, ItemPearl = 14;
         // LOCAL_ERROR_CODE values the checks answer with.
@@ -194,6 +195,7 @@ namespace GameServer
             chat.Vip = ChatVip;
             chat.Nick = "Player Two";
             chat.Items[41] = ChatBombs;
+            chat.Joined = DateTime.Today.AddDays(-ChatJoinedDaysAgo);
         }
 
         public static string Md5(string text)

@@ -1,4 +1,4 @@
-// Stand-in for the ULiteWebView Unity plugin (Jing.ULiteWebView): a web view that records the page it shows and can deliver a page's JS action.
+// Stand-in for the ULiteWebView Unity plugin (Jing.ULiteWebView): a web view that records the page it shows and keeps the JS actions the code registers (no page here calls them).
 using System;
 using System.Collections.Generic;
 

@@ -48,6 +48,28 @@ public class SocialTests : IDisposable
         Assert.Null(PlayerLoop.FindActive(C + "SevenDaysPanel/Days/Day3/ArGet"));
     }
 
+    // player2 (VIP 1) joined three days ago: a missed day's make-up pays once and its button goes; a day to come is refused.
+    [Fact]
+    public void AVipMakesUpAMissedSevenDayAwardOnce()
+    {
+        LogInAs("player2");
+        Until(() => PlayerLoop.FindActive("UI Root/middleScene/ButtonPanel/SuperWeaponButton") != null, "the seven-day entry");
+        Do("click UI Root/middleScene/ButtonPanel/SuperWeaponButton");
+        Until(() => PlayerLoop.FindActive(C + "SevenDaysPanel/Days/Day1/CallBackButton") != null, "the missed day");
+        int props = gameInfo.getInstance().UserSelf.PropAmount[1];
+
+        Do("click " + C + "SevenDaysPanel/Days/Day1/CallBackButton");
+        Until(() => gameInfo.getInstance().UserSelf.PropAmount[1] == props + int.Parse(Text(C + "SevenDaysPanel/Days/Day1/ItemNumLabel")), "the missed day's award");
+        UntilTip(Str(5607));
+        Assert.NotNull(PlayerLoop.FindActive(C + "SevenDaysPanel/Days/Day1/ArGet"));
+        Assert.Null(PlayerLoop.FindActive(C + "SevenDaysPanel/Days/Day1/CallBackButton"));
+
+        Do("click " + C + "TipDialogUI/ok");
+        Do("click " + C + "SevenDaysPanel/Days/Day5/CallBackButton");
+        UntilTip(Str(6645));
+        Assert.Null(PlayerLoop.FindActive(C + "SevenDaysPanel/Days/Day5/ArGet"));
+    }
+
     // Each tab lists by its own value (friend1 has fewer coins but the bombs); the open tab stays on; a
     // row shows that player's signature, and one's own signature is saved for its diamonds.
     [Fact]
