@@ -12,7 +12,6 @@ namespace GameServer
     {
         public Socket Socket;
         public Account Account;
-        public string Device;
         public Desk Desk;
         public byte Seat;
         public int WeaponType;

@@ -10,6 +10,7 @@ using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
 using net;
+using static MileZa.Net.LOCAL_ERROR_CODE;
 
 namespace GameServer
 {
@@ -35,10 +36,8 @@ namespace GameServer
         public List<Mail> Mails = new List<Mail>();
         public HashSet<int> Friends = new HashSet<int>();
         public HashSet<int> Requests = new HashSet<int>();
-        public string QuickReply = "";
         // A bag gift's SMS check (c71-c48): null none asked, "" asked, else the code sent to the phone.
         public string GiftCode;
-        public int QuickReplyState;
         public int CharmTimes = 3;
         // Pirate treasure draws left today (CVip.vipcharmcount).
         public int CharmDraws = 3;
@@ -84,15 +83,6 @@ namespace GameServer
         public const int ChatLevel = 10, ChatVip = 1, ChatBombs = 3;
         // Item ids of Defines.PropType: props 0-3, diamond 4, coin 5, pearl 14.
         private const int ItemDiamond = 4, ItemCoin = 5, ItemPearl = 14;
-        // LOCAL_ERROR_CODE values the checks answer with.
-        private const byte EC_Login_1 = 1, EC_registerUserInfo_1 = 9, EC_drawCoin_2 = 15, EC_drawCoin_3 = 16,
-            EC_depositCoin_2 = 18, EC_NoUser = 19, EC_Jinbi_NotEnough = 36, EC_Zuanshi_NotEnough = 37,
-            EC_Daojutype_ERROR = 33, EC_ExchangeCharm_TooManyTimes = 47, EC_ExchangeCharm_1 = 48, EC_ExchangeCharm_2 = 49, EC_Pearl_NotEnough = 51,
-            EC_Register_SMS_TimeOut = 52, EC_Register_Phone_Registered = 53, EC_ALREADY_FRIEND = 78, EC_NOT_FOUND_FRIEND = 79,
-            EC_CAN_NOT_REQUEST_SELF_FOR_FRIEND = 81, EC_NORDETIABind_Have = 7, EC_Weapontype_ERROR = 26,
-            EC_Weaponforce_Level_ERROR = 31, EC_UserNoWeapon_ERROR = 32, EC_Have_Weapon = 40, EC_Paymoney_DataError = 43,
-            EC_SEVEN_DAY_AWARD_NOT_ENABLE = 71, EC_SEVEN_DAY_AWARD_CLAIMED = 72, EC_AwardData_ERROR = 38, EC_OnlineAwardLimit = 66;
-
         // emItemMsgResult values.
         private const int ItemNotExist = 2, ItemNotEnough = 3, ItemNotBind = 7, ItemCodeFalse = 8;
 
@@ -108,7 +98,6 @@ namespace GameServer
         // The VIP levels and the VIP exp that reaches each (the client's Vip table).
         private readonly Dictionary<int, Dictionary<string, string>> vips = Tables.Load("Vip");
         private readonly List<Desk> desks = new List<Desk>();
-        private readonly List<CRankChatInfo> chats = new List<CRankChatInfo>();
         // The exchange centre: good id to price in pearls and what is left (virtual goods, coins each).
         private readonly Dictionary<int, int[]> exchange = new Dictionary<int, int[]> { { 1, new[] { 10, 100, 10000 } }, { 2, new[] { 50, 20, 60000 } } };
         private readonly List<CExchgDeal> deals = new List<CExchgDeal>();
@@ -216,10 +205,7 @@ namespace GameServer
                 a.Items[ItemPearl] = 0;
                 a.Mails.Add(new Mail { Id = nextMail++, Sender = "System", Title = "Welcome", Content = "Starting gift", Time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), Attachment = new[] { new[] { ItemCoin, 1000 }, new[] { ItemPearl, 5 } } });
                 accounts[a.Id] = a;
-                if (user != null)
-                {
-                    byUser[user] = a;
-                }
+                byUser[user] = a;
                 return a;
             }
         }
@@ -370,9 +356,9 @@ namespace GameServer
             }
         }
 
-        private static void Error(Session s, byte code, string msg = "")
+        private static void Error(Session s, MileZa.Net.LOCAL_ERROR_CODE code, string msg = "")
         {
-            s.Send("DoException", "", code, msg);
+            s.Send("DoException", "", (byte)code, msg);
         }
 
         private static T At<T>(object[] v, int i, T otherwise = default(T))
@@ -386,7 +372,7 @@ namespace GameServer
             lock (gate)
             {
                 // Everything but the centre request, the logins and the SMS request needs a logged-in account.
-                bool open = cmd == "cs0" || cmd == "c1" || cmd == "c19" || cmd == "c20" || cmd == "c21" || cmd == "c22" || cmd == "c52" || cmd == "c86";
+                bool open = cmd == "cs0" || cmd == "c19" || cmd == "c21" || cmd == "c22" || cmd == "c52" || cmd == "c86";
                 if (s.Account == null && !open)
                 {
                     Error(s, EC_Login_1);
@@ -396,7 +382,6 @@ namespace GameServer
                 switch (cmd)
                 {
                     case "cs0":   // [uuid, version]: the version info (UI tags 1: the shop buys through the SDK's channel, not StoreKit; the Android client gets its full UI), then the work server (this one)
-                        s.Device = At<string>(v, 0);
                         int latest = latestVersion == null ? At<int>(v, 1) : int.Parse(latestVersion);   // a newer one than the client's shows its update prompt
                         s.Send("OnSynVerInfo", latest, latest, 1, 1);
                         s.Send("DoGetServerIP", "127.0.0.1", port);
@@ -405,17 +390,6 @@ namespace GameServer
                         LeaveDesk(s);
                         a.Online = null;
                         s.Account = null;
-                        break;
-                    case "c1":    // guest: one account a device, when the device named itself (cs0, c20)
-                        Account guest;
-                        if (s.Device == null || !byUser.TryGetValue("guest:" + s.Device, out guest))
-                        {
-                            guest = NewAccount(s.Device == null ? null : "guest:" + s.Device, null);
-                        }
-                        Login(s, guest, 0);
-                        break;
-                    case "c20":   // [device id (, source type, customer id)]
-                        s.Device = At<string>(v, 0);
                         break;
                     case "c19":   // [token, loginType]: the SDK vouched for the token; its account is made on first sight
                     case "c86":
@@ -655,18 +629,6 @@ namespace GameServer
                         s.Send("SynGetMailAttachment", 1, mail.Id, 2);
                         s.Send("SynAddOrDelItem", got, got.Select(x => Count(a, x)).ToArray(), a.Coin, a.Diamond);
                         break;
-                    case "c49":   // [item, num]: each sells for 100 coins
-                        int sell = At<int>(v, 0), sellNum = At<int>(v, 1);
-                        if (sellNum <= 0 || Count(a, sell) < sellNum)
-                        {
-                            s.Send("SynSellItem", ItemNotEnough);
-                            break;
-                        }
-                        Add(a, sell, -sellNum);
-                        a.Coin += 100L * sellNum;
-                        s.Send("SynSellItem", 1);
-                        s.Send("SynAddOrDelItem", new[] { sell }, new[] { Count(a, sell) }, a.Coin, -1);
-                        break;
                     case "c53":   // [shop, ver, good, channel (, ext)]: 1 the order may go on, 3 the shelf changed, 0 no such goods or its limit reached
                         int testGood = At<int>(v, 2), testChannel = At<int>(v, 3);
                         CGoods tested = Goods(testGood);
@@ -798,13 +760,6 @@ namespace GameServer
                         s.Send("MSGENTITY_TYPE_FRIEND_REDPOINT", a.Requests.Count > 0 ? 1 : 0);
                         s.Send("MSGENTITY_TYPE_MAILREDPOINT", MailPoint(a));
                         break;
-                    case "c6":    // [CAward]: a login award is taken
-                        CAward award = At<CAward>(v, 0);
-                        if (award == null) break;
-                        if (award.type == ItemCoin || award.type == ItemDiamond) Add(a, award.type, award.param1);
-                        s.Send("DoGetAwardOK", award);
-                        s.Send("SynAddOrDelItem", new int[0], new int[0], a.Coin, a.Diamond);
-                        break;
                     case "c13":   // [prop]: one of the stock is used
                         int used = At<int>(v, 0);
                         if (used < 0 || used > 3 || a.Props[used] <= 0)
@@ -814,20 +769,6 @@ namespace GameServer
                         }
                         a.Props[used]--;
                         s.Send("SynAddOrDelItem", new[] { used }, new[] { a.Props[used] }, -1L, -1);
-                        break;
-                    case "c37":   // [charm, md5(bank password)]: charm turns into coins one to one
-                        long charm = At<long>(v, 0);
-                        if (a.BankPwd != null && a.BankPwd != At<string>(v, 1)) Error(s, EC_ExchangeCharm_2);
-                        else if (a.CharmTimes <= 0) Error(s, EC_ExchangeCharm_TooManyTimes);
-                        else if (charm <= 0 || charm > a.Charm) Error(s, EC_ExchangeCharm_1);
-                        else
-                        {
-                            a.Charm -= charm;
-                            a.Coin += charm;
-                            a.CharmTimes--;
-                            s.Send("DoExchangeCharmValue", a.Charm, a.CharmTimes);
-                            s.Send("SynAddOrDelItem", new int[0], new int[0], a.Coin, -1);
-                        }
                         break;
                     case "c39":   // [kind]: 1 the deals made, 2 real goods (none here), 3 virtual goods
                         byte kind = At<byte>(v, 0);
@@ -854,9 +795,6 @@ namespace GameServer
                         s.Send("OnSynPearlExchangeCallback", (byte)1, goodId, good[1]);
                         s.Send("SynAddOrDelItem", new[] { ItemPearl }, new[] { Count(a, ItemPearl) }, a.Coin, -1);
                         break;
-                    case "c58":   // [code, password]: no redeem codes are out
-                        s.Send("SynRedeemCode", 0);
-                        break;
                     case "c91":   // [mobile]: the code is sent (to the console): 1 sent, 2 not a phone number
                         string mobile = At<string>(v, 0) ?? "";
                         if (mobile.Length != 11 || !mobile.All(char.IsDigit))
@@ -880,58 +818,6 @@ namespace GameServer
                             a.IdNo = idNo;
                             s.Send("MSGENTITY_TYPE_THEREALNAMESYSTEMINFO", 5, "");
                         }
-                        break;
-                    case "c79":   // [before chat id]: the last message with each player, by day
-                        long before = At<long>(v, 0);
-                        CRankChatBill[] bills = chats.Where(c => (c.sendCustId == a.Id || c.toCustId == a.Id) && (before == 0 || c.id < before))
-                            .GroupBy(c => c.sendCustId == a.Id ? c.toCustId : c.sendCustId).Select(g => g.Last())
-                            .GroupBy(c => c.chatDateStr).Select(g => new CRankChatBill { dateStr = g.Key, bill = g.Select(c => new CBill { id = c.id, chatDateStr = c.chatDateStr, wCustId = c.sendCustId == a.Id ? c.toCustId : c.sendCustId, wCustNickName = c.sendCustId == a.Id ? c.toCustNickName : c.sendCustNickName, content = c.content }).ToArray() }).ToArray();
-                        s.Send("AllChatRecordEventArgs", (object)bills);
-                        break;
-                    case "c80":   // [player, before chat id]
-                        int with = At<int>(v, 0);
-                        long upTo = At<long>(v, 1);
-                        s.Send("PlayerChatRecordEventArgs", (object)chats.Where(c => (c.sendCustId == a.Id && c.toCustId == with || c.sendCustId == with && c.toCustId == a.Id) && (upTo == 0 || c.id < upTo)).ToArray());
-                        break;
-                    case "c81":   // [player]: their messages to this one are read
-                        foreach (CRankChatInfo c in chats.Where(c => c.sendCustId == At<int>(v, 0) && c.toCustId == a.Id)) c.status = 1;
-                        break;
-                    case "c84":   // [player, text]
-                        Account target;
-                        string text = At<string>(v, 1) ?? "";
-                        if (!accounts.TryGetValue(At<int>(v, 0), out target) || text.Length == 0)
-                        {
-                            s.Send("SelfChatContentEventArgs", 0, text);
-                            break;
-                        }
-                        CRankChatInfo chat = new CRankChatInfo { id = chats.Count + 1, chatDateStr = DateTime.Now.ToString("yyyy-MM-dd"), chatTime = DateTime.Now.ToString("HH:mm:ss"), sendCustId = a.Id, sendCustNickName = a.Nick, toCustId = target.Id, toCustNickName = target.Nick, content = text, status = 0, type = 0 };
-                        chats.Add(chat);
-                        s.Send("SelfChatContentEventArgs", 1, text);
-                        if (target.Online != null) target.Online.Send("PlayerChatContentEventArgs", chat);
-                        if (target.QuickReplyState == 1 && target.QuickReply.Length > 0)
-                        {
-                            chats.Add(new CRankChatInfo { id = chats.Count + 1, chatDateStr = chat.chatDateStr, chatTime = chat.chatTime, sendCustId = target.Id, sendCustNickName = target.Nick, toCustId = a.Id, toCustNickName = a.Nick, content = target.QuickReply, type = 1 });
-                            s.Send("PlayerChatContentEventArgs", chats[chats.Count - 1]);
-                        }
-                        break;
-                    case "c82":   // [state]: 2 when there is no reply text to turn on
-                        a.QuickReplyState = At<int>(v, 0);
-                        s.Send("QuickReplyStateEventArgs", a.QuickReplyState == 1 && a.QuickReply.Length == 0 ? 2 : a.QuickReplyState);
-                        break;
-                    case "c83":   // [reply text]
-                        a.QuickReply = At<string>(v, 0) ?? "";
-                        s.Send("QuickReplyContentEventArgs", 1, a.QuickReply);
-                        break;
-                    case "c85":   // [player]
-                        Account who;
-                        if (accounts.TryGetValue(At<int>(v, 0), out who)) s.Send("ChatPlayerInfoEventArgs", who.Id, who.Nick, who.ImageIdx);
-                        break;
-                    case "c51":   // [mail id]: whom a gift would go to (the mail id is the account id, or its "m"-prefixed form)
-                        Account mailTo = ById(At<object>(v, 0));
-                        if (mailTo != null)
-                            s.Send("SynUserInfoByMailID", mailTo.Id, mailTo.Id, mailTo.Nick);
-                        else
-                            s.Send("SynUserInfoByMailID", 0, 0, "");
                         break;
                     case "c48":   // [to mail id, items, nums, sms code]: the items go to the other account by mail
                         Account receiver;
@@ -1033,9 +919,6 @@ namespace GameServer
                         }
                         string order = "order-" + a.Id + "-" + payGood + "-" + DateTime.Now.Ticks;
                         s.Send("DoPayInfo", order + "," + payGood, order);
-                        break;
-                    case "c38":   // [CIosPayInfo, isLogin]: the receipt cannot be verified here, so nothing is credited and no order is confirmed
-                        s.Send("DoIosPayInfoRtn", 0, new string[0]);
                         break;
                     case "c8":    // [big type, weapon]: a weapon bought for its price in diamonds
                         Buy(s, At<byte>(v, 0), At<int>(v, 1));
