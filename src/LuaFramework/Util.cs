@@ -6,7 +6,7 @@ namespace LuaFramework
 {
     /// <summary>
     /// Helpers of the Lua side: calls into Lua modules and tables, the module paths, the bundle
-    /// cipher, the font cache and the relinking of loaded prefabs to resident fonts and atlases.
+    /// bytes handed on unchanged, the font cache and the relinking of loaded prefabs to resident fonts and atlases.
     /// </summary>
     public static class Util
     {
