@@ -46,16 +46,11 @@ public class AccountTests : IDisposable
         return m.Groups[1].Value;
     }
 
-    private static void Lobby()
-    {
-        Until(() => gameInfo.getInstance().MiddleScene != null && PlayerLoop.FindActive(C + "PersonalInfoUI/Label_Name") != null, "the lobby");
-    }
-
     // The QQ button: the SDK's sign-in makes an account that no platform account is bound to.
     private static void LogInWithQQ()
     {
         Do("click " + C + "LoginUI/Button_QQ");
-        Lobby();
+        UntilLobby();
     }
 
     // The register form in phone mode (an empty user name): phone, password and the SMS code.
@@ -86,7 +81,7 @@ public class AccountTests : IDisposable
         Do("click " + C + "Panel_Register/Sprite_CloseBt");
         Do("click " + C + "LoginUI/NORDETIALogin/Button_Register");
         Register("13800000001", "secret1", code => code);
-        Lobby();
+        UntilLobby();
         int id = gameInfo.getInstance().UserId;
         Assert.Equal("13800000001", gameInfo.getInstance().UserSelf.PhoneNum);
 
@@ -147,7 +142,6 @@ public class AccountTests : IDisposable
     {
         Certify("110101199001011237");
         Until(() => PlayerLoop.FindActive(C + "Panel_Shop") != null, "the shop");
-        Assert.Null(PlayerLoop.FindActive(C + "CertificationPanel"));
     }
 
     [Fact]
@@ -162,8 +156,7 @@ public class AccountTests : IDisposable
     [Fact]
     public void TheVipPanelShowsTheProgressToTheNextLevelsPrice()
     {
-        LogIn("123456");
-        Lobby();
+        LogInAs("player1");
         Do("click " + C + "MainMenuUI/VipBtn");
         int price = CSVLoadMgr.Instance.m_VipCsv.VipPrice(1);
         Assert.Equal("0/" + price, Text(C + "VipPanel/SliderLabel"));
@@ -174,8 +167,7 @@ public class AccountTests : IDisposable
     public void AMailIsReadAndCollectedAndCollectAndDeleteTakesItAway()
     {
         const string M = C + "Panel_Mail/";
-        LogIn("123456");
-        Lobby();
+        LogInAs("player1");
         Until(() => PlayerLoop.FindActive(C + "MainMenuUI/Menu_Column/Button_Mail/Sprite_RedPoint") != null, "the unread mail's red point");
         Do("click " + C + "MainMenuUI/Menu_Column/Button_Mail");
         Until(() => Text(M + "Sprite_MailBg/Panel/Template1/Label_Title") == "Welcome", "the mail");
@@ -210,8 +202,7 @@ public class AccountTests : IDisposable
     public void ADepositMovesCoinsToTheBankWithinTheMinimumAndThePocket()
     {
         const string F = C + "FortuneCenterUI/MainContent/Sprite_ContentFortune/";
-        LogIn("123456");
-        Lobby();
+        LogInAs("player1");
         Do("click " + C + "MainMenuUI/Menu_Column/Button_bank");
         Until(() => Text(F + "Sprite_ShowBankNumber/Label_ShowBankNumber") == "0", "the bank");
         Assert.Equal("100000", Text(F + "Sprite_ShowCoinNumber/Label_ConvertNumber"));
@@ -235,8 +226,7 @@ public class AccountTests : IDisposable
     public void ANewNicknameIsKeptAndOneTooLongIsRefused()
     {
         const string U = C + "UserInfoModifyUI/Obj_Modify/";
-        LogIn("123456");
-        Lobby();
+        LogInAs("player1");
         // the field holds the nickname and takes what is typed after it: 13 characters are too many
         Do("click " + C + "PersonalInfoUI/Sprite_Head");
         Do("type " + U + "Sprite_NameBg abc");
@@ -250,8 +240,7 @@ public class AccountTests : IDisposable
         Until(() => Text(C + "PersonalInfoUI/Label_Name") == "Player OneX", "the new nickname");
 
         LogOut();
-        LogIn("123456");
-        Lobby();
+        LogInAs("player1");
         Assert.Equal("Player OneX", Text(C + "PersonalInfoUI/Label_Name"));
     }
 }

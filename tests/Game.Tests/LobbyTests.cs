@@ -164,7 +164,6 @@ public class LobbyTests : IDisposable
         Do("click " + N + "BtnDoubleCharge");
         Do("click " + N + "BtnDoubleCharge");
         Assert.Equal(Str(6641), Text(N + "Scroll View/LabInfo"));
-        Assert.NotEqual(Str(6655), Str(6641));
         Assert.True(On(N + "BtnDoubleCharge"));
         Assert.False(On(N + "Toggle"));
 

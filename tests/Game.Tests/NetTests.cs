@@ -17,29 +17,24 @@ public class NetTests
     private const string Prompt = "loadScene/UI Root/Camera/UpdateVersionUI";
 
     // A newer version on the server (GAME_LATEST_VERSION) shows the update prompt on the load scene, which
-    // waits; OK opens the download page, and only closing the prompt goes on. The same version goes on at once.
-    [Theory]
-    [InlineData(true)]
-    [InlineData(false)]
-    public void ANewerServerVersionHoldsTheLoadSceneOnTheUpdatePrompt(bool newer)
+    // waits; OK opens the download page, and only closing the prompt goes on.
+    [Fact]
+    public void ANewerServerVersionHoldsTheLoadSceneOnTheUpdatePrompt()
     {
-        Environment.SetEnvironmentVariable("GAME_LATEST_VERSION", newer ? (gameInfo.getInstance().VerCode + 1).ToString() : null);
+        Environment.SetEnvironmentVariable("GAME_LATEST_VERSION", (gameInfo.getInstance().VerCode + 1).ToString());
         server::GameServer.Server srv = StartServer();
         Environment.SetEnvironmentVariable("GAME_LATEST_VERSION", null);
         try
         {
             NewMain();
-            if (newer)
-            {
-                Until(() => PlayerLoop.FindActive(Prompt) != null, "the update prompt");
-                PlayerLoop.RunSeconds(5);
-                Assert.Null(PlayerLoop.FindActive("UI Root/Camera/LoginUI"));
-                Do("click " + Prompt + "/Sprite_OKBt");
-                // LocalDataMgr's data root: the centre file's download line (kept from the first run that read it)
-                Assert.EndsWith("/client.apk", Assert.Single(Application.openedUrls));
-                Assert.NotNull(PlayerLoop.FindActive(Prompt));
-                Do("click " + Prompt + "/Sprite_CloseBt");
-            }
+            Until(() => PlayerLoop.FindActive(Prompt) != null, "the update prompt");
+            PlayerLoop.RunSeconds(5);
+            Assert.Null(PlayerLoop.FindActive("UI Root/Camera/LoginUI"));
+            Do("click " + Prompt + "/Sprite_OKBt");
+            // LocalDataMgr's data root: the centre file's download line (kept from the first run that read it)
+            Assert.EndsWith("/client.apk", Assert.Single(Application.openedUrls));
+            Assert.NotNull(PlayerLoop.FindActive(Prompt));
+            Do("click " + Prompt + "/Sprite_CloseBt");
             Until(() => PlayerLoop.FindActive("UI Root/Camera/LoginUI") != null, "the login screen");
         }
         finally

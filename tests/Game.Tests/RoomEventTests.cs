@@ -10,7 +10,6 @@ using UnityEngine;
 using Xunit;
 using static TestSupport;
 
-[Collection("engine")]
 public class RoomEventTests : IDisposable
 {
     // the exceptions the engine logs while the test runs

@@ -12,7 +12,6 @@ using UnityEngine;
 using Xunit;
 using static TestSupport;
 
-[Collection("engine")]
 public class RoomTests
 {
     // start → login as player1 (the lobby's steps) → the header's start button → skip the tutorial: SendInDesk (c2) → the room

@@ -100,6 +100,12 @@ public static class TestSupport
     public static void LogInAs(string user, string password = "123456")
     {
         LogIn(password, user);
+        UntilLobby();
+    }
+
+    // until the lobby shows with its header
+    public static void UntilLobby()
+    {
         Until(() => gameInfo.getInstance().MiddleScene != null && PlayerLoop.FindActive("UI Root/Camera/PersonalInfoUI/Label_Name") != null, "the lobby");
     }
 
