@@ -119,6 +119,15 @@ namespace GameServer
         private readonly Dictionary<int, Dictionary<string, string>> pirate = Tables.Load("PirateTreasure");
         // The shop's one version; goods of tag 3 (props) may be bought once.
         private const int ShopVer = 1;
+        // The client's item table: the names a good's items are shown by.
+        private readonly Dictionary<int, Dictionary<string, string>> items = Tables.Load("Item");
+        // The gift packs (goods 301-303): each part's item id and count.
+        private static readonly int[][][] Packs =
+        {
+            new[] { new[] { ItemPearl, 10 }, new[] { 0, 5 }, new[] { 1, 5 } },
+            new[] { new[] { 41, 3 }, new[] { 2, 5 } },
+            new[] { new[] { 42, 2 }, new[] { 43, 1 }, new[] { ItemPearl, 30 } },
+        };
         // The lucky wheel: coins on each of its eight fields; a spin costs pearls.
         private static readonly int[] Wheel = { 100, 200, 500, 1000, 2000, 5000, 10000, 50000 };
         private const int WheelPearls = 5;
@@ -1231,11 +1240,23 @@ namespace GameServer
             return d.TryGetValue(key, out n) ? n : 0;
         }
 
-        private static CGoods Goods(int id)
+        // Coins (1xx) and diamonds (2xx) hold one item, a pack (3xx) its parts; the good is named after what it holds.
+        // vKey: the page type, the good's icon, its item's icon (the sprites GiftInfoUI shows coins, diamonds and packs by).
+        private CGoods Goods(int id)
         {
             int tag = id / 100, i = id % 100;
             if (tag < 1 || tag > 3 || i < 1 || i > 3) return null;
-            return new CGoods { id = id, name = "Goods " + id, shopId = 1, price = 6 * i, finalPrice = 6 * i, priceType = 1, discount = 1f, vKey = tag + ",icon,icon", tagId = tag, extId = "", goodsItemArray = new[] { new CGoodsItem { itemId = tag == 2 ? ItemDiamond : ItemCoin, itemName = "", num = 1000 * i } } };
+            int[][] parts = tag == 3 ? Packs[i - 1] : new[] { new[] { tag == 2 ? ItemDiamond : ItemCoin, 1000 * i } };
+            CGoodsItem[] held = parts.Select(p => new CGoodsItem { itemId = p[0], itemName = ItemName(p[0]), num = p[1] }).ToArray();
+            string icon = tag == 1 ? "icon01" : tag == 2 ? "icon11" : "draw-img-libao";
+            return new CGoods { id = id, name = string.Join(" + ", held.Select(x => (x.num + " " + x.itemName).Trim())), shopId = 1, price = 6 * i, finalPrice = 6 * i, priceType = 1, discount = 1f, vKey = tag + "," + icon + "," + icon, tagId = tag, extId = "", goodsItemArray = held };
+        }
+
+        // An item's name in the client's Item.csv; empty for an item the table has no row for.
+        private string ItemName(int item)
+        {
+            Dictionary<string, string> row;
+            return items.TryGetValue(item, out row) ? row["name"] : "";
         }
 
         private void Buy(Session s, byte big, int weapon)

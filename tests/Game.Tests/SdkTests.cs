@@ -54,7 +54,7 @@ public class SdkTests
         }
     }
 
-    // From the lobby's shop: a tap on a goods sends the buy test (c53), the server's go-ahead,
+    // From the lobby's shop (a coin good's icon, a gift pack's items by name): a tap on a goods sends the buy test (c53), the server's go-ahead,
     // SubmitBuy to the activity, the order (c35) it asks for, the pay info handed to the activity, and its
     // unpaid result: the payment ends (the room takes new fish again), nothing is credited and the panel stays in its paying state.
     [Fact]
@@ -73,6 +73,15 @@ public class SdkTests
             long coins = gameInfo.getInstance().UserSelf.CoinCount;
             Do("click UI Root/Camera/MainMenuUI/Menu_Column/Button_Recharge");
             Until(() => Singleton<ShopDataMgr>.Instance.GetCoinGood(0) != null && !LoadingUI.Instance.IsLoading, "the shop's goods");
+            string shelf = "UI Root/Camera/Panel_Shop/Sprite_CenterBg/Obj_ScrollView/";
+            Assert.Equal("icon01", PlayerLoop.FindActive(shelf + "Obj_Coin/Panel/Template1/Img1/Sprite_Icon").GetComponent<UISprite>().spriteName);
+            // The gift tab: a pack lists its items by their Item.csv names, count first.
+            Do("click UI Root/Camera/Panel_Shop/Obj_Tabs/Toggle_Gift");
+            Until(() => Singleton<ShopDataMgr>.Instance.GetGiftGood(0) != null && !LoadingUI.Instance.IsLoading, "the gift packs");
+            Assert.Equal("3Bronze bomb", Text(shelf + "Obj_Gift/Panel/Template1/Img2/Sprite_Item1/Label_Name"));
+            Assert.Equal("5Freeze", Text(shelf + "Obj_Gift/Panel/Template1/Img2/Sprite_Item2/Label_Name"));
+            Assert.Null(PlayerLoop.FindActive(shelf + "Obj_Gift/Panel/Template1/Img2/Sprite_Item3"));
+            Do("click UI Root/Camera/Panel_Shop/Obj_Tabs/Toggle_Coin");
 
             // A tap on the first coin goods: Panel_Shop.SendShopTestMaxBuy sends the buy test (the server's UI tag allows it).
             Do("click UI Root/Camera/Panel_Shop/Sprite_CenterBg/Obj_ScrollView/Obj_Coin/Panel/Template1/Img1");
