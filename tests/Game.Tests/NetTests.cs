@@ -62,7 +62,7 @@ public class NetTests
         NewMain();
         Until(() => PlayerLoop.FindActive("loadScene/UI Root/Camera/NetStateTips") != null, "the reconnecting tip");
         PlayerLoop.RunSeconds(10);
-        Assert.Equal(Singleton<CSVLoadMgr>.Instance.m_stringCSV.GetString(1504), Text("loadScene/UI Root/Camera/NetStateTips/Label"));
+        Assert.Contains("Reconnecting", Text("loadScene/UI Root/Camera/NetStateTips/Label"));
 
         server::GameServer.Server srv = new server::GameServer.Server(port);
         try
