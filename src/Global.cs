@@ -162,7 +162,7 @@ public class Global : MonoSingleton<Global>
     }
 
     /// <summary>
-    /// Clears the flags of the player's session, as at the start. The server's switches (UI tags,
+    /// Clears the flags of the player's session and the account's data managers, as at the start. The server's switches (UI tags,
     /// ShowMsg/ShowRank/ShowLotto) stay until the server sends new ones.
     /// </summary>
     public void Reset()
@@ -191,6 +191,16 @@ public class Global : MonoSingleton<Global>
         OpenFormPriateTreasure = false;
         SevenShow = false;
         GlobalEmShopTab = emShopTab.em_Shop_Coin;
+        // the last account's data: the next login fills them again
+        Singleton<ItemDataMgr>.Instance.Reset();
+        Singleton<ExchangeDataMgr>.Instance.Reset();
+        Singleton<MailDataMgr>.Instance.Reset();
+        Singleton<RankDataMgr>.Instance.Reset();
+        Singleton<BankDataMgr>.Instance.Reset();
+        Singleton<MarineBabyDataMgr>.Instance.Reset();
+        Singleton<ShopDataMgr>.Instance.Reset();
+        Singleton<DoubleDataMgr>.Instance.Reset();
+        Singleton<RedPointMgr>.Instance.Reset();
     }
 
     /// <summary>

@@ -223,10 +223,18 @@ public class LobbyTests : IDisposable
     public void WheelSpinCostsPearlsAndPaysTheFieldWithItsSoundUntilThePearlsRunOut()
     {
         const string T = C + "TurntableUI/";
-        ToLobby();
+        // after another account (friend1, with torpedoes) logs out, its bag is gone and the pearls are asked for again
+        NewMain();
+        LogInAs("friend1");
+        LogOut();
+        LogInAs("player1");
+        Do("click " + C + "MainMenuUI/Menu_Column/Button_Bag");
+        Until(() => PlayerLoop.FindActive(C + "BagDialogUI/Sprite_None") != null, "player1's empty bag");
+        Do("click " + C + "BagDialogUI/Sprite_CloseBtn");
         Until(() => Me.PearlNum == 60, "the pearl count");
         Do("click UI Root/middleScene/ButtonPanel/turnTableButton");
         Until(() => Text(T + "Items/Item8") != "0", "the wheel's fields");
+        Assert.Equal("60", Text(T + "Label_Pearl"));
         soundManager sound = MonoSingleton<soundManager>.Instance;
         AudioSource music = sound.GetComponent<AudioSource>();
         AudioClip turning = sound.LoadAudioClip(Singleton<CSVLoadMgr>.Instance.m_MusicCsv.GetString(1009));
