@@ -23,7 +23,6 @@ public class LoadingUI : UIBase
 
     // Request type -> the time it gives up (0 waits for its reply).
     private Dictionary<LoadingTypeE, float> m_dicWait = new Dictionary<LoadingTypeE, float>();
-    private UILabel m_lbTips = null;
 
     public bool IsLoading
     {
@@ -33,11 +32,6 @@ public class LoadingUI : UIBase
     protected override void V_Init()
     {
         base.V_Init();
-        Transform t = transform.Find("Label_Tips");
-        if (t != null)
-        {
-            m_lbTips = t.GetComponent<UILabel>();
-        }
         if (m_dicWait.Count == 0)
         {
             SetVisible(false);
@@ -47,10 +41,6 @@ public class LoadingUI : UIBase
     public void ShowLoading(float fTimeOut, LoadingTypeE emType)
     {
         m_dicWait[emType] = fTimeOut > 0f ? Time.time + fTimeOut : 0f;
-        if (m_lbTips != null)
-        {
-            m_lbTips.text = emType.ToString();
-        }
         SetVisible(true);
     }
 

@@ -1,5 +1,6 @@
 extern alias server;
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using MileZa.Net;
@@ -244,6 +245,10 @@ public class LobbyTests : IDisposable
         {
             long coins = Me.CoinCount;
             Do("click " + T + "Sprite_SpinBt");
+            // the loading overlay waits for the field with no text of its own
+            StringWriter screen = new StringWriter();
+            PlayerLoop.Execute("show", screen);
+            Assert.DoesNotContain("em_Type", screen.ToString());
             Until(() => music.clip == turning && music.isPlaying, "the wheel's sound");
             Until(() => Text(T + "Label_Result") != "", "the field");
             Assert.NotSame(turning, music.clip);
