@@ -181,7 +181,9 @@ public class AccountTests : IDisposable
         Until(() => Text(M + "Sprite_MailBg/Panel/Template1/Label_Title") == "Welcome", "the mail");
         Do("click " + M + "Sprite_MailBg/Panel/Template1");
         Assert.Equal("Welcome", Text(M + "Sprite_InfoBg2/Label_Title"));
-        // the welcome mail holds 1000 coins
+        // the welcome mail holds 1000 coins, shown with their name and icon
+        Assert.Contains("Coin 1000", Text(M + "Sprite_InfoBg2/MailContent/Label_Desc"));
+        Assert.Equal("coin", PlayerLoop.FindActive(M + "obj_Affix/Panel/Template1/Sprite_Icon").GetComponent<UISprite>().spriteName);
         Do("click " + M + "Sprite_GetBt");
         UntilTip(Util.LoadStringCsvFromDict(5607));
         Until(() => Text(C + "PersonalInfoUI/Label_Coin") == "101000", "the attachment's coins in the header");
