@@ -1054,7 +1054,7 @@ namespace GameServer
                             break;
                         }
                         smsCodes.Remove(bindPhone);
-                        if (Bind(s, AccountName(v, bindPhone), At<string>(v, 1))) a.Phone = bindPhone;
+                        Bind(s, AccountName(v, bindPhone), At<string>(v, 1), bindPhone);
                         break;
                     case "c43":   // ["0"] the wheel's fields, ["1"] a spin
                         Turntable(s, At<string>(v, 0));
@@ -1280,7 +1280,8 @@ namespace GameServer
             s.Send("SynAddOrDelItem", new int[0], new int[0], a.Coin, a.Diamond);
         }
 
-        private bool Bind(Session s, string user, string pwdMd5)
+        // c29's phone is the account's before the reply, which carries it
+        private bool Bind(Session s, string user, string pwdMd5, string phone = null)
         {
             Account a = s.Account;
             if (a.PwdMd5 != null)
@@ -1295,6 +1296,7 @@ namespace GameServer
             }
             a.User = user;
             a.PwdMd5 = pwdMd5;
+            a.Phone = phone ?? a.Phone;
             byUser[user] = a;
             s.Send("DoBindNORDETIA", a.Phone, a.Id, 1);
             return true;

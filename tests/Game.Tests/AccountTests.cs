@@ -113,6 +113,7 @@ public class AccountTests : IDisposable
         Do("click " + C + "Panel_BindNORDETIA/Sprite_RegisterBt");
         Register("13900000002", "secret2", code => code);
         UntilTip(Util.LoadStringCsvFromDict(1052));
+        Assert.Equal("13900000002", gameInfo.getInstance().UserSelf.PhoneNum);
 
         LogInAs("13900000002", "secret2");
         Assert.Equal(id, gameInfo.getInstance().UserId);
