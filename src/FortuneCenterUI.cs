@@ -136,9 +136,8 @@ public class FortuneCenterUI : UIBase
     /// <param name="go"></param>
     private void OnSetBankPwkClick(UnityEngine.GameObject go)
     {
-        // Both values come from the confirm field, so the match check in SetBankPwk always passes
-        // and Input_ConfirmPwd is never assigned here.
-        var bankPwd = Input_ConfirmPwd.value;
+        // The password and its confirmation, which SetBankPwk compares.
+        var bankPwd = Input_BankPwd.value;
         var confirmPwd = Input_ConfirmPwd.value;
         BankDataMgr.Instance.SetBankPwk(bankPwd, confirmPwd);
     }
@@ -348,6 +347,8 @@ public class FortuneCenterUI : UIBase
 
         //设置密码界面
         registerbank = Util.Child(this.transform, "Registerbank");
+        Input_BankPwd = Util.Get<UIInput>(registerbank, "Input_BankPwd");
+        Input_ConfirmPwd = Util.Get<UIInput>(registerbank, "Input_ConfirmPwd");
         registerbank.SetActive(false);
         m_InpAccessCharmNum = Util.Get<UIInput>(m_speriteContentCharm, "Input_ConvertCharm");
 

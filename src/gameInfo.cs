@@ -1100,10 +1100,9 @@ public class gameInfo
     /// </summary>
     public void handleFetchGold(long bankGold)
     {
-        LoadingUI.Instance.CloseLoading(LoadingTypeE.em_Type_Fortune);
         long taken = Singleton<BankDataMgr>.Instance.BankNum - bankGold;
         UserSelf.CoinCount = UserSelf.CoinCount + taken;
-        Singleton<BankDataMgr>.Instance.BankNum = bankGold;
+        Singleton<BankDataMgr>.Instance.handleFetchGold(bankGold);
     }
 
     /// <summary>

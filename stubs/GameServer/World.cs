@@ -1,8 +1,9 @@
 // Part of the game server stand-in: accounts, desks and fish in memory, and the answer to each command the client sends.
 // Stand-in accounts: player1 / 123456, friend1 / 123456 for friends and gifts (bombs in its bag, a signature), and
 // player2 / 123456, who may chat in the room (VIP 1, level 10; ChatUser below) and holds torpedoes.
-// player1 starts with 100,000 coins (the bank's smallest deposit is 50,000), friend1 with 5,000; both are certified
-// as adults (real-name); player2 and the accounts made here (registered, SDK, guest) start with 10,000 coins and not certified.
+// player1 starts with 100,000 coins (the bank's smallest deposit is 50,000) and the bank password 123456, friend1 with
+// 5,000 and 50,000 in the bank with no bank password; both are certified as adults (real-name); player2 and the accounts
+// made here (registered, SDK, guest) start with 10,000 coins, no bank password, and not certified.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -181,6 +182,7 @@ namespace GameServer
             a.Props[0] = 3;
             // Pearls beyond the welcome mail's 5: a coin pack and a phone card from the exchange (50 + 10), or a dozen wheel spins.
             a.Items[ItemPearl] = 60;
+            a.BankPwd = Md5("123456");   // its bank password, so the bank opens on the gold
             // The stand-in account for friends and gifts: fewer coins than player1, bombs to give, a signature.
             Account f = NewAccount("friend1", Md5("123456"));
             f.Nick = "Friend One";
@@ -189,6 +191,8 @@ namespace GameServer
             f.Items[41] = 3;
             f.Items[42] = 2;
             f.IdNo = "110101198505050016";
+            // 50,000 coins in the bank and no bank password yet: the bank asks to set one
+            f.Bank = 50000;
             Account chat = NewAccount(ChatUser, Md5(ChatPassword));
             chat.Level = ChatLevel;
             chat.Vip = ChatVip;
@@ -551,9 +555,10 @@ namespace GameServer
                         a.Phone = At<string>(v, 2) ?? "";
                         s.Send("DoModifyPersonalInfo", a.Nick, a.Sex, a.Phone);
                         break;
-                    case "c26":
+                    case "c26":   // the bank's gold; an account without a bank password is asked to set one (OnSetBankPwd 0)
                         s.Send("DoQueryGold", a.Bank);
                         s.Send("SynGetBankState", 1, "");
+                        if (a.BankPwd == null) s.Send("OnSetBankPwd", 0);
                         break;
                     case "c28":   // [amount]
                         long deposit = At<long>(v, 0);
@@ -567,9 +572,9 @@ namespace GameServer
                         s.Send("DoDepositGold", a.Bank);
                         s.Send("SynAddOrDelItem", new int[0], new int[0], a.Coin, -1);
                         break;
-                    case "c27":   // [amount, md5(bank password)]
+                    case "c27":   // [amount, md5(bank password)]: the password c57 set
                         long fetch = At<long>(v, 0);
-                        if (a.BankPwd != null && a.BankPwd != At<string>(v, 1))
+                        if (a.BankPwd != At<string>(v, 1))
                         {
                             Error(s, EC_drawCoin_3);
                         }

@@ -234,6 +234,40 @@ public class AccountTests : IDisposable
         Assert.Equal("50000", Text(F + "Sprite_ShowBankNumber/Label_ShowBankNumber"));
     }
 
+    // friend1 has no bank password: the bank asks for one (5 characters are too few, the two fields must
+    // match; typed in steps, as the fields take them), then a withdraw needs it
+    [Fact]
+    public void TheBankPasswordIsSetOnItsFormAndAWithdrawNeedsIt()
+    {
+        const string R = C + "FortuneCenterUI/Registerbank/", F = C + "FortuneCenterUI/MainContent/Sprite_ContentFortune/";
+        LogInAs("friend1");
+        Do("click " + C + "MainMenuUI/Menu_Column/Button_bank");
+        Until(() => PlayerLoop.FindActive(R + "Btn_ConfirmPwd") != null, "the bank password form");
+        Do("type " + R + "Input_BankPwd 12345");
+        Do("type " + R + "Input_ConfirmPwd 12345");
+        Do("click " + R + "Btn_ConfirmPwd");
+        UntilTip(Str(2044));
+        Do("type " + R + "Input_BankPwd 67");
+        Do("type " + R + "Input_ConfirmPwd 6");
+        Do("click " + R + "Btn_ConfirmPwd");
+        UntilTip(Str(2042));
+        Do("type " + R + "Input_ConfirmPwd 7");
+        Do("click " + R + "Btn_ConfirmPwd");
+        UntilTip(Str(2045));
+        Until(() => Text(F + "Sprite_ShowBankNumber/Label_ShowBankNumber") == "50000", "the bank");
+        Assert.Null(PlayerLoop.FindActive(R + "Btn_ConfirmPwd"));
+
+        Do("type " + F + "Input_AccessCoinInput 1000");
+        Do("type " + F + "Input_BankPassword 123456");
+        Do("click " + F + "Button_Fetch");
+        UntilTip(Util.FindErrorContentFromErrorType(LOCAL_ERROR_CODE.EC_drawCoin_3));
+        Do("type " + F + "Input_BankPassword 7");
+        Do("click " + F + "Button_Fetch");
+        UntilTip(Str(2060));
+        Assert.Equal("49000", Text(F + "Sprite_ShowBankNumber/Label_ShowBankNumber"));
+        Until(() => Text(C + "PersonalInfoUI/Label_Coin") == "6000", "the header's coins");
+    }
+
     [Fact]
     public void ANewNicknameIsKeptAndOneTooLongIsRefused()
     {
