@@ -2,8 +2,9 @@
 // Stand-in accounts: player1 / 123456, friend1 / 123456 for friends and gifts (bombs in its bag, a signature), and
 // player2 / 123456, who may chat in the room (VIP 1, level 10; ChatUser below), holds torpedoes and joined
 // three days before the server started (days 0-2 of its seven-day awards missed, for a VIP's make-up).
-// player1 starts with 100,000 coins (the bank's smallest deposit is 50,000), friend1 with 5,000; both are certified
-// as adults (real-name); player2 and the accounts made here (registered, SDK) start with 10,000 coins and not certified.
+// player1 starts with 100,000 coins (the bank's smallest deposit is 50,000) and the bank password 123456, friend1 with
+// 5,000 and 50,000 in the bank with no bank password; both are certified as adults (real-name); player2 and the accounts
+// made here (registered, SDK) start with 10,000 coins, no bank password, and not certified.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -180,6 +181,7 @@ namespace GameServer
             a.Props[0] = 3;
             // Pearls beyond the welcome mail's 5: a coin pack and a phone card from the exchange (50 + 10), or a dozen wheel spins.
             a.Items[ItemPearl] = 60;
+            a.BankPwd = Md5("123456");   // its bank password, so the bank opens on the gold
             // The stand-in account for friends and gifts: fewer coins than player1, bombs to give, a signature.
             Account f = NewAccount("friend1", Md5("123456"));
             f.Nick = "Friend One";
@@ -188,6 +190,8 @@ namespace GameServer
             f.Items[41] = 3;
             f.Items[42] = 2;
             f.IdNo = "110101198505050016";
+            // 50,000 coins in the bank and no bank password yet: the bank asks to set one
+            f.Bank = 50000;
             Account chat = NewAccount(ChatUser, Md5(ChatPassword));
             chat.Level = ChatLevel;
             chat.Vip = ChatVip;
@@ -536,9 +540,10 @@ namespace GameServer
                         a.Phone = At<string>(v, 2) ?? "";
                         s.Send("DoModifyPersonalInfo", a.Nick, a.Sex, a.Phone);
                         break;
-                    case "c26":
+                    case "c26":   // the bank's gold; an account without a bank password is asked to set one (OnSetBankPwd 0)
                         s.Send("DoQueryGold", a.Bank);
                         s.Send("SynGetBankState", 1, "");
+                        if (a.BankPwd == null) s.Send("OnSetBankPwd", 0);
                         break;
                     case "c28":   // [amount]
                         long deposit = At<long>(v, 0);
@@ -552,9 +557,9 @@ namespace GameServer
                         s.Send("DoDepositGold", a.Bank);
                         s.Send("SynAddOrDelItem", new int[0], new int[0], a.Coin, -1);
                         break;
-                    case "c27":   // [amount, md5(bank password)]
+                    case "c27":   // [amount, md5(bank password)]: the password c57 set
                         long fetch = At<long>(v, 0);
-                        if (a.BankPwd != null && a.BankPwd != At<string>(v, 1))
+                        if (a.BankPwd != At<string>(v, 1))
                         {
                             Error(s, EC_drawCoin_3);
                         }
@@ -948,7 +953,7 @@ namespace GameServer
                             break;
                         }
                         smsCodes.Remove(bindPhone);
-                        if (Bind(s, AccountName(v, bindPhone), At<string>(v, 1))) a.Phone = bindPhone;
+                        Bind(s, AccountName(v, bindPhone), At<string>(v, 1), bindPhone);
                         break;
                     case "c43":   // ["0"] the wheel's fields, ["1"] a spin
                         Turntable(s, At<string>(v, 0));
@@ -1186,7 +1191,8 @@ namespace GameServer
             s.Send("SynAddOrDelItem", new int[0], new int[0], a.Coin, a.Diamond);
         }
 
-        private bool Bind(Session s, string user, string pwdMd5)
+        // c29's phone is the account's before the reply, which carries it
+        private bool Bind(Session s, string user, string pwdMd5, string phone = null)
         {
             Account a = s.Account;
             if (a.PwdMd5 != null)
@@ -1201,6 +1207,7 @@ namespace GameServer
             }
             a.User = user;
             a.PwdMd5 = pwdMd5;
+            a.Phone = phone ?? a.Phone;
             byUser[user] = a;
             s.Send("DoBindNORDETIA", a.Phone, a.Id, 1);
             return true;

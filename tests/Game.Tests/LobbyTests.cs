@@ -1,5 +1,6 @@
 extern alias server;
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using MileZa.Net;
@@ -222,10 +223,18 @@ public class LobbyTests : IDisposable
     public void WheelSpinCostsPearlsAndPaysTheFieldWithItsSoundUntilThePearlsRunOut()
     {
         const string T = C + "TurntableUI/";
-        ToLobby();
+        // after another account (friend1, with torpedoes) logs out, its bag is gone and the pearls are asked for again
+        NewMain();
+        LogInAs("friend1");
+        LogOut();
+        LogInAs("player1");
+        Do("click " + C + "MainMenuUI/Menu_Column/Button_Bag");
+        Until(() => PlayerLoop.FindActive(C + "BagDialogUI/Sprite_None") != null, "player1's empty bag");
+        Do("click " + C + "BagDialogUI/Sprite_CloseBtn");
         Until(() => Me.PearlNum == 60, "the pearl count");
         Do("click UI Root/middleScene/ButtonPanel/turnTableButton");
         Until(() => Text(T + "Items/Item8") != "0", "the wheel's fields");
+        Assert.Equal("60", Text(T + "Label_Pearl"));
         soundManager sound = MonoSingleton<soundManager>.Instance;
         AudioSource music = sound.GetComponent<AudioSource>();
         AudioClip turning = sound.LoadAudioClip(Singleton<CSVLoadMgr>.Instance.m_MusicCsv.GetString(1009));
@@ -235,6 +244,10 @@ public class LobbyTests : IDisposable
         {
             long coins = Me.CoinCount;
             Do("click " + T + "Sprite_SpinBt");
+            // the loading overlay waits for the field with no text of its own
+            StringWriter screen = new StringWriter();
+            PlayerLoop.Execute("show", screen);
+            Assert.DoesNotContain("em_Type", screen.ToString());
             Until(() => music.clip == turning && music.isPlaying, "the wheel's sound");
             Until(() => Text(T + "Label_Result") != "", "the field");
             Assert.NotSame(turning, music.clip);
