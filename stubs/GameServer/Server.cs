@@ -31,6 +31,9 @@ namespace GameServer
         public int[] DoubleOpen = { 1, 1 };
         // Bullets fired and not yet spent on a hit: ball id to the value paid for it.
         public Dictionary<int, int> Balls = new Dictionary<int, int>();
+        // When the seat was taken, and what of the continuous-play limit was told (1 the countdown, 2 its end).
+        public DateTime DeskSince;
+        public int LimitTold;
         private readonly object sendLock = new object();
 
         public void Send(string handler, params object[] v)
@@ -61,16 +64,19 @@ namespace GameServer
 
         public int Port { get; private set; }
 
-        /// <summary>Listens on 127.0.0.1:port (0 picks a free port); a heartbeat goes to every client each heartSeconds; a desk's fish tide comes each tideSeconds.</summary>
-        public Server(int port, double heartSeconds = 5, int seed = 1, double tideSeconds = 60)
+        /// <summary>Listens on 127.0.0.1:port (0 picks a free port); a heartbeat goes to every client each heartSeconds; a desk's fish tide comes
+        /// tideSeconds after the last and lasts tideLengthSeconds (0: its formation's own time); a player leaves a desk after playLimitSeconds there.</summary>
+        public Server(int port, double heartSeconds = 5, int seed = 1, double tideSeconds = 60, double tideLengthSeconds = 0, double playLimitSeconds = 1200)
         {
             listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
             Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            world = new World(Port, seed, tideSeconds);
+            world = new World(Port, seed, tideSeconds, tideLengthSeconds, playLimitSeconds);
             new Thread(AcceptLoop) { IsBackground = true }.Start();
             heart = new Timer(_ => world.Heartbeat(), null, TimeSpan.FromSeconds(heartSeconds), TimeSpan.FromSeconds(heartSeconds));
-            tick = new Timer(_ => world.Tick(), null, 2000, 2000);
+            // the desks' clock (new fish, a tide's start and end): every 2 s, or every half tide period when that is shorter
+            TimeSpan every = TimeSpan.FromSeconds(Math.Min(2, tideSeconds / 2));
+            tick = new Timer(_ => world.Tick(), null, every, every);
         }
 
         public void Stop()

@@ -1,6 +1,7 @@
 // Part of the game server stand-in: accounts, desks and fish in memory, and the answer to each command the client sends.
-// Stand-in accounts: player1 / 123456, friend1 / 123456 for friends and gifts (bombs in its bag, a signature), and
-// player2 / 123456, who may chat in the room (VIP 1, level 10; ChatUser below) and holds torpedoes.
+// Stand-in accounts: player1 / 123456, friend1 / 123456 for friends and gifts (bombs in its bag, a signature; level 10,
+// so it sees others' chat lines in the room), and player2 / 123456, who may chat in the room (VIP 1, level 10; ChatUser
+// below) and holds torpedoes.
 // player1 starts with 100,000 coins (the bank's smallest deposit is 50,000), friend1 with 5,000; both are certified
 // as adults (real-name); player2 and the accounts made here (registered, SDK, guest) start with 10,000 coins and not certified.
 using System;
@@ -68,8 +69,8 @@ namespace GameServer
         public Session[] Seats = new Session[4];
         public Dictionary<int, Fish> Fish = new Dictionary<int, Fish>();
         // Fish made at the desk (every fourth is of a special kind), when its next tide comes, and the tide
-        // swimming (its fish, and its end; null while none).
-        public int Made;
+        // swimming (its formation, the last one after it; its fish, and its end; null while none).
+        public int Made, TideType;
         public DateTime NextTide;
         public CFish[] Tide;
         public DateTime TideEnds;
@@ -154,18 +155,39 @@ namespace GameServer
         private const int PropIce = 2, PropSpring = 3;
         // How long a special battery's shot goes on before the server ends it: the drill flies, the laser only flashes.
         private static readonly TimeSpan DrillTime = TimeSpan.FromSeconds(8), LaserTime = TimeSpan.FromSeconds(2);
-        // The fish tide (tideFishManager type 1, the pyramids): its kinds and how many of each its five waves
-        // spawn (type 8 the pyramids, 7/9/10/11/12 the centre and side fish, 13-16 the big fish), and how long it lasts.
-        private const int TideType = 1;
-        private static readonly int[][] TideFish = { new[] { 8, 25 }, new[] { 7, 13 }, new[] { 9, 7 }, new[] { 10, 1 }, new[] { 11, 6 }, new[] { 12, 8 }, new[] { 13, 2 }, new[] { 14, 1 }, new[] { 15, 1 }, new[] { 16, 1 } };
-        private static readonly TimeSpan TideTime = TimeSpan.FromSeconds(60);
+        // The fish tides take tideFishManager's formations in turn (SynNewTideFishInfo types 1-9: the pyramids, helix,
+        // roundness, arc, octopus, crab, angler, crocodile, long-gui): each its kinds of fish and how many of each its
+        // waves and streams spawn on the room's tide paths (one path for an array its spawners walk), as pairs, and how
+        // long it lasts (its last spawn swims out). The pyramids: type 8 the pyramids, 7/9/10/11/12 the centre and side
+        // fish, 13-16 the big fish; the crab's paths and fish serve the long-gui too.
+        private static readonly int[][] TideFish =
+        {
+            new[] { 8, 25, 7, 13, 9, 7, 10, 1, 11, 6, 12, 8, 13, 2, 14, 1, 15, 1, 16, 1 },
+            new[] { 13, 3, 14, 2, 15, 2, 1, 35, 0, 35 },
+            new[] { 7, 13, 6, 13, 10, 13, 8, 13, 11, 13, 12, 13, 13, 1, 14, 2, 16, 2, 15, 1 },
+            new[] { 14, 2, 13, 2, 15, 1, 16, 1, 11, 3, 10, 3, 9, 3, 12, 3, 8, 3, 7, 3, 5, 60 },
+            new[] { 9, 18, 10, 10, 11, 12, 5, 15, 0, 30 },
+            new[] { 7, 12, 8, 12, 10, 12, 1, 36, 2, 18, 5, 12 },
+            new[] { 1, 28, 3, 18, 6, 9, 7, 9, 11, 12 },
+            new[] { 0, 24, 1, 15, 5, 9, 6, 9, 7, 9 },
+            new[] { 7, 12, 8, 12, 10, 12, 1, 36, 2, 18, 5, 12 },
+        };
+        private static readonly int[] TideSeconds = { 60, 60, 65, 60, 90, 110, 100, 90, 110 };
+        // a tide's length set by the server's argument (0: each formation's own)
+        private readonly TimeSpan tideLength;
+        // Continuous play at a desk (the server's argument): the countdown (MSGENTITY_TYPE_TWENTYMINUTES, its seconds)
+        // goes LimitWarning seconds before the limit, then 0 at the limit, which sends the client back to the lobby.
+        private readonly TimeSpan playLimit;
+        private const int LimitWarning = 10;
         private readonly TimeSpan tideEvery;
 
-        public World(int port, int seed, double tideSeconds = 60)
+        public World(int port, int seed, double tideSeconds = 60, double tideLengthSeconds = 0, double playLimitSeconds = 1200)
         {
             this.port = port;
             random = new Random(seed);
             tideEvery = TimeSpan.FromSeconds(tideSeconds);
+            tideLength = TimeSpan.FromSeconds(tideLengthSeconds);
+            playLimit = TimeSpan.FromSeconds(playLimitSeconds);
             foreach (Dictionary<string, string> w in Tables.Load("WeaponInfo").Values)
             {
                 weapons[Tables.Int(w, "ServerIndex")] = w;
@@ -186,6 +208,7 @@ namespace GameServer
             f.Nick = "Friend One";
             f.Coin = 5000;
             f.Sign = "Gone fishing";
+            f.Level = ChatLevel;
             f.Items[41] = 3;
             f.Items[42] = 2;
             f.IdNo = "110101198505050016";
@@ -290,13 +313,23 @@ namespace GameServer
                         Broadcast(d, null, "MSGENTITY_TYPE_LIZIWEAPON", new CLiZiWeapon { status = 1, weaponRate = due.LiziRate, seatId = due.Seat });
                         due.LiziRate = 1;
                     }
+                    foreach (Session p in d.Players.Where(p => p.Ready && p.LimitTold < 2).ToList())
+                    {
+                        double left = (p.DeskSince + playLimit - DateTime.Now).TotalSeconds;
+                        if (left <= 0 || p.LimitTold == 0 && left <= LimitWarning)
+                        {
+                            p.LimitTold = left <= 0 ? 2 : 1;
+                            p.Send("MSGENTITY_TYPE_TWENTYMINUTES", Math.Max(0, (int)Math.Ceiling(left)));
+                        }
+                    }
                     if (d.Tide == null && DateTime.Now >= d.NextTide)
                     {
+                        d.TideType = d.TideType % TideFish.Length + 1;
+                        d.TideEnds = DateTime.Now + (tideLength > TimeSpan.Zero ? tideLength : TimeSpan.FromSeconds(TideSeconds[d.TideType - 1]));
                         d.Tide = NewTide(d);
-                        d.TideEnds = DateTime.Now + TideTime;
                         foreach (Session ready in d.Players.Where(p => p.Ready))
                         {
-                            ready.Send("SynCreateFish", 1, TideType, d.Tide);
+                            ready.Send("SynCreateFish", 1, d.TideType, d.Tide);
                         }
                     }
                     else if (d.Tide != null && DateTime.Now >= d.TideEnds)
@@ -305,10 +338,11 @@ namespace GameServer
                         d.NextTide = DateTime.Now + tideEvery;
                         foreach (Session ready in d.Players.Where(p => p.Ready))
                         {
-                            ready.Send("SynCreateFish", 0, TideType, new CFish[0]);
+                            ready.Send("SynCreateFish", 0, d.TideType, new CFish[0]);
                         }
+                        continue;
                     }
-                    // no plain fish while a tide swims
+                    // no plain fish while a tide swims, they come back on the next tick after it
                     if (d.Tide != null) continue;
                     CFish[] fish = NewFish(d, 3);
                     foreach (Session ready in d.Players.Where(p => p.Ready))
@@ -319,19 +353,20 @@ namespace GameServer
             }
         }
 
-        /// <summary>The tide's fish: one block of ids for each kind (TideFishInfo hands them out in turn).</summary>
+        /// <summary>The tide's fish: one block of ids for each kind (TideFishInfo hands them out in turn), whose time to swim out counts from the tide's end; a kind of type 0 pays 2.</summary>
         private CFish[] NewTide(Desk d)
         {
-            if (nextFish + TideFish.Sum(k => k[1]) > 9999) nextFish = 0;
-            CFish[] tide = new CFish[TideFish.Length];
+            int[] kinds = TideFish[d.TideType - 1];
+            if (nextFish + kinds.Where((k, i) => i % 2 == 1).Sum() > 9999) nextFish = 0;
+            CFish[] tide = new CFish[kinds.Length / 2];
             for (int i = 0; i < tide.Length; i++)
             {
-                int type = TideFish[i][0], num = TideFish[i][1];
-                tide[i] = new CFish { id = nextFish + 1, type = type, rate = 2 * type, num = num, itemId = -1, pathId = FirstPath, ext = "" };
+                int type = kinds[2 * i], num = kinds[2 * i + 1], rate = Math.Max(2, 2 * type);
+                tide[i] = new CFish { id = nextFish + 1, type = type, rate = rate, num = num, itemId = -1, pathId = FirstPath, ext = "" };
                 for (int n = 0; n < num; n++)
                 {
                     nextFish++;
-                    d.Fish[nextFish] = new Fish { Data = new CFish { id = nextFish, type = type, rate = 2 * type, num = 1, itemId = -1, pathId = FirstPath, ext = "" }, Born = DateTime.Now };
+                    d.Fish[nextFish] = new Fish { Data = new CFish { id = nextFish, type = type, rate = rate, num = 1, itemId = -1, pathId = FirstPath, ext = "" }, Born = d.TideEnds };
                 }
             }
             return tide;
@@ -489,7 +524,7 @@ namespace GameServer
                         }
                         CFish[] swimming = s.Desk.Fish.Values.Select(f => f.Data).ToArray();
                         if (s.Desk.Tide != null)
-                            s.Send("SynCreateFish", 1, TideType, s.Desk.Tide);
+                            s.Send("SynCreateFish", 1, s.Desk.TideType, s.Desk.Tide);
                         else
                             s.Send("SynCreateNewFish", (object)(swimming.Length > 0 ? swimming : NewFish(s.Desk, 5)));
                         break;
@@ -1404,6 +1439,8 @@ namespace GameServer
             // the weapon asked for if the account owns it (the client asks for the last one it held), else the free one
             s.WeaponType = weapon >= 0 && weapon < s.Account.Weapons.Length && s.Account.Weapons[weapon] >= 0 ? weapon : 0;
             s.Ready = false;
+            s.DeskSince = DateTime.Now;
+            s.LimitTold = 0;
             s.Special = 0;
             s.LiziRate = 1;
             s.DoubleOpen = new[] { 1, 1 };

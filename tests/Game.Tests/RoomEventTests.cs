@@ -265,4 +265,67 @@ public class RoomEventTests : IDisposable
         }
         finally { StopServer(srv); }
     }
+
+    // The tide's formations, the forced leave, chat seen by another player.
+
+    // The tides take tideFishManager's formations in turn (here a tide half a second after the last, for 1.5 s):
+    // each one's fish swim (types 1-9) with no exception, and after each the plain fish come back on the room's paths.
+    [Fact]
+    public void TheTidesTakeTheFormationsInTurn()
+    {
+        server::GameServer.Server srv = StartServer(0.5, 1.5);
+        System.Reflection.FieldInfo tideType = typeof(tideFishManager).GetField("currentTideType", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        try
+        {
+            EnterRoom("player1");
+            for (int formation = 1; formation <= 9; formation++)
+            {
+                Until(() => gameInfo.getInstance().CurrentModel == gameConfig.GameModel.Tide && fishManager.Instance.fishTable.Count > 0, "formation " + formation, 20);
+                Assert.Equal(formation, tideType.GetValue(tideFishManager.Instance));
+                Until(() => gameInfo.getInstance().CurrentModel == gameConfig.GameModel.Normal && fishManager.Instance.fishTable.Values.Any(f => f.Hm.pathContainer != null && f.Hm.pathContainer.transform.parent.name == "middle"), "the plain fish after formation " + formation, 20);
+            }
+            Assert.True(errors.Count == 0, string.Join("\n", errors));
+        }
+        finally { StopServer(srv); }
+    }
+
+    // At the continuous-play limit (4 s here) the server counts down (string 6605), then sends the player from
+    // the desk back to the lobby, which tells why (string 6604).
+    [Fact]
+    public void AtThePlayLimitThePlayerIsSentBackToTheLobby()
+    {
+        server::GameServer.Server srv = StartServer(playLimitSeconds: 4);
+        try
+        {
+            EnterRoom("player1");
+            UntilTip(Str(6605));
+            Until(() => gameInfo.getInstance().MiddleScene != null && gameInfo.getInstance().GameScene == null, "the lobby", 15);
+            UntilTip(Str(6604));
+            Assert.True(errors.Count == 0, string.Join("\n", errors));
+        }
+        finally { StopServer(srv); }
+    }
+
+    // friend1 (level 10, as ChatDialog asks to show others' lines) sees the chat line of another player at its
+    // desk in that seat's bubble.
+    [Fact]
+    public void AnotherPlayersChatLineShowsInTheRoom()
+    {
+        server::GameServer.Server srv = StartServer();
+        NetMgr peer = null;
+        try
+        {
+            EnterRoom("friend1");
+            byte seat;
+            peer = Peer(srv.Port, server::GameServer.World.ChatUser, out seat);
+            peer.SendChat(0, seat, "hello friend");
+            Until(() => Room.areas[seat].bubbleLabel.text == "hello friend", "the other seat's bubble");
+            Assert.True(errors.Count == 0, string.Join("\n", errors));
+        }
+        finally
+        {
+            if (peer != null) peer.StopNet();
+            StopServer(srv);
+        }
+    }
 }

@@ -15,11 +15,12 @@ using Xunit;
 public static class TestSupport
 {
     // a fresh engine and a server stand-in on a free loopback port that the game's address setting points at
-    public static server::GameServer.Server StartServer()
+    // (its tides and continuous-play limit as the server's arguments give them)
+    public static server::GameServer.Server StartServer(double tideSeconds = 60, double tideLengthSeconds = 0, double playLimitSeconds = 1200)
     {
         PlayerLoop.Reset();
         FreshStatics();
-        server::GameServer.Server srv = new server::GameServer.Server(0);
+        server::GameServer.Server srv = new server::GameServer.Server(0, 5, 1, tideSeconds, tideLengthSeconds, playLimitSeconds);
         Environment.SetEnvironmentVariable("GAME_MAIN_URL", "http://127.0.0.1:" + srv.Port + "/ip2.txt");
         CenterDataRoot.Clear();
         return srv;
