@@ -288,7 +288,7 @@ public class RoomEventTests : IDisposable
         finally { StopServer(srv); }
     }
 
-    // At the continuous-play limit (4 s here) the server counts down (string 6605), then sends the player from
+    // At the continuous-play limit (4 s here) the server counts down (string 6605, its seconds formatted in), then sends the player from
     // the desk back to the lobby, which tells why (string 6604).
     [Fact]
     public void AtThePlayLimitThePlayerIsSentBackToTheLobby()
@@ -297,7 +297,7 @@ public class RoomEventTests : IDisposable
         try
         {
             EnterRoom("player1");
-            UntilTip(Str(6605));
+            UntilTip(Str(6605).Split('{')[0]);
             Until(() => gameInfo.getInstance().MiddleScene != null && gameInfo.getInstance().GameScene == null, "the lobby", 15);
             UntilTip(Str(6604));
             Assert.True(errors.Count == 0, string.Join("\n", errors));
