@@ -59,8 +59,9 @@ namespace UnityEngine
             foreach (Collider c in LiveColliders())
             {
                 if ((layerMask & (1 << c.gameObject.layer)) == 0) continue;
+                // as in Unity, a collider the ray starts inside (a bullet's own, its ray cast down from it) is not hit
                 float d;
-                if (!c.bounds.IntersectRay(ray, out d) || d > maxDistance) continue;
+                if (!c.bounds.IntersectRay(ray, out d) || d == 0 || d > maxDistance) continue;
                 hits.Add(new RaycastHit { m_Collider = c, point = ray.GetPoint(d), distance = d, normal = -ray.direction });
             }
             return hits.ToArray();
@@ -78,7 +79,7 @@ namespace UnityEngine
                 foreach (Collider o in all)
                 {
                     if (o == t || o.gameObject == t.gameObject || (o.isTrigger && o.GetInstanceID() < t.GetInstanceID())) continue;
-                    if (!tb.Intersects(o.bounds)) continue;
+                    if (!tb.Intersects(o.bounds) || !Overlaps(t, o) || !Overlaps(o, t)) continue;
                     KeyValuePair<Collider, Collider> p = new KeyValuePair<Collider, Collider>(t, o);
                     now.Add(p);
                     if (s_pairs.Contains(p)) continue;
@@ -94,6 +95,16 @@ namespace UnityEngine
                 }
             s_pairs.Clear();
             s_pairs.UnionWith(now);
+        }
+        // a box turned off the world's axes (a beam across the screen) meets what overlaps it in its own frame, not all its bounds hold
+        static bool Overlaps(Collider a, Collider b)
+        {
+            BoxCollider box = a as BoxCollider;
+            if (box == null) return true;
+            Bounds ob = b.bounds, local = new Bounds(box.transform.InverseTransformPoint(ob.min), Vector3.zero);
+            for (int i = 1; i < 8; i++)
+                local.Encapsulate(box.transform.InverseTransformPoint(new Vector3((i & 1) != 0 ? ob.max.x : ob.min.x, (i & 2) != 0 ? ob.max.y : ob.min.y, (i & 4) != 0 ? ob.max.z : ob.min.z)));
+            return local.Intersects(new Bounds(box.center, box.size));
         }
         static void Send(GameObject g, string msg, Collider other)
         {
