@@ -1469,6 +1469,13 @@ namespace GameServer
             }
             if (type == 32 || type == 33)
             {
+                // the special battery takes the lizi cannon's place: the lizi cannon ends first (LIZIWEAPON 1, its battery
+                // gives back the one held before), so the special's end hands that one back in turn
+                if (s.LiziRate > 1)
+                {
+                    Broadcast(s.Desk, null, "MSGENTITY_TYPE_LIZIWEAPON", new CLiZiWeapon { status = 1, weaponRate = s.LiziRate, seatId = s.Seat });
+                    s.LiziRate = 1;
+                }
                 // the drill or laser fish: the seat's battery turns special (after a second, netManager) and its catches pay this stake
                 s.Special = type == 32 ? 23 : 24;
                 s.SpecialStake = value;
