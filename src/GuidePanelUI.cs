@@ -60,8 +60,10 @@ public class GuidePanelUI : MonoSingleton<GuidePanelUI>
     }
 
     /// <summary>
-    /// Lifts the object (with its children) onto the layer's highlight and puts the mask up; the
-    /// object highlighted before goes back to the normal UI layer.
+    /// Lifts the object (with its children) onto the layer's highlight; the object highlighted
+    /// before goes back to the normal UI layer. The mask stands over the room while a UI object is
+    /// highlighted and takes the taps off it; a fish marked for the shot (maskFish) is shot from the
+    /// sea, so the mask goes down for it.
     /// </summary>
     public IEnumerator ShowHight(GameObject go, emGuideLayer layer)
     {
@@ -75,7 +77,7 @@ public class GuidePanelUI : MonoSingleton<GuidePanelUI>
         SetLayer(go.transform, LayerMask.NameToLayer(layer.ToString()));
         if (Mask != null)
         {
-            Mask.SetActive(true);
+            Mask.SetActive(layer == emGuideLayer.guide);
         }
         HighLightUICamera.gameObject.SetActive(true);
         yield return null;

@@ -70,6 +70,7 @@ public class UICamera : MonoBehaviour
         Camera cam = currentCamera != null ? currentCamera : Camera.main;
         Vector2 pos = point ?? (cam != null ? (Vector2)cam.WorldToScreenPoint(go.transform.position)
                                             : new Vector2(Screen.width * 0.5f, Screen.height * 0.5f));
+        if (cam != null) go = OnTop(go, pos, cam);
         Input.mousePosition = pos;
 
         if (currentTouch == null) currentTouch = new MouseOrTouch();
@@ -104,6 +105,30 @@ public class UICamera : MonoBehaviour
         go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
         current = null;
         return true;
+    }
+
+    // NGUI's raycast takes the collider drawn on top at the point: the one on a layer that a camera of greater
+    // depth draws, then the one of greater depth (its panel's, then its widget's). Views give a collider a size
+    // only where it spreads over others (a mask over the screen); the rest stand at their own point alone.
+    static GameObject OnTop(GameObject go, Vector2 pos, Camera cam)
+    {
+        foreach (BoxCollider box in Object.FindObjectsOfType<BoxCollider>())
+        {
+            if (!box.enabled || box.size == Vector3.one || box.GetComponent<UIWidget>() == null) continue;
+            Vector3 a = cam.WorldToScreenPoint(box.bounds.min), b = cam.WorldToScreenPoint(box.bounds.max);
+            if (pos.x < System.Math.Min(a.x, b.x) || pos.x > System.Math.Max(a.x, b.x) || pos.y < System.Math.Min(a.y, b.y) || pos.y > System.Math.Max(a.y, b.y)) continue;
+            if (Order(box.gameObject) > Order(go)) go = box.gameObject;
+        }
+        return go;
+    }
+
+    static double Order(GameObject go)
+    {
+        float camera = float.MinValue;
+        foreach (Camera c in Camera.allCameras) if ((c.cullingMask & (1 << go.layer)) != 0) camera = System.Math.Max(camera, c.depth);
+        UIPanel panel = go.GetComponentInParent<UIPanel>();
+        UIWidget widget = go.GetComponent<UIWidget>();
+        return camera * 1e6 + (panel == null ? 0 : panel.depth * 1000) + (widget == null ? 0 : widget.depth);
     }
 
     // The finger comes up: release, and a click unless it was dragged.

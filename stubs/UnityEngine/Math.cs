@@ -280,7 +280,7 @@ namespace UnityEngine
         {
             s_names[0] = "Default"; s_names[1] = "TransparentFX"; s_names[2] = "Ignore Raycast"; s_names[4] = "Water"; s_names[5] = "UI";
             // the game's own layers, named as its code asks for them
-            s_names[8] = "maskFish"; s_names[9] = "NGUI"; s_names[10] = "fish"; s_names[11] = "bullet";
+            s_names[8] = "maskFish"; s_names[9] = "NGUI"; s_names[10] = "fish"; s_names[11] = "bullet"; s_names[12] = "guide";
         }
         public static int NameToLayer(string layerName)
         {

@@ -13,6 +13,7 @@ namespace UnityEngine
         public float orthographicSize = 5f;
         public float nearClipPlane = 0.3f;
         public int cullingMask = -1;
+        public float depth;
         public Rect rect = new Rect(0, 0, 1, 1);
 
         /// <summary>The first enabled, active camera tagged MainCamera or on an object named "Main Camera".</summary>
