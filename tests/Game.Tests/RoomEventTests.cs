@@ -5,6 +5,7 @@ extern alias server;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using MileZa.Net;
 using UnityEngine;
 using Xunit;
@@ -28,16 +29,6 @@ public class RoomEventTests : IDisposable
         Application.logMessageReceived -= onLog;
     }
 
-    // start → log in as user → the header's start button → skip the tutorial: the room
-    static void EnterRoom(string user)
-    {
-        NewMain();
-        LogInAs(user);
-        Do("click UI Root/Camera/PersonalInfoUI/Button_Start");
-        Do("click UI Root/Camera/GuideDialogUI/Skip");
-        Until(() => gameInfo.getInstance().CurrentState == gameConfig.GameState.OnGame && gameInfo.getInstance().GameScene != null, "the room");
-    }
-
     // a second player at the full client's desk: logged in, entered and ready (c30); its seat
     static NetMgr Peer(int port, string user, out byte seat)
     {
@@ -54,17 +45,40 @@ public class RoomEventTests : IDisposable
 
     static gameScene Room { get { return gameInfo.getInstance().GameScene; } }
 
-    // fires, and reports each shot's bullet on the fish, as its hit would be, until the catch (one in its rate) shows
-    static void Catch(int fishId, Func<bool> caught, string what)
+    // taps the sea at a fish of that kind while it swims in front of the gun, as a player aims, until the catch (one
+    // hit in its rate) shows
+    static void Catch(Func<fishObject, bool> kind, Func<bool> caught, string what)
     {
         Until(() =>
         {
-            int shot = bulletManager.Instance.BulletId;
-            Do("click UI Root/Camera/backCollider");
-            if (bulletManager.Instance.BulletId > shot)
-                fishContext.getInstace().CallFish3DDataMethod("SendHitFish", new object[] { fishContext.getInstace().fish3DData, shot, fishId, null });
+            TapAt(kind, float.Parse(bulletManager.Instance.getWeaponInfo(gameInfo.getInstance().CurrentBatteryType, 5)));
             return caught();
         }, what, 60);
+    }
+
+    // a tap on the sea where a shot of that speed meets a fish of that kind on its straight path in front of the gun
+    // (ahead of it by the time the shot takes, as a player leads a swift fish), if one is there; whether it was
+    static bool TapAt(Func<fishObject, bool> kind, float speed)
+    {
+        bulletManager bullets = bulletManager.Instance;
+        Camera sea = Camera.main, ui = PlayerLoop.FindActive("UI Root/Camera").GetComponent<Camera>();
+        Vector3 gun = sea.ScreenToWorldPoint(ui.WorldToScreenPoint(bullets.Muzzles[bullets.OwnDeskIndex].position) + Vector3.forward * 4);
+        foreach (fishObject fish in fishManager.Instance.fishTable.Values.Where(kind))
+        {
+            Transform[] path = fish.Hm.pathContainer.waypoints;
+            Vector3 d = fish.transform.position - gun, v = (path[path.Length - 1].position - path[0].position).normalized * fish.Hm.speed;
+            d.y = 0;
+            // |d + v t| = speed t
+            float a = v.sqrMagnitude - speed * speed, b = 2 * (d.x * v.x + d.z * v.z), c = d.sqrMagnitude, disc = b * b - 4 * a * c;
+            if (disc < 0) continue;
+            float t = Math.Abs(a) < 1e-3f ? -c / b : (-b - (float)Math.Sqrt(disc)) / (2 * a);
+            if (t < 0) t = (-b + (float)Math.Sqrt(disc)) / (2 * a);
+            Vector3 at = sea.WorldToScreenPoint(fish.transform.position + v * t);
+            if (t < 0 || at.x < 40 || at.x > 1240 || at.y < 140 || at.y > 700) continue;
+            Do("click UI Root/Camera/backCollider " + (int)at.x + " " + (int)at.y);
+            return true;
+        }
+        return false;
     }
 
     // Another player enters: its seat shows its name and gun; its shot turns that gun to the shot's
@@ -175,9 +189,9 @@ public class RoomEventTests : IDisposable
     }
 
     // The drill fish (type 32), caught, turns the seat's battery into the drill (23) and fixes the
-    // stake (addGun does nothing). Its one shot (c93) flies; the fish it goes through (c94) and
-    // those where it stops (c95) pay the stake of the catch; at its end the reward dialog shows
-    // those coins and the battery and stake come back.
+    // stake (addGun does nothing). Its one shot (c93), aimed at a fish, flies; the fish it goes
+    // through (c94) and those where it stops (c95) pay the stake of the catch; at its end the reward
+    // dialog shows those coins and the battery and stake come back.
     [Fact]
     public void TheDrillFishGivesTheDrillBatteryWhoseShotPaysAndEnds()
     {
@@ -185,27 +199,44 @@ public class RoomEventTests : IDisposable
         try
         {
             EnterRoom("player1");
-            Until(() => fishManager.Instance.fishTable.Values.Any(f => f.Type == 32), "the drill fish", 15);
-            int drill = fishManager.Instance.fishTable.Values.First(f => f.Type == 32).Id;
             int stake = gameInfo.getInstance().UserGameInfo.GunValue;
-            Catch(drill, () => gameInfo.getInstance().CurrentSpecialBatteryType == 23, "the drill battery");
+            Catch(f => f.Type == 32, () => gameInfo.getInstance().CurrentSpecialBatteryType == 23, "the drill battery");
             Transform muzzle = bulletManager.Instance.Muzzles[bulletManager.Instance.OwnDeskIndex];
             Assert.NotNull(muzzle.Find("battery/paotong"));
             Do("click UI Root/gameScene/area0/addGun");
             Assert.Equal(stake, gameInfo.getInstance().UserGameInfo.GunValue);
 
-            long coins = gameInfo.getInstance().UserSelf.CoinCount;
-            Until(() => fishManager.Instance.fishTable.Count > 0, "a fish");
-            int fishId = fishManager.Instance.fishTable.Values.First().Id, odds = fishManager.Instance.fishTable[fishId].Odds;
-            Until(() => { Do("click UI Root/Camera/backCollider"); return bulletManager.Instance.IsSuperWeaponFiring; }, "the drill's shot");
-            // the drill goes through that fish, as its pass would report it
-            NetMgr.GetSingletonPtr().SendSpecialFishDead(0, new[] { fishId });
-            Until(() => gameInfo.getInstance().CurrentSpecialBatteryType == -1, "the drill's end", 30);
-            Until(() => gameInfo.getInstance().UserSelf.CoinCount == coins + bulletManager.Instance.superWeaponCoin, "the drill's coins");
-            Assert.True(bulletManager.Instance.superWeaponCoin >= stake * odds);
+            // the drill flies at 180
+            Until(() => TapAt(f => true, 180) && bulletManager.Instance.IsSuperWeaponFiring, "the drill's shot");
+            // it flies until the server ends it, frames at the player's pace (the sea as full as the server fills it)
+            Until(() => { Thread.Sleep(30); return gameInfo.getInstance().CurrentSpecialBatteryType == -1; }, "the drill's end", 30);
             Assert.NotNull(PlayerLoop.FindActive("UI Root/Camera/BombRewardUI"));
+            // with those where it stops
+            Until(() => bulletManager.Instance.superWeaponCoin >= stake, "the drill's coins");
             Assert.Equal(stake, gameInfo.getInstance().UserGameInfo.GunValue);
             Assert.NotNull(muzzle.Find("battery/paoguan"));
+            Assert.True(errors.Count == 0, string.Join("\n", errors));
+        }
+        finally { StopServer(srv); }
+    }
+
+    // The laser fish (type 33), caught, gives the laser battery (24); its one shot, aimed at a fish,
+    // stands in front of the gun for a moment and takes the fish in its line (c94), which pay; at its
+    // end the reward dialog shows those coins and the battery comes back.
+    [Fact]
+    public void TheLaserFishGivesTheLaserWhoseBeamTakesTheFishInItsLine()
+    {
+        server::GameServer.Server srv = StartServer();
+        try
+        {
+            EnterRoom("player1");
+            Catch(f => f.Type == 33, () => gameInfo.getInstance().CurrentSpecialBatteryType == 24, "the laser battery");
+            // the beam stands at once
+            Until(() => TapAt(f => true, 1e6f) && bulletManager.Instance.IsSuperWeaponFiring, "the laser's shot");
+            Until(() => gameInfo.getInstance().CurrentSpecialBatteryType == -1, "the laser's end", 30);
+            Assert.True(bulletManager.Instance.superWeaponCoin > 0);
+            Assert.Equal(bulletManager.Instance.superWeaponCoin.ToString(), Text("UI Root/Camera/BombRewardUI/Label_RewardCount"));
+            Assert.NotNull(bulletManager.Instance.Muzzles[bulletManager.Instance.OwnDeskIndex].Find("battery/paoguan"));
             Assert.True(errors.Count == 0, string.Join("\n", errors));
         }
         finally { StopServer(srv); }
@@ -217,10 +248,7 @@ public class RoomEventTests : IDisposable
     [Fact]
     public void AFishTideComesOnItsPath()
     {
-        PlayerLoop.Reset();
-        server::GameServer.Server srv = new server::GameServer.Server(0, 5, 1, 3);
-        Environment.SetEnvironmentVariable("GAME_MAIN_URL", "http://127.0.0.1:" + srv.Port + "/ip2.txt");
-        CenterDataRoot.Clear();
+        server::GameServer.Server srv = StartServer(3);
         try
         {
             EnterRoom("player1");
@@ -247,11 +275,9 @@ public class RoomEventTests : IDisposable
         try
         {
             EnterRoom("player1");
-            Until(() => fishManager.Instance.fishTable.Values.Any(f => f.PropType == 6), "the ray cannon fish", 20);
-            int ray = fishManager.Instance.fishTable.Values.First(f => f.PropType == 6).Id;
             int stake = gameInfo.getInstance().UserGameInfo.GunValue;
             byte own = bulletManager.Instance.OwnDeskIndex;
-            Catch(ray, () => bulletManager.Instance.mSeatGetLiZiPao == own, "the lizi cannon");
+            Catch(f => f.PropType == 6, () => bulletManager.Instance.mSeatGetLiZiPao == own, "the lizi cannon");
             int rate = bulletManager.Instance.mWeaponRate;
             Assert.Contains(rate, new[] { 2, 3 });
             Assert.Equal(stake.ToString(), bulletManager.Instance.Muzzles[own].Find("battery/paoValue").GetComponent<UILabel>().text);
@@ -261,6 +287,37 @@ public class RoomEventTests : IDisposable
             int shots = bulletManager.Instance.BulletId;
             Until(() => { Do("click UI Root/Camera/backCollider"); return bulletManager.Instance.BulletId > shots; }, "a lizi shot");
             Assert.Contains(bulletManager.Instance._allBulletTransforms, b => b.name == "lizipao_" + rate);
+            Assert.True(errors.Count == 0, string.Join("\n", errors));
+        }
+        finally { StopServer(srv); }
+    }
+
+    // The drill fish caught while the lizi cannon is up: the lizi cannon ends (LIZIWEAPON 1) and the drill battery
+    // takes its place for its shot; at the drill's end the battery held before both comes back and taps fire
+    // plain shots.
+    [Fact]
+    public void TheDrillCaughtWithTheLiziCannonTakesItsPlaceAndHandsBackThePlainBattery()
+    {
+        server::GameServer.Server srv = StartServer();
+        try
+        {
+            EnterRoom("player1");
+            byte own = bulletManager.Instance.OwnDeskIndex;
+            Catch(f => f.PropType == 6, () => bulletManager.Instance.mSeatGetLiZiPao == own, "the lizi cannon");
+            // the lizi cannon ends at the drill fish's catch, its battery follows
+            Catch(f => f.Type == 32, () => bulletManager.Instance.mSeatGetLiZiPao == -1, "the drill fish's catch");
+            Until(() => gameInfo.getInstance().CurrentSpecialBatteryType == 23, "the drill battery", 3);
+            Transform muzzle = bulletManager.Instance.Muzzles[own];
+            Assert.Equal(-1, bulletManager.Instance.mSeatGetLiZiPao);
+            Assert.NotNull(muzzle.Find("battery/paotong"));
+
+            // the drill flies at 180
+            Until(() => TapAt(f => true, 180) && bulletManager.Instance.IsSuperWeaponFiring, "the drill's shot");
+            Until(() => gameInfo.getInstance().CurrentSpecialBatteryType == -1, "the drill's end", 30);
+            Assert.NotNull(muzzle.Find("battery/paoguan"));
+            int shots = bulletManager.Instance.BulletId;
+            Until(() => { Do("click UI Root/Camera/backCollider 390 600"); return bulletManager.Instance.BulletId > shots; }, "a plain shot");
+            Assert.Contains(bulletManager.Instance._allBulletTransforms, b => b.name == "bullet");
             Assert.True(errors.Count == 0, string.Join("\n", errors));
         }
         finally { StopServer(srv); }

@@ -15,22 +15,6 @@ using static TestSupport;
 [Collection("engine")]
 public class RoomTests
 {
-    // start → login as player1 (the lobby's steps) → the header's start button → skip the tutorial: SendInDesk (c2) → the room
-    static server::GameServer.Server EnterRoom(string choice = "Skip", Action inLobby = null)
-    {
-        server::GameServer.Server srv = StartServer();
-        // the first scene's Main, as the host makes it: its Start runs the start chain, Lua and Global.Init
-        NewMain();
-        LogIn("123456");
-        Until(() => gameInfo.getInstance().MiddleScene != null, "the lobby");
-        if (inLobby != null) inLobby();
-        Do("click UI Root/Camera/PersonalInfoUI/Button_Start");
-        Do("click UI Root/Camera/GuideDialogUI/" + choice);
-        if (choice == "Skip")
-            Until(() => gameInfo.getInstance().CurrentState == gameConfig.GameState.OnGame && gameInfo.getInstance().GameScene != null, "the room");
-        return srv;
-    }
-
     static void Leave(server::GameServer.Server srv)
     {
         StopServer(srv);
@@ -55,9 +39,10 @@ public class RoomTests
     [Fact]
     public void AClickOnTheRoomFiresAndAHitFishDiesForCoins()
     {
-        server::GameServer.Server srv = EnterRoom();
+        server::GameServer.Server srv = StartServer();
         try
         {
+            EnterRoom();
             Until(() => fishManager.Instance.fishTable.Count > 0, "the server's fish");
             const string coins = Coins;
             long start = long.Parse(Text(coins));
@@ -100,9 +85,10 @@ public class RoomTests
     [Fact]
     public void TheStakeStepsUpAndDownTheListAndTheShotCostsIt()
     {
-        server::GameServer.Server srv = EnterRoom();
+        server::GameServer.Server srv = StartServer();
         try
         {
+            EnterRoom();
             const string stake = "UI Root/gameScene/area0/muzzle/gunValue";
             Assert.Equal("5", Text(stake));
             Do("click UI Root/gameScene/area0/addGun");
@@ -124,21 +110,26 @@ public class RoomTests
     }
 
     // The header's start button opens GuideDialogUI; entering loads the guide scene, whose table
-    // highlights one thing at a time, and a tap on it goes on to the next step; past the last step a
+    // highlights one thing at a time under a mask that takes the taps off it (the lock tapped before
+    // its step does nothing), and a tap on it goes on to the next step; past the last step a
     // tap on the sea fires at the locked fish, its catch pays the guide's 10 coins and brings the exit,
     // which ends the tutorial (c56) back in the lobby.
     [Fact]
     public void TheTutorialStartsFromTheDialogAndItsStepsAdvance()
     {
-        server::GameServer.Server srv = EnterRoom("Enter");
+        server::GameServer.Server srv = StartServer();
         try
         {
+            EnterRoom("player1", "Enter");
             GuideDataMgr guide = Singleton<GuideDataMgr>.Instance;
             Until(() => gameInfo.getInstance().CurrentState == gameConfig.GameState.OnGuide && guide.nowIndex == 1, "the guide scene");
             string[] taps = { "area0/muzzle", "Menu/buttonBar/arrow", "prop/attribute0", "prop/attribute1", "prop/attribute3" };
             for (int i = 0; i < taps.Length; i++)
             {
                 PlayerLoop.RunFrames(3);
+                // the mask takes a tap off the highlighted object: the lock under it stays off
+                Do("click UIGame2/Camera/prop/attribute2");
+                Assert.Equal(0, gameInfo.getInstance().CurrentProp & (int)gameConfig.prop.LOCK);
                 Do("click UIGame2/Camera/" + taps[i]);
                 Assert.Equal(i + 2, guide.nowIndex);
             }
@@ -168,9 +159,10 @@ public class RoomTests
     [Fact]
     public void ATapAimsTheShotAndAHeldFingerFiresAtTheLockedFish()
     {
-        server::GameServer.Server srv = EnterRoom();
+        server::GameServer.Server srv = StartServer();
         try
         {
+            EnterRoom();
             bulletManager bullets = bulletManager.Instance;
             Camera ui = PlayerLoop.FindActive("UI Root/Camera").GetComponent<Camera>(), sea = Camera.main;
             Vector3 gun = ui.WorldToScreenPoint(bullets.Muzzles[0].position);
@@ -214,9 +206,10 @@ public class RoomTests
     [Fact]
     public void TheWarehouseBuysSwitchesToAndUpgradesACannonForDiamonds()
     {
-        server::GameServer.Server srv = EnterRoom();
+        server::GameServer.Server srv = StartServer();
         try
         {
+            EnterRoom();
             const string ware = "UI Root/Camera/wareHouseDialogUI/";
             HawkResource tables = Singleton<HawkResource>.Instance;
             int diamonds = Info.UserSelf.DiamondCount, price = tables.GetWeaponPrice(2);
@@ -252,9 +245,10 @@ public class RoomTests
     [Fact]
     public void APropInStockIsUsedAndOneOutOfStockIsBoughtAtItsPriceForItsDuration()
     {
-        server::GameServer.Server srv = EnterRoom();
+        server::GameServer.Server srv = StartServer();
         try
         {
+            EnterRoom();
             const string props = "UI Root/gameScene/prop/";
             int stock = Info.UserSelf.PropAmount[0], diamonds = Info.UserSelf.DiamondCount;
             Assert.True(stock > 0);
@@ -280,9 +274,10 @@ public class RoomTests
     [Fact]
     public void TheOnlineAwardCountsDownAndPaysWhenDueNotBefore()
     {
-        server::GameServer.Server srv = EnterRoom();
+        server::GameServer.Server srv = StartServer();
         try
         {
+            EnterRoom();
             const string award = "UI Root/gameScene/awardButton";
             Assert.Equal("100", Text(award + "/awardAmount"));
             int left = Info.getOnlineAwardTimeLeft();
@@ -309,9 +304,10 @@ public class RoomTests
     [Fact]
     public void DoubleModeIsUnlockedForDiamondsAndTurnedOnAndOff()
     {
-        server::GameServer.Server srv = EnterRoom();
+        server::GameServer.Server srv = StartServer();
         try
         {
+            EnterRoom();
             const string button = "UI Root/gameScene/area0/doubleBtn", ok = "UI Root/Camera/TipDialogUI/ok";
             int diamonds = Info.UserSelf.DiamondCount, stake = Info.UserGameInfo.GunValue;
             Do("click " + button);
@@ -335,24 +331,25 @@ public class RoomTests
         finally { Leave(srv); }
     }
 
-    // Below 5 coins (the lobby's dearest-but-one chest takes the 10000) the room shows the bankruptcy
+    // Below 5 coins (all but 4 of the coins go to the bank in the lobby) the room shows the bankruptcy
     // aid with its 15 s countdown; a tap before it ends takes nothing, after it the aid pays (c88).
     [Fact]
     public void TheBankruptcyAidPaysAfterItsCountdown()
     {
-        server::GameServer.Server srv = EnterRoom("Skip", () =>
-        {
-            // all but 4 of player1's 100,000 coins go to the bank
-            const string F = "UI Root/Camera/FortuneCenterUI/MainContent/Sprite_ContentFortune/";
-            Do("click UI Root/Camera/MainMenuUI/Menu_Column/Button_bank");
-            Until(() => PlayerLoop.FindActive(F + "Input_AccessCoinInput") != null, "the bank");
-            Do("type " + F + "Input_AccessCoinInput 99996");
-            Do("click " + F + "Button_Storage");
-            Until(() => gameInfo.getInstance().UserSelf.CoinCount < 5, "the coins banked");
-            Do("click UI Root/Camera/FortuneCenterUI/Button_Close");
-        });
+        server::GameServer.Server srv = StartServer();
         try
         {
+            EnterRoom("player1", "Skip", () =>
+            {
+                // all but 4 of player1's 100,000 coins go to the bank
+                const string F = "UI Root/Camera/FortuneCenterUI/MainContent/Sprite_ContentFortune/";
+                Do("click UI Root/Camera/MainMenuUI/Menu_Column/Button_bank");
+                Until(() => PlayerLoop.FindActive(F + "Input_AccessCoinInput") != null, "the bank");
+                Do("type " + F + "Input_AccessCoinInput 99996");
+                Do("click " + F + "Button_Storage");
+                Until(() => gameInfo.getInstance().UserSelf.CoinCount < 5, "the coins banked");
+                Do("click UI Root/Camera/FortuneCenterUI/Button_Close");
+            });
             const string aid = "UI Root/gameScene/area0/GoBrokePanel/GoBroke/";
             long coins = Info.UserSelf.CoinCount;
             Assert.NotNull(PlayerLoop.FindActive(aid + "GoBrokeBgSprite/GoBrokeLabel"));

@@ -14,12 +14,13 @@ using Xunit;
 // The steps the job tests share: the server stand-in, the net queue, the device lines and the login screen.
 public static class TestSupport
 {
-    // a fresh engine and a server stand-in on a free loopback port that the game's address setting points at
-    public static server::GameServer.Server StartServer()
+    // a fresh engine and a server stand-in on a free loopback port that the game's address setting points at (its
+    // fish tide every tideSeconds)
+    public static server::GameServer.Server StartServer(double tideSeconds = 60)
     {
         PlayerLoop.Reset();
         FreshStatics();
-        server::GameServer.Server srv = new server::GameServer.Server(0);
+        server::GameServer.Server srv = new server::GameServer.Server(0, 5, 1, tideSeconds);
         Environment.SetEnvironmentVariable("GAME_MAIN_URL", "http://127.0.0.1:" + srv.Port + "/ip2.txt");
         CenterDataRoot.Clear();
         return srv;
@@ -128,5 +129,18 @@ public static class TestSupport
     public static void UntilTip(string text)
     {
         Until(() => (Text("UI Root/Camera/TipDialogUI/Label") ?? "").Contains(text), "the tip " + text);
+    }
+
+    // start → log in as the account (the lobby, where inLobby runs) → the header's start button → the tutorial's
+    // dialog: Skip sends SendInDesk (c2) and waits for the room, Enter loads the tutorial
+    public static void EnterRoom(string user = "player1", string choice = "Skip", Action inLobby = null)
+    {
+        NewMain();
+        LogInAs(user);
+        if (inLobby != null) inLobby();
+        Do("click UI Root/Camera/PersonalInfoUI/Button_Start");
+        Do("click UI Root/Camera/GuideDialogUI/" + choice);
+        if (choice == "Skip")
+            Until(() => gameInfo.getInstance().CurrentState == gameConfig.GameState.OnGame && gameInfo.getInstance().GameScene != null, "the room");
     }
 }
