@@ -1461,7 +1461,8 @@ namespace GameServer
             // a bomb fish takes the fish around it along
             int type = fish.Data.type;
             Kill(s, value, type == 21 ? new[] { fishId }.Concat(others).ToArray() : new[] { fishId });
-            if (fish.Data.itemId == ItemRayCannon && s.LiziRate == 1)
+            // not while the seat holds a drill or laser battery (its battery would take the special one's place)
+            if (fish.Data.itemId == ItemRayCannon && s.LiziRate == 1 && s.Special == 0)
             {
                 s.LiziRate = random.Next(2, 4);
                 s.LiziEnds = DateTime.Now.AddSeconds(LiziSeconds - 3);

@@ -1,7 +1,8 @@
 extern alias server;
 // Tests of what happens in a fishing room against the server stand-in: another player sits down and
-// fires, in-room chat, a torpedo, a special battery from the drill fish, the fish tide. The first
-// client is the full game; a second player at the desk is a plain NetMgr peer driven by the test.
+// fires, in-room chat, a torpedo, the drill and laser batteries, the lizi cannon and its hand-over to the
+// drill, the fish tide. The first client is the full game, its fish caught by taps on the sea; a second
+// player at the desk is a plain NetMgr peer driven by the test.
 using System;
 using System.Collections.Generic;
 using System.Linq;
