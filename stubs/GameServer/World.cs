@@ -1411,7 +1411,8 @@ namespace GameServer
             // a bomb fish takes the fish around it along
             int type = fish.Data.type;
             Kill(s, value, type == 21 ? new[] { fishId }.Concat(others).ToArray() : new[] { fishId });
-            if (fish.Data.itemId == ItemRayCannon && s.LiziRate == 1)
+            // not while the seat holds a drill or laser battery (its battery would take the special one's place)
+            if (fish.Data.itemId == ItemRayCannon && s.LiziRate == 1 && s.Special == 0)
             {
                 s.LiziRate = random.Next(2, 4);
                 s.LiziEnds = DateTime.Now.AddSeconds(LiziSeconds - 3);
@@ -1419,6 +1420,13 @@ namespace GameServer
             }
             if (type == 32 || type == 33)
             {
+                // the special battery takes the lizi cannon's place: the lizi cannon ends first (LIZIWEAPON 1, its battery
+                // gives back the one held before), so the special's end hands that one back in turn
+                if (s.LiziRate > 1)
+                {
+                    Broadcast(s.Desk, null, "MSGENTITY_TYPE_LIZIWEAPON", new CLiZiWeapon { status = 1, weaponRate = s.LiziRate, seatId = s.Seat });
+                    s.LiziRate = 1;
+                }
                 // the drill or laser fish: the seat's battery turns special (after a second, netManager) and its catches pay this stake
                 s.Special = type == 32 ? 23 : 24;
                 s.SpecialStake = value;

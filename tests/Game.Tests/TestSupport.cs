@@ -136,4 +136,17 @@ public static class TestSupport
     {
         Until(() => (Text("UI Root/Camera/TipDialogUI/Label") ?? "").Contains(text), "the tip " + text);
     }
+
+    // start → log in as the account (the lobby, where inLobby runs) → the header's start button → the tutorial's
+    // dialog: Skip sends SendInDesk (c2) and waits for the room, Enter loads the tutorial
+    public static void EnterRoom(string user = "player1", string choice = "Skip", Action inLobby = null)
+    {
+        NewMain();
+        LogInAs(user);
+        if (inLobby != null) inLobby();
+        Do("click UI Root/Camera/PersonalInfoUI/Button_Start");
+        Do("click UI Root/Camera/GuideDialogUI/" + choice);
+        if (choice == "Skip")
+            Until(() => gameInfo.getInstance().CurrentState == gameConfig.GameState.OnGame && gameInfo.getInstance().GameScene != null, "the room");
+    }
 }
