@@ -111,7 +111,7 @@ public class AtlasMaster : Singleton<AtlasMaster>
             {
                 continue;
             }
-            if (spriteLinkAtlas.ContainsKey(item.name))
+            if (spriteLinkAtlas[item.name] == atlasName)
             {
                 spriteLinkAtlas.Remove(item.name);
             }
