@@ -481,6 +481,10 @@ public class BagDialogUI : UIBase
         }
         else
         {
+            if (_selectIndex >= _itemShow.Count)
+            {
+                _selectIndex = 0;
+            }
             ShowObj(_showObjType);
         }
 
@@ -858,7 +862,7 @@ public class BagDialogUI : UIBase
 
         // Only IDs that start with "m" go on to the price query. Any other ID is reported as an
         // unknown user.
-        if (tempEmail != "m")
+        if (tempEmail != "m" || !int.TryParse(_oneInputEmail.value.Substring(1), out mailID))
         {
             Singleton<NetStateHandle>.Instance.handleException(MileZa.Net.LOCAL_ERROR_CODE.EC_NoUser, string.Empty);
         }
@@ -914,7 +918,7 @@ public class BagDialogUI : UIBase
 
         string tempEmail = _moreInputEmail.value.Substring(0, 1);
 
-        if (tempEmail != "m")
+        if (tempEmail != "m" || !int.TryParse(_moreInputEmail.value.Substring(1), out mailID))
         {
             Singleton<NetStateHandle>.Instance.handleException(MileZa.Net.LOCAL_ERROR_CODE.EC_NoUser, string.Empty);
         }
@@ -946,12 +950,12 @@ public class BagDialogUI : UIBase
 
             if (tempEmail != "m")
             {
-                mailID = int.Parse(_oneInputEmail.value);
+                int.TryParse(_oneInputEmail.value, out mailID);
             }
             else
             {
                 tempEmail = _oneInputEmail.value.Substring(1);
-                mailID = int.Parse(tempEmail);
+                int.TryParse(tempEmail, out mailID);
             }
             ids.Add(_itemShow[_selectIndex].ID);
             nums.Add(int.Parse(_oneInputNum.value));
@@ -963,12 +967,12 @@ public class BagDialogUI : UIBase
                 tempEmail = _moreInputEmail.value.Substring(0, 1);
                 if (tempEmail != "m")
                 {
-                    mailID = int.Parse(_moreInputEmail.value);
+                    int.TryParse(_moreInputEmail.value, out mailID);
                 }
                 else
                 {
                     tempEmail = _moreInputEmail.value.Substring(1);
-                    mailID = int.Parse(tempEmail);
+                    int.TryParse(tempEmail, out mailID);
                 }
                 for (int i = 0; i < _selectDic.Length; i++)
                 {
