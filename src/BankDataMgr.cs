@@ -272,7 +272,12 @@ public class BankDataMgr : Singleton<BankDataMgr>
 
         long nOwnCoinNum = gameInfo.getInstance().UserSelf.CoinCount;
         //解析
-        long nStorageNum = long.Parse(storageGold);
+        long nStorageNum = 0;
+        if (!long.TryParse(storageGold, out nStorageNum))
+        {
+            TipDialogUI.Instance.ShowTip(Util.LoadStringCsvFromDict(2054));
+            return;
+        }
         //存入数值过少
         if (nStorageNum < STORAGEMINNUM)
         {
@@ -302,8 +307,13 @@ public class BankDataMgr : Singleton<BankDataMgr>
             return;
         }
 
-        // Throws on non-numeric text, unlike ExchangeCharm which uses TryParse.
-        long nfetchGold = long.Parse(fetchGold);
+        // Non-numeric text shows the same tip as a non-positive amount.
+        long nfetchGold = 0;
+        if (!long.TryParse(fetchGold, out nfetchGold))
+        {
+            TipDialogUI.Instance.ShowTip(Util.LoadStringCsvFromDict(2061));
+            return;
+        }
         if (nfetchGold <= 0)
         {
             TipDialogUI.Instance.ShowTip(Util.LoadStringCsvFromDict(2061));

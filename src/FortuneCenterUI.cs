@@ -124,7 +124,7 @@ public class FortuneCenterUI : UIBase
     /// <param name="go"></param>
     private void OnStorageBtClick(UnityEngine.GameObject go)
     {
-        // Not trimmed, unlike the fetch path, so surrounding spaces reach long.Parse in
+        // Not trimmed, unlike the fetch path, so surrounding spaces reach long.TryParse in
         // StorageGold.
         string strAccessGoldNum = m_InpAccessGoldCoinNum.value;
         BankDataMgr.Instance.StorageGold(strAccessGoldNum);
