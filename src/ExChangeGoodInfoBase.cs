@@ -126,9 +126,8 @@ public class ExChangeGoodInfoBase : UIBase
             return false;
         }
 
-        // Affordability compares against the full price, not the discounted figure shown on the
-        // button.
-        if (eGood.m_iSurplus <= 0 || Singleton<ExchangeDataMgr>.Instance.CurPearlNum < eGood.m_iPrice)
+        // Affordability compares against the discounted figure shown on the button.
+        if (eGood.m_iSurplus <= 0 || Singleton<ExchangeDataMgr>.Instance.CurPearlNum < Mathf.CeilToInt(eGood.m_iPrice * eGood.m_fDiscount))
         {
             return false;
         }
