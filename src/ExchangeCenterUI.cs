@@ -679,7 +679,7 @@ public class ExchangeCenterUI : UIBase
         // After the loop, i is iRow+1. Every shown row numbered above that is hidden and moved
         // under obj_Create so the next refresh can reuse it by name instead of instantiating
         // again.
-        for (; m_objRealPanel.transform.childCount >= i; ++i)
+        for (int iPanelCount = m_objRealPanel.transform.childCount; iPanelCount >= i; ++i)
         {
             strName.Length = 0;
             strName.Append("Template");
@@ -796,7 +796,7 @@ public class ExchangeCenterUI : UIBase
         }
 
 
-        for (; m_objVirtualPanel.transform.childCount >= i; ++i)
+        for (int iPanelCount = m_objVirtualPanel.transform.childCount; iPanelCount >= i; ++i)
         {
             strName.Length = 0;
             strName.Append("Template");
@@ -909,7 +909,7 @@ public class ExchangeCenterUI : UIBase
         }
 
 
-        for (; m_objRecordPanel.transform.childCount >= i; ++i)
+        for (int iPanelCount = m_objRecordPanel.transform.childCount; iPanelCount >= i; ++i)
         {
             strName.Length = 0;
             strName.Append("Template");
