@@ -45,14 +45,23 @@ public class GameEvent : MonoBehaviour, IEvent
     void Update()
     {
         // Only one event is handled per frame, so a burst of N events takes N frames.
-        if (_infoQueue.Count != 0)
+        GameEventInfo gameEventInfo = null;
+        EventHandler<GameEventArgs>[] handlers = null;
+        lock (_syncRoot)
         {
-            GameEventInfo gameEventInfo = _infoQueue.Dequeue();
-            // The queue is read here without the lock. Fire only queues ids that have handlers,
-            // but if every handler unsubscribes before this runs, an empty list just does nothing.
-            for (int i = 0; i < _eventDict[gameEventInfo.EventArgs.Id].Count; i++)
+            if (_infoQueue.Count != 0)
             {
-                var hander = _eventDict[gameEventInfo.EventArgs.Id][i];
+                gameEventInfo = _infoQueue.Dequeue();
+                handlers = _eventDict[gameEventInfo.EventArgs.Id].ToArray();
+            }
+        }
+        if (handlers != null)
+        {
+            // The queue is read here under the lock. Fire only queues ids that have handlers,
+            // but if every handler unsubscribes before this runs, an empty list just does nothing.
+            for (int i = 0; i < handlers.Length; i++)
+            {
+                var hander = handlers[i];
                 hander(gameEventInfo.Sender, gameEventInfo.EventArgs);
             }
         }
