@@ -72,9 +72,10 @@ public class GaveDialog : UIBase {
         if (!string.IsNullOrEmpty(Input_GaveCount.value))
         {
             int itmeId = Util.GetSuperWeaponItemIDByID(_currentId);
-            // int.Parse throws on text that isn't a number; an amount above what the player holds
+            // Text that isn't a number, or an amount above what the player holds,
             // is reset to the owned count shown in Label_Count.
-            if (int.Parse(Input_GaveCount.value) > Singleton<ItemDataMgr>.Instance.GetItemCount(itmeId))
+            int gaveCount;
+            if (!int.TryParse(Input_GaveCount.value, out gaveCount) || gaveCount > Singleton<ItemDataMgr>.Instance.GetItemCount(itmeId))
             {
                 // Setting value here fires onChange again, which only holds because Label_Count
                 // matches the item count set in InitUI.
@@ -163,10 +164,16 @@ public class GaveDialog : UIBase {
         }
         else
         {
-            // The rest after the "m" must be all digits for int.Parse, so "m1234" queries mail ID
-            // 1234, while "mabc" or a bare "m" throws.
+            // The rest after the "m" must be all digits, so "m1234" queries mail ID
+            // 1234, while "mabc" or a bare "m" is reported as no such user.
             strPost = Input_Email.value.Substring(1);
-            Singleton<ItemDataMgr>.Instance.SendQueryUserInfoByMailID(int.Parse(strPost));
+            int mailId;
+            if (!int.TryParse(strPost, out mailId))
+            {
+                Singleton<NetStateHandle>.Instance.handleException(MileZa.Net.LOCAL_ERROR_CODE.EC_NoUser, string.Empty);
+                return;
+            }
+            Singleton<ItemDataMgr>.Instance.SendQueryUserInfoByMailID(mailId);
         }
     }
 
