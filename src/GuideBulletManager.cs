@@ -1049,6 +1049,10 @@ public class GuideBulletManager : MonoSingleton<GuideBulletManager>
                             // is cleared and the search stops.
                             List<int> k = fishTable.Keys.ToList();
                             k.Sort();
+                            if (k.Count < 2)
+                            {
+                                break;
+                            }
                             highFishID = k[0] == fishId ? k[1] : k[0];
                             Vector3 pos = fishTable[highFishID].transform.GetComponent<Collider>().bounds.center;
                             Vector2 screenPos = mainCamera.WorldToScreenPoint(pos);
@@ -1273,7 +1277,7 @@ public class GuideBulletManager : MonoSingleton<GuideBulletManager>
         ball1.type = paoType;
         // A minigun shot reports three balls; the second and third take fresh ids from the counter
         // after the one already used.
-        if (mGameScene.WeaponType[(int)ownDeskIndex] == (int)gameConfig.weaponType.MINI_GUN)
+        if ((mGameScene == null ? MonoSingleton<GuideScene>.Instance.WeaponType[(int)ownDeskIndex] : mGameScene.WeaponType[(int)ownDeskIndex]) == (int)gameConfig.weaponType.MINI_GUN)
         {
             CBall ball2 = new CBall();
             ball2.pos = angel;
