@@ -295,8 +295,8 @@ public class ItemDataMgr : Singleton<ItemDataMgr>
 			GaveDialog.Instance.HandleQueryMailInfo(iMailID,iUserID,strNickName);
 		}
 			
-		// Closes the Item loading type, while SendQueryUserInfoByMailID opened the Mail type.
-		LoadingUI.Instance.CloseLoading(LoadingTypeE.em_Type_Item);
+		// Closes the Mail loading type opened by SendQueryUserInfoByMailID.
+		LoadingUI.Instance.CloseLoading(LoadingTypeE.em_Type_Mail);
 	}
 
     public void HandleBindMobile(int state)
