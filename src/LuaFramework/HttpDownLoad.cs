@@ -55,12 +55,14 @@ namespace LuaFramework
                 float tmp = GetLength(_url);
                 if (tmp == -1)
                 {
+                    fileStream.Close();
                     return;
                 }
 
                 //检查是否下载完毕
                 if (lStartPos < tmp)
                 {
+                    HttpWebResponse myResponse = null;
                     try
                     {
 #pragma warning disable
@@ -70,7 +72,7 @@ namespace LuaFramework
                         HWR.AddRange((int)lStartPos);
 
                         //从请求得到网页上数据
-                        HttpWebResponse myResponse = (HttpWebResponse)HWR.GetResponse();
+                        myResponse = (HttpWebResponse)HWR.GetResponse();
                         //指定文件流位置
                         fileStream.Seek(lStartPos, SeekOrigin.Begin);
 
@@ -98,11 +100,20 @@ namespace LuaFramework
                         stream.Close();
                         stream.Dispose();
                     }
-                    catch (WebException e)
+                    catch (Exception e)
                     {
                         Debug.LogError(string.Format("{0}, {1}", e.Message, _url));
                         state = 4;
                         newStat = true;
+                        fileStream.Close();
+                        return;
+                    }
+                    finally
+                    {
+                        if (myResponse != null)
+                        {
+                            myResponse.Close();
+                        }
                     }
                 }
                 else
@@ -146,7 +157,9 @@ namespace LuaFramework
                 HttpWebRequest HWR = CreateHttpRequest(_fileUrl);
                 HWR.Method = "HEAD";
                 HttpWebResponse myResponse = (HttpWebResponse)HWR.GetResponse();
-                return myResponse.ContentLength ;
+                long length = myResponse.ContentLength;
+                myResponse.Close();
+                return length;
             }
             catch (WebException e)
             {
