@@ -128,12 +128,13 @@ namespace LuaFramework
 
                 UnityWebRequest download = UnityWebRequest.Get(mabInfo.GetManifestPath());
                 yield return download.SendWebRequest();
-                // On failure the coroutine stops, so the module stays registered with a null
-                // manifest and InitDone is not reported.
+                // On failure the coroutine stops, the module is unregistered so a later InitMudle
+                // retries, and InitDone is not reported.
                 if (download.isNetworkError || download.isHttpError)
                 {
                     Debug.Log(download.error);
                     download.Dispose();
+                    m_dicMudleAssetBundleInfo.Remove(mudleName);
                     yield break;
                 }
 
@@ -572,10 +573,14 @@ namespace LuaFramework
             }
             else
             {
-                // On this path only lFunc is called; func is not.
+                // On this path both func and lFunc are called when set.
                 System.Action<object> cFunc = (uobj) =>
                 {
-                    lFunc.Call(sceneName);
+                    if (func != null)
+                        func(sceneName);
+
+                    if (lFunc != null)
+                        lFunc.Call(sceneName);
                 };
                 // abPathName is passed through unchanged, without the lower-casing and suffix that
                 // LoadAsset adds.
@@ -636,7 +641,7 @@ namespace LuaFramework
                 //判断是不是加载assetbundle
                 string assetName = abName.ToLower() + AppConst.AssetBundleSuffix;
                 // Without resName the lower-cased abName is used. Matching below is a
-                // case-sensitive substring test, unlike the async path.
+                // lower-cased substring test, like the async path.
                 resName = (resName == null) ? abName.ToLower() : resName;
 
                 MudleAssetBundleInfo mabInfo = m_dicMudleAssetBundleInfo[mudleName];
@@ -682,10 +687,10 @@ namespace LuaFramework
                 string[] names = assetBundle.GetAllAssetNames();
                 for (int i = 0; i < names.Length; i++)
                 {
-                    if (names[i].Contains(resName))
+                    if (names[i].Contains(resName.ToLower()))
                     {
                         asset = assetBundle.LoadAsset(names[i], typeof(T));
-                        if (asset.GetType() == typeof(GameObject))
+                        if (asset != null && asset.GetType() == typeof(GameObject))
                         {
                             Util.RecoverFont(asset as GameObject);
                             Util.RecoverAtlas(asset as GameObject);
@@ -722,7 +727,10 @@ namespace LuaFramework
                 Hashtable allSprites = localResLoader.LoadAllAssetAtPath<Sprite>(path);
                 AssetBundleFake uobj = new AssetBundleFake(allSprites);
 
-                // In local mode only lFunc is called; cFunc is not.
+                // In local mode both cFunc and lFunc are called when set.
+                if (cFunc != null)
+                    cFunc(uobj);
+
                 if (lFunc != null)
                     lFunc.Call(uobj);
             }
