@@ -326,7 +326,7 @@ public class MailUI : UIBase
         // Leftover rows past the current mail count are hidden and moved under the create node.
         // This keeps the panel's childCount equal to the number of visible rows, which the next
         // rebuild relies on.
-        for (; m_objMailPanel.transform.childCount >= i; i++)
+        for (int iPanelCount = m_objMailPanel.transform.childCount; iPanelCount >= i; i++)
         {
             builder.Length = 0;
             builder.Append("Template");
@@ -423,7 +423,7 @@ public class MailUI : UIBase
 
         // As with the mail rows, unused slots are parked under the create node so the panel's
         // child count matches the visible slots.
-        for (; m_objAffixPanel.transform.childCount >= i; i++)
+        for (int iPanelCount = m_objAffixPanel.transform.childCount; iPanelCount >= i; i++)
         {
             builder.Length = 0;
             builder.Append("Template");
