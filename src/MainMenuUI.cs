@@ -228,8 +228,8 @@ public class MainMenuUI : UIBase
             TweenPosition tp = go.GetComponent<TweenPosition>();
             // Every row button starts its tween at y 60. Later buttons travel further and take
             // longer: 0.05s, 0.10s, and up to 0.25s for the last.
-            tp.from = new Vector3(go.transform.position.x, 60);
-            tp.to = new Vector3(go.transform.position.x, this._rowY + 110 * i);
+            tp.from = new Vector3(go.transform.localPosition.x, 60);
+            tp.to = new Vector3(go.transform.localPosition.x, this._rowY + 110 * i);
             tp.duration = 0.05f * (i + 1);
         }
         // Which column buttons appear depends on the channel (CLIENT_SRC_TYPE) and the server
