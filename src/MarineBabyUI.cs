@@ -168,7 +168,7 @@ public class MarineBabyUI : UIBase
                 {
                     // Reuses tip cells already in the grid; child 0 is the SprBg template, so
                     // reused cells start at child index one.
-                    if (mTipGird.transform.childCount <= MarineBabyDataMgr.Instance.M_MarineItemList[index].Count)
+                    if (mTipGird.transform.childCount <= j + 1)
                     {
                         _item = Instantiate(mSprBg);
                         // Names use the chest index i, not the cell index j, so all cells from one
@@ -183,10 +183,15 @@ public class MarineBabyUI : UIBase
                     else
                     {
                         _item = mTipGird.transform.GetChild(j + 1).gameObject;
+                        _item.SetActive(true);
                     }
                     _item.GetComponentInChildren<UILabel>().text = MarineBabyDataMgr.Instance.M_MarineItemList[index][j].GoodNumber;
                     Singleton<AtlasMaster>.Instance.AssignSprite(_item.GetComponent<UISprite>(), Singleton<CSVLoadMgr>.Instance.m_ItemCsv.GetIconName(int.Parse(MarineBabyDataMgr.Instance.M_MarineItemList[index][j].GoodID)), false);
                     SetSpriteDeiensions(_item.GetComponent<UISprite>(), int.Parse(MarineBabyDataMgr.Instance.M_MarineItemList[index][j].GoodID), 1);
+                }
+                for (int k = MarineBabyDataMgr.Instance.M_MarineItemList[index].Count + 1; k < mTipGird.transform.childCount; k++)
+                {
+                    mTipGird.transform.GetChild(k).gameObject.SetActive(false);
                 }
 
             };
