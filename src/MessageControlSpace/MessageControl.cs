@@ -48,9 +48,15 @@ namespace MessageControlSpace
 				return false;
 			}
 			
-			strJson = ((string)m_MsgQueue.Dequeue());
-			
-			m_MessageControlMutex.ReleaseMutex();
+			try
+			{
+				strJson = ((string)m_MsgQueue.Peek());
+				m_MsgQueue.Dequeue();
+			}
+			finally
+			{
+				m_MessageControlMutex.ReleaseMutex();
+			}
 			
 			return true;
 		}
@@ -77,10 +83,17 @@ namespace MessageControlSpace
 				return false;
 			}
 			
-			// Throws InvalidCastException if the head item is a JSON string, and the mutex is then
-			// left held.
-			MyTable = (Hashtable)m_MsgQueue.Dequeue();
-			m_MessageControlMutex.ReleaseMutex();
+			// Throws InvalidCastException if the head item is a JSON string; the item then stays
+			// queued and the mutex is released.
+			try
+			{
+				MyTable = (Hashtable)m_MsgQueue.Peek();
+				m_MsgQueue.Dequeue();
+			}
+			finally
+			{
+				m_MessageControlMutex.ReleaseMutex();
+			}
 			
 			return true;
 		}
