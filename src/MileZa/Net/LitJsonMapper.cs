@@ -2,6 +2,7 @@ using LitJson;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
 using System.Text;
 
@@ -173,11 +174,11 @@ namespace MileZa.Net
                 }
                 else if (TYPE_FLOAT == objType)
                 {
-                    sb_objs.Append("{\"" + TYPENAME_FLOAT + "\":" + obj + "}");
+                    sb_objs.Append("{\"" + TYPENAME_FLOAT + "\":" + Convert.ToString(obj, CultureInfo.InvariantCulture) + "}");
                 }
                 else if (TYPE_DOUBLE == objType)
                 {
-                    sb_objs.Append("{\"" + TYPENAME_DOUBLE + "\":" + obj + "}");
+                    sb_objs.Append("{\"" + TYPENAME_DOUBLE + "\":" + Convert.ToString(obj, CultureInfo.InvariantCulture) + "}");
                 }
                 else if (TYPE_SBYTE == objType)
                 {
@@ -259,11 +260,11 @@ namespace MileZa.Net
             }
             else if (TYPENAME_FLOAT == typeName)
             {
-                obj = float.Parse(val);
+                obj = float.Parse(val, CultureInfo.InvariantCulture);
             }
             else if (TYPENAME_DOUBLE == typeName)
             {
-                obj = double.Parse(val);
+                obj = double.Parse(val, CultureInfo.InvariantCulture);
             }
             else if (TYPENAME_BYTE_ARRAY == typeName)
             {
@@ -321,7 +322,7 @@ namespace MileZa.Net
                 {
                     if (jd[i] == null)
                         continue;
-                    arr[i] = float.Parse((string)jd[i].ToString());
+                    arr[i] = float.Parse((string)jd[i].ToString(), CultureInfo.InvariantCulture);
                 }
                 obj = arr;
             }
@@ -333,7 +334,7 @@ namespace MileZa.Net
                 {
                     if (jd[i] == null)
                         continue;
-                    arr[i] = double.Parse((string)jd[i].ToString());
+                    arr[i] = double.Parse((string)jd[i].ToString(), CultureInfo.InvariantCulture);
                 }
                 obj = arr;
             }
@@ -423,11 +424,11 @@ namespace MileZa.Net
                 }
                 else if (TYPENAME_FLOAT == val_type)
                 {
-                    objs[i] = float.Parse(val.ToString());
+                    objs[i] = float.Parse(val.ToString(), CultureInfo.InvariantCulture);
                 }
                 else if (TYPENAME_DOUBLE == val_type)
                 {
-                    objs[i] = double.Parse(val.ToString());
+                    objs[i] = double.Parse(val.ToString(), CultureInfo.InvariantCulture);
                 }
                 else if (TYPENAME_BYTE_ARRAY == val_type)
                 {
@@ -480,7 +481,7 @@ namespace MileZa.Net
                     {
                         if (val[j] == null)
                             continue;
-                        arr[j] = float.Parse(val[j].ToString());
+                        arr[j] = float.Parse(val[j].ToString(), CultureInfo.InvariantCulture);
                     }
                     objs[i] = arr;
                 }
@@ -491,7 +492,7 @@ namespace MileZa.Net
                     {
                         if (val[j] == null)
                             continue;
-                        arr[j] = double.Parse(val[j].ToString());
+                        arr[j] = double.Parse(val[j].ToString(), CultureInfo.InvariantCulture);
                     }
                     objs[i] = arr;
                 }
