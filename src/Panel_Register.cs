@@ -271,9 +271,8 @@ public class Panel_Register : UIBase
     void onGetSMSCodeBtClick(GameObject obj)
     {
         MonoSingleton<soundManager>.Instance.playNormalSound(soundEffectType.NormalButton, 1f);
-        // The button is disabled before the request goes out, so repeated taps cannot send several
-        // SMS requests. The failure callbacks re-enable it.
-        SetGetSMSCodeBtState(false);
+        // sendGetSMS disables the button before the request goes out, so repeated taps cannot send
+        // several SMS requests. The failure callbacks re-enable it.
         sendGetSMS();
     }
 
@@ -411,6 +410,7 @@ public class Panel_Register : UIBase
         // The loading overlay for the SMS request is closed by SynGetSMSCallback or
         // SMSErrorCodeHandle.
         LoadingUI.Instance.ShowLoading(60, LoadingTypeE.em_Type_Common);
+        SetGetSMSCodeBtState(false);
         NetMgr.GetSingletonPtr().SendGetSMS(strPhone, iType);
     }
 
@@ -430,9 +430,9 @@ public class Panel_Register : UIBase
     public void SynGetSMSCallback(int iResult)
     {
         LoadingUI.Instance.CloseLoading(LoadingTypeE.em_Type_Common);
-        // Every result except 1 stops the countdown and re-enables the button. Result 1 leaves the
+        // Every result except 0 stops the countdown and re-enables the button. Result 0 leaves the
         // countdown running.
-        if (iResult != 1)
+        if (iResult != 0)
             SetGetSMSCodeBtState(true);
 
         string strTips = string.Empty;
