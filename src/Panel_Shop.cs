@@ -301,8 +301,8 @@ public class Panel_Shop : UIBase {
             m_VipTips.text = string.Format(Singleton<CSVLoadMgr>.Instance.m_stringCSV.GetString(6651), exp);
             // Sprite numbers run one above the level: level 3 shows "vip_font_vip1_04" now and
             // "vip_font_vip1_05" next.
-            m_CurVipLevel.spriteName = "vip_font_vip1_0" + (vipLevel + 1).ToString();
-            m_NextVipLevel.spriteName = "vip_font_vip1_0" + (vipLevel + 2).ToString();
+            m_CurVipLevel.spriteName = "vip_font_vip1_" + (vipLevel + 1).ToString("00");
+            m_NextVipLevel.spriteName = "vip_font_vip1_" + (vipLevel + 2).ToString("00");
             m_CurVipLevel.transform.localPosition = new Vector3(51, 0, 0);
             m_NextVipLevel.transform.localPosition = new Vector3(581, 0, 0);
 
@@ -383,10 +383,10 @@ public class Panel_Shop : UIBase {
             case emShopTab.em_Shop_Diamond:
                 objPanel = m_objDiamondPanel;
                 objCreate = m_objDiamondCreate;
-                objTemplate = m_objCoinTemplate;
+                objTemplate = m_objDiamondTemplate;
                 fPageGoodNum = 6f;
-                fStartX = m_fCoinStartX;
-                fOffsetX = m_fCoinOffsetX;
+                fStartX = m_fDiamondStartX;
+                fOffsetX = m_fDiamondOffsetX;
                 iCount = Singleton<ShopDataMgr>.Instance.DiamondList.Count;
                 break;
             case emShopTab.em_Shop_Gift:
