@@ -480,6 +480,7 @@ public class ShopDataMgr : Singleton<ShopDataMgr>
             case 3://货架变动
                 if (!m_dicAllGoods.ContainsKey(iGoodID))
                 {
+                    LoadingUI.Instance.CloseLoading(LoadingTypeE.em_Type_Shop);
                     return;
                 }
 
