@@ -118,8 +118,9 @@ public class soundManager : MonoSingleton<soundManager> {
 
     void Update()
     {
-        // Boss mode overrides the rotation. bgMusic must already be filled here, because
+        // Boss mode overrides the rotation. bgMusic is filled first here, because
         // bgMusic[4] is read before the else branch's lazy fill.
+        GetbgMusic();
         if (Global.IsBossIn && bgMusicSource.clip != bgMusic[4]) 
         {
             bgMusicSource.Stop();
@@ -291,7 +292,7 @@ public class soundManager : MonoSingleton<soundManager> {
 
     /// <summary>
     /// Bomb and particle-death sounds cut off a playing kill sound and then play
-    /// currentSoundEffect, not the requested clip. Volume is scaled to 0.7.
+    /// the requested clip. Volume is scaled to 0.7.
     /// </summary>
     public void playkillFishSound(soundEffectType type) {
         PlayMusic(type, killFishSoundSource, "killFish", (AudioClip ac, float args) => {
@@ -302,7 +303,7 @@ public class soundManager : MonoSingleton<soundManager> {
             type == soundEffectType.FishDeadParticleSound)
                 {
                     killFishSoundSource.Stop();
-                    killFishSoundSource.PlayOneShot(currentSoundEffect, m_fEffectVol* args);
+                    killFishSoundSource.PlayOneShot(ac, m_fEffectVol* args);
                 }
 
             
