@@ -215,8 +215,8 @@ public class TipDialogUI : UIBase
     private void ShowTipDialog(NetTipTypeE type, string str,bool isShowDoubleBtn=false)
     {
         // RefreshUI costs sprite and layout work, so it runs only when the button count changes or
-        // the type needs its own layout. Any other type keeps the current layout.
-        if (isShowDoubleBtn != _isShowDoubleBtn|| type==NetTipTypeE.unlockDouble || type == NetTipTypeE.openDouble|| type == NetTipTypeE.diamod || type == NetTipTypeE.buyWeapon|| type == NetTipTypeE.dialog)
+        // the current or new type needs its own layout. Any other type keeps the current layout.
+        if (isShowDoubleBtn != _isShowDoubleBtn|| _selectType == NetTipTypeE.unlockDouble || type==NetTipTypeE.unlockDouble || type == NetTipTypeE.openDouble|| type == NetTipTypeE.diamod || type == NetTipTypeE.buyWeapon|| type == NetTipTypeE.dialog)
         {
             _selectType = type;
             _isShowDoubleBtn = isShowDoubleBtn;
@@ -235,7 +235,7 @@ public class TipDialogUI : UIBase
     /// style 1：双倍金币
     private void ShowTipDialog(NetTipTypeE type, string str, bool isShowDoubleBtn, Defines.DoubleStyle style)
     {
-        if (isShowDoubleBtn != _isShowDoubleBtn || type == NetTipTypeE.unlockDouble || type == NetTipTypeE.openDouble || type == NetTipTypeE.diamod || type == NetTipTypeE.buyWeapon || type == NetTipTypeE.dialog)
+        if (isShowDoubleBtn != _isShowDoubleBtn || _selectType == NetTipTypeE.unlockDouble || type == NetTipTypeE.unlockDouble || type == NetTipTypeE.openDouble || type == NetTipTypeE.diamod || type == NetTipTypeE.buyWeapon || type == NetTipTypeE.dialog)
         {
             _selectType = type;
             _style = style;
@@ -404,7 +404,7 @@ public class TipDialogUI : UIBase
     {
         // Only these types treat Cancel as dismiss; for every other type, such as load or login
         // failures, Cancel quits the app.
-        if (_selectType == NetTipTypeE.unlockDouble || _selectType == NetTipTypeE.openDouble || _selectType == NetTipTypeE.diamod || _selectType == NetTipTypeE.buyWeapon || _selectType == NetTipTypeE.dialog || _selectType ==NetTipTypeE.ExitGame|| _selectType == NetTipTypeE.DelFriend || _selectType == NetTipTypeE.BindNORDETIAGame)
+        if (_selectType == NetTipTypeE.unlockDouble || _selectType == NetTipTypeE.openDouble || _selectType == NetTipTypeE.diamod || _selectType == NetTipTypeE.coin || _selectType == NetTipTypeE.buyWeapon || _selectType == NetTipTypeE.dialog || _selectType ==NetTipTypeE.ExitGame|| _selectType == NetTipTypeE.DelFriend || _selectType == NetTipTypeE.BindNORDETIAGame)
         {
             CloseTipDialog();
         }
