@@ -65,7 +65,8 @@ public class UIBingoControl : MonoBehaviour {
     {
         // Skipped when either pop-up at this seat is still showing, so wins never stack on one
         // seat.
-        if (items[index].isCanShow && items2[index].isCanShow)
+        int seat = gameInfo.getInstance().UserGameInfo.DeskIndex > 1 ? (index + 2) % 4 : index;
+        if (items[seat].isCanShow && items2[seat].isCanShow)
         {
             _playerPos = gameInfo.getInstance().GameScene.areas[index].area.transform.localPosition;
             // For desk indices above 1 the view is flipped, so seats swap 0<->2 and 1<->3.
