@@ -81,6 +81,7 @@ public class UIChat : UIBase
         _playerCustId = custId;
         _playerName = name;
         _openType = openType;
+        isCanRequestRecord = true;
         // Only fetch when no cache exists. Reset runs first so the request starts from cursor 0.
         if (!_chatRecordByCustId.ContainsKey(custId))
         {
@@ -162,6 +163,13 @@ public class UIChat : UIBase
     private void _playerChatContent(object sender, GameEventArgs e)
     {
         PlayerChatContentEventArgs ne = (PlayerChatContentEventArgs)e;
+        int senderId = ne.RankChatInfo.sendCustId;
+        if (senderId != gameInfo.getInstance().UserId && senderId != _playerCustId)
+        {
+            _chatRecordByCustId.Remove(senderId);
+            _minChatIdByCustId.Remove(senderId);
+            return;
+        }
         if (ne.RankChatInfo.sendCustId == gameInfo.getInstance().UserId)
         {
             UpdateChatInfo(ne.RankChatInfo.sendCustId, ne.RankChatInfo.toCustNickName, string.Empty, ne.RankChatInfo.content);
@@ -231,6 +239,7 @@ public class UIChat : UIBase
         _chatContentText.scrollValue = 1;
         _chatContentList.Clear();
         _chatContentList.AddRange(chatContentList);
+        SaveList(_chatContentList);
     }
 
     /// <summary>
