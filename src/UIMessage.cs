@@ -15,7 +15,8 @@ public class UIMessage : UIBase
     private bool _isUpdateComplete;
     private List<string> _newRankChatBills = new List<string>();
     /// <summary>
-    /// Accumulated across pages. Each entry is either a date string or "custId,name,content".
+    /// Accumulated across pages. Each entry is either a date string or custId, name and content
+    /// joined by the '\u001F' unit separator.
     /// </summary>
     private List<string> _currentRankChatBills = new List<string>();
 
@@ -110,9 +111,8 @@ public class UIMessage : UIBase
         {
             if (i == index)
             {
-                string[] temp = _newRankChatBills[i].Split(',');
-                // Entries with commas are chat lines. The rest are dates. Content containing
-                // commas is cut at the third field.
+                string[] temp = _newRankChatBills[i].Split(new char[] { '\u001F' }, 3);
+                // Entries with separators are chat lines. The rest are dates.
                 if (temp.Length > 1)
                 {
                     int custId = int.Parse(temp[0]);
@@ -153,7 +153,7 @@ public class UIMessage : UIBase
         }
         for (int i = 0; i < itemCount; i++)
         {
-            string[] temp = chatStrList[i].Split(',');
+            string[] temp = chatStrList[i].Split(new char[] { '\u001F' }, 3);
             if (temp.Length > 1)
             {
                 int custId = int.Parse(temp[0]);
@@ -180,7 +180,7 @@ public class UIMessage : UIBase
             CBill[] cbill = bills[i].bill;
             for (int n = 0; n < cbill.Length;n ++ )
             {
-                string info = cbill[n].wCustId + "," + cbill[n].wCustNickName + "," + cbill[n].content;
+                string info = cbill[n].wCustId + "\u001F" + cbill[n].wCustNickName + "\u001F" + cbill[n].content;
                 _currentRankChatBills.Add(info);
             } 
         }
