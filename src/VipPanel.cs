@@ -212,10 +212,9 @@ public class VipPanel : UIBase
 
         int tempTip = CSVLoadMgr.Instance.m_VipCsv.VipContent(vipLevel);
         string[] tempArray = CSVLoadMgr.Instance.m_stringCSV.GetString(tempTip).Split(';');
-        // This array is one shorter than the split, so it assumes exactly one entry starts with
-        // "微信". With none, the copy loop overruns; with more, trailing slots stay null and show as
-        // "*  ".
-        string[] tempArray2 = new string[tempArray.Length - 1];
+        // This array is sized to the split; entries starting with "微信" are skipped, and ii counts
+        // the entries copied, which are the only ones shown.
+        string[] tempArray2 = new string[tempArray.Length];
         for (int i = 0; i < VipTipsEx.childCount; i++)
         {
             // Destroy takes effect at frame end, so old lines stay counted in childCount during
@@ -231,7 +230,7 @@ public class VipPanel : UIBase
                 ii++;
             }
         }
-        for (int i = 0; i < tempArray2.Length; i++)
+        for (int i = 0; i < ii; i++)
         {
             GameObject vipTexts = NGUITools.AddChild(VipTipsEx.gameObject, mVipTips.gameObject);
             // Lines are 37 units apart going down from y = 43: 43, 6, -31 and so on.
