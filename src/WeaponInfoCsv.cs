@@ -53,9 +53,9 @@ public class WeaponInfoCsv : csvloader
     public float GetAttrValueToFloat(int id, string val)
     {
         string s = GetFiledData(id, val);
-        // float.Parse uses the current culture, so in locales with a comma decimal separator a
-        // value such as "0.5" may parse differently or fail.
-        return (s != string.Empty) ? float.Parse(s) : 0f;
+        // float.Parse uses the invariant culture, so a value such as "0.5" parses the same in
+        // every locale.
+        return (s != string.Empty) ? float.Parse(s, System.Globalization.CultureInfo.InvariantCulture) : 0f;
     }
 
     protected override void postProcess()
