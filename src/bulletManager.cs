@@ -276,7 +276,7 @@ public class bulletManager : MonoSingleton<bulletManager>
 			}
 			yield return new WaitForSeconds(1/weaponFireSpeed);
 		}
-		IsPressBg = false;
+		isPressBg = false;
 		isAutoFire = false;
 		pressTime = 0;
 
