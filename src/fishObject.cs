@@ -686,6 +686,8 @@ public class fishObject : MonoBehaviour
         // the death shrink set to zero.
         transform.localScale = sourceScale;
         _isCanBeHit = true;
+        mHmStop = false;
+        mBePlayAnimation = false;
         // Types 19 and 26 are removed from the pool and destroyed instead of being kept for reuse.
         if(Type == 19 || Type == 26)
         {
