@@ -372,8 +372,13 @@ public class gameScene : MonoSingleton<gameScene>
 
         if (Input.GetKeyDown(KeyCode.Escape))
         {
-            Global.Instance.IsNewField = false;
-            Global.Instance.NewFieldCount--;
+            gameInfo.getInstance().CurrentSpecialBatteryType = -1;
+            if (Global.Instance.IsNewField)
+            {
+                Global.Instance.IsNewField = false;
+                Global.Instance.NewFieldCount--;
+                gameInfo.getInstance().CurrentBatteryType = 0;
+            }
 
             if (!LoadingUI.Instance.IsLoading)
             {
@@ -412,7 +417,6 @@ public class gameScene : MonoSingleton<gameScene>
             if (currentDisplayCoinCount < mGameInfo.UserSelf.CoinCount)
             {
                 DisplayCoin = currentDisplayCoinCount + addCoinRange;
-                mGameInfo.UserSelf.CoinCount = currentDisplayCoinCount;
             }
 
             if (currentDisplayCoinCount >= mGameInfo.UserSelf.CoinCount)
@@ -1955,6 +1959,8 @@ public class gameScene : MonoSingleton<gameScene>
             gameInfo.swap(ref areas[1], ref areas[3]);
             gameInfo.swap(ref waitJoins[1], ref waitJoins[3]);
             gameInfo.swap(ref waitJoins[0], ref waitJoins[2]);
+            gameInfo.swap(ref waitExJoins[1], ref waitExJoins[3]);
+            gameInfo.swap(ref waitExJoins[0], ref waitExJoins[2]);
 
         }
         // All later access to the own seat goes through mArea, so it must be taken after the swap.
