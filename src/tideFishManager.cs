@@ -944,9 +944,13 @@ public class tideFishManager : MonoSingleton<tideFishManager>
                 propType = GetPropIdFromQue();
             }
 
-            // Unlike the other generators, this one has no id == -1 check.
+            // Like the other generators, this one stops once the ids run out.
             int id = propType == -1 ? m_dicNorFishInfo[fishtype].GetNextID() : GetPropFishIdFromQue();
             int rate = propType == -1 ? m_dicNorFishInfo[fishtype].FishInfo.rate : GetFishOddFromQue();
+            if (id == -1)
+            {
+                return;
+            }
 
             Transform trans = PoolManager.Pools["fishPool"].Spawn(MonoSingleton<fishManager>.Instance.fishTypes[fishtype]);
             if (trans == null)
