@@ -72,10 +72,11 @@ public class SaleDialog : UIBase {
 
     void OnSaleCountChanged() {
         int itemId = Util.GetSuperWeaponItemIDByID(_currentId);
-        // Convert.ToInt32 and int.Parse throw on non-numeric input; the clamp reads the owned
-        // count from the label text, not from ItemDataMgr.
+        // Text that isn't a number, or an amount above the owned count, is reset to the owned
+        // count; the clamp reads it from the label text, not from ItemDataMgr.
         if (!string.IsNullOrEmpty(Input_SaleCount.value) && Singleton<ItemDataMgr>.Instance.GetItemCount(itemId) > 0) {
-            if (Convert.ToInt32(Input_SaleCount.value) > Convert.ToInt32(Label_Count.text)) {
+            int saleCount;
+            if (!int.TryParse(Input_SaleCount.value, out saleCount) || saleCount > Convert.ToInt32(Label_Count.text)) {
                 Input_SaleCount.value = Label_Count.text;
             }
 
