@@ -20,9 +20,13 @@ public class handleBack : MonoBehaviour
     {
         if (gameInfo.getInstance().CurrentState == gameConfig.GameState.OnGame)
         {
-            Global.Instance.IsNewField = false;
-            // The decrement happens on every back from OnGame. It has no lower bound here.
-            Global.Instance.NewFieldCount = Global.Instance.NewFieldCount - 1;
+            gameInfo.getInstance().CurrentSpecialBatteryType = -1;
+            if (Global.Instance.IsNewField)
+            {
+                Global.Instance.IsNewField = false;
+                Global.Instance.NewFieldCount = Global.Instance.NewFieldCount - 1;
+                gameInfo.getInstance().CurrentBatteryType = 0;
+            }
             SceneMgr.Instance.EnterToMiddleSceneAsync(gameInfo.getInstance().UserGameInfo.TableId);
             if (Global.IsBossIn)
             {
