@@ -223,6 +223,10 @@ public class AccountTests : IDisposable
         Do("click " + F + "Button_Storage");
         UntilTip(Util.LoadStringCsvFromDict(2055));
         Assert.Equal("50000", Text(F + "Sprite_ShowBankNumber/Label_ShowBankNumber"));
+        // with a thousands separator the amount is no number: refused with a tip
+        Do("type " + F + "Input_AccessCoinInput ,000");
+        Do("click " + F + "Button_Storage");
+        UntilTip(Util.LoadStringCsvFromDict(2054));
     }
 
     // friend1 has no bank password: the bank asks for one (5 characters are too few, the two fields must

@@ -203,6 +203,23 @@ public class SocialTests : IDisposable
             Assert.Equal(1, Singleton<ItemDataMgr>.Instance.GetItemCount(41));
             Assert.Equal("1", Text(B + "Sprite_Item/Scroll View/Item1/Label_Num"));
             Assert.Null(PlayerLoop.FindActive(B + "Sprite_GiveConfirm"));
+
+            // the last entry, chosen and given away whole: the bag shows the one left
+            Do("click " + B + "Sprite_More/Sprite_CancleBtn");
+            Do("click " + B + "Sprite_Item/Scroll View/Item1");
+            Do("click " + B + "Sprite_One/Sprite_GiveBtn");
+            Until(() => PlayerLoop.FindActive(B + "Sprite_OneInfo") != null, "the single gift");
+            Do("type " + B + "Sprite_OneInfo/Input_Email m10001");
+            Do("type " + B + "Sprite_OneInfo/Input_Num 1");
+            Do("click " + B + "Sprite_OneInfo/Sprite_OkBtn");
+            Until(() => PlayerLoop.FindActive(B + "Sprite_GiveConfirm") != null, "the single gift's SMS check");
+            PlayerLoop.RunSeconds(60);
+            Do("click " + B + "Sprite_GiveConfirm/Checked/Sprite_GetSMSBt");
+            Until(() => sms.ToString().Split("SMS to 13800000002").Length == 4, "the single gift's code");
+            Do("type " + B + "Sprite_GiveConfirm/Checked/Input_SMS " + code());
+            Do("click " + B + "Sprite_GiveConfirm/Sprite_OkBtn");
+            Until(() => Text(B + "Sprite_Item/Scroll View/Item1/Label_Num") == null, "the bronze bombs gone");
+            Assert.StartsWith(CSVLoadMgr.Instance.m_ItemCsv.GetItemName(42) + " x1", Text(B + "Sprite_One/Label_Desc"));
         }
         finally { Console.SetOut(console); }
     }
