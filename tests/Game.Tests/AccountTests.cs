@@ -73,6 +73,16 @@ public class AccountTests : IDisposable
     {
         Do("click " + C + "LoginUI/Button_NORDETIA");
         Do("click " + C + "LoginUI/NORDETIALogin/Button_Register");
+        // a short number sends no code and leaves the code button on; a sent code keeps it off
+        UIButton getCode = PlayerLoop.FindActive(C + "Panel_Register/Sprite_GetSMSBt").GetComponent<UIButton>();
+        Do("type " + R + "Input_Phone 1380");
+        Do("click " + C + "Panel_Register/Sprite_GetSMSBt");
+        UntilTip(Util.LoadStringCsvFromDict(2014));
+        Assert.True(getCode.isEnabled);
+        Do("type " + R + "Input_Phone 0000001");
+        Do("click " + C + "Panel_Register/Sprite_GetSMSBt");
+        UntilTip(Util.LoadStringCsvFromDict(5708));
+        Assert.False(getCode.isEnabled);
         // a code the server did not send is refused
         Register("13800000001", "secret1", code => (code[0] == '1' ? "2" : "1") + code.Substring(1));
         UntilTip(Util.FindErrorContentFromErrorType(LOCAL_ERROR_CODE.EC_Register_SMS_TimeOut));
