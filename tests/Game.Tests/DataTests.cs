@@ -15,4 +15,14 @@ public class DataTests
         Assert.Equal("bag,room", items.m_dicItem[41].m_showPosition);
         Assert.Equal("Bronze bomb", items.GetItemName(41));
     }
+
+    // The weapon table's fire rate (shots a second) reads the same where the decimal mark is a comma.
+    [Fact]
+    public void FireRateReadsAlikeInACommaLocale()
+    {
+        System.Globalization.CultureInfo was = System.Globalization.CultureInfo.CurrentCulture;
+        System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        try { Assert.Equal(3.3f, new WeaponInfoCsv("WeaponInfo").Dict[0].fireRate); }
+        finally { System.Globalization.CultureInfo.CurrentCulture = was; }
+    }
 }

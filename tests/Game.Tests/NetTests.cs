@@ -148,4 +148,41 @@ public class NetTests
             listener.Stop();
         }
     }
+
+    // The special battery's shot (c93) carries its angle as a float; sent where the decimal mark is a
+    // comma, it still reaches the server as that angle.
+    [Fact]
+    public void AFloatArgumentReachesTheServerFromACommaLocale()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            NetMgr netMgr = new NetMgr();
+            netMgr.StartNet("test-device", "127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+            using (Socket peer = listener.AcceptSocket())
+            {
+                Next(netMgr, "MSGENTITY_TYPE_CONNECT");
+                System.Globalization.CultureInfo was = System.Globalization.CultureInfo.CurrentCulture;
+                System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                try { netMgr.SendSpecialWeapon(12.5f); }
+                finally { System.Globalization.CultureInfo.CurrentCulture = was; }
+                byte[] buf = new byte[8192];
+                List<byte> pending = new List<byte>();
+                List<KeyValuePair<string, object[]>> msgs = new List<KeyValuePair<string, object[]>>();
+                while (msgs.Count == 0)
+                {
+                    pending.AddRange(new ArraySegment<byte>(buf, 0, peer.Receive(buf)));
+                    msgs = server::GameServer.Wire.Take(pending);
+                }
+                Assert.Equal("c93", msgs[0].Key);
+                Assert.Equal(12.5f, msgs[0].Value[0]);
+            }
+            netMgr.StopNet();
+        }
+        finally
+        {
+            listener.Stop();
+        }
+    }
 }
