@@ -176,7 +176,7 @@ public class bulletManager : MonoSingleton<bulletManager>
 				releaseBackCollider();
 			}else{
 				pressTime += Time.deltaTime;
-				float weaponFireSpeed = float.Parse(getWeaponInfo(weaponInfoList[ownDeskIndex].type,6));
+				float weaponFireSpeed = float.Parse(getWeaponInfo(weaponInfoList[ownDeskIndex].type,6), System.Globalization.CultureInfo.InvariantCulture);
 				if((mGameInfo.CurrentProp & (int)net.Prop.PROP_SPEED_UP) != 0){
 					weaponFireSpeed += 1;
 				}
@@ -270,7 +270,7 @@ public class bulletManager : MonoSingleton<bulletManager>
 			{
 	            handleNormalFire();
 			}
-			float weaponFireSpeed = float.Parse(getWeaponInfo(weaponInfoList[ownDeskIndex].type,6));
+			float weaponFireSpeed = float.Parse(getWeaponInfo(weaponInfoList[ownDeskIndex].type,6), System.Globalization.CultureInfo.InvariantCulture);
 			if((mGameInfo.CurrentProp & (int)net.Prop.PROP_SPEED_UP) != 0){
 				weaponFireSpeed += 1;
 			}
@@ -302,7 +302,7 @@ public class bulletManager : MonoSingleton<bulletManager>
                     handleNormalFire();
 				}
 			}
-            float weaponFireSpeed = float.Parse(getWeaponInfo(weaponInfoList[ownDeskIndex].type,6));
+            float weaponFireSpeed = float.Parse(getWeaponInfo(weaponInfoList[ownDeskIndex].type,6), System.Globalization.CultureInfo.InvariantCulture);
 			if((mGameInfo.CurrentProp & (int)net.Prop.PROP_SPEED_UP) != 0){
 				weaponFireSpeed += 1;
 			}
@@ -328,7 +328,7 @@ public class bulletManager : MonoSingleton<bulletManager>
                 if (isAutoFire == false)
                 {
                     //检测开火时间
-                    float weaponFireSpeed = float.Parse(getWeaponInfo(weaponInfoList[ownDeskIndex].type, 6));
+                    float weaponFireSpeed = float.Parse(getWeaponInfo(weaponInfoList[ownDeskIndex].type, 6), System.Globalization.CultureInfo.InvariantCulture);
                     if ((mGameInfo.CurrentProp & (int)net.Prop.PROP_SPEED_UP) != 0)
                     {
                         weaponFireSpeed += 1;
@@ -1143,7 +1143,7 @@ public class bulletManager : MonoSingleton<bulletManager>
             if (mfishTable.ContainsKey(fishId))
             {
                 	float angel = caculateBatteryDirection(worldPos, ownDeskIndex);
-                	float weaponFireSpeed = float.Parse(getWeaponInfo(weaponInfoList[ownDeskIndex].type,6));
+                	float weaponFireSpeed = float.Parse(getWeaponInfo(weaponInfoList[ownDeskIndex].type,6), System.Globalization.CultureInfo.InvariantCulture);
                     if ((mGameInfo.CurrentProp & (int)net.Prop.PROP_SPEED_UP) != 0)
                     {
                         weaponFireSpeed += 1;
@@ -1185,7 +1185,7 @@ public class bulletManager : MonoSingleton<bulletManager>
             {
                 break;
             }
-            float weaponFireSpeed = float.Parse(getWeaponInfo(weaponInfoList[ownDeskIndex].type, 6));
+            float weaponFireSpeed = float.Parse(getWeaponInfo(weaponInfoList[ownDeskIndex].type, 6), System.Globalization.CultureInfo.InvariantCulture);
             if ((mGameInfo.CurrentProp & (int)net.Prop.PROP_SPEED_UP) != 0)
             {
                 weaponFireSpeed += 1;
