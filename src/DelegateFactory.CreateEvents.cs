@@ -1,4 +1,4 @@
-// Generated: the Lua-function targets (*_Event) of the delegates that DelegateFactory.3.cs makes.
+// Generated: the Lua-function targets (*_Event) of the delegates that DelegateFactory.Create.cs makes.
 using LuaInterface;
 
 public partial class DelegateFactory
