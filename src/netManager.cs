@@ -781,12 +781,12 @@ public class netManager : MonoSingleton<netManager>
 			}
 			break;
 		case MSGENTITY_TYPE.MSGENTITY_TYPE_MobileNum:
-			string num = (string)table["mobile"];
-			mGameInfo.UserSelf.SendPhoneNum = num;
+			string mobile = (string)table["mobile"];
+			mGameInfo.UserSelf.SendPhoneNum = mobile;
 			break;
 		case MSGENTITY_TYPE.MSGENTITY_TYPE_SendSMSCodeState:
-			int gsss = (int)table["state"];
-			Singleton<ItemDataMgr>.Instance.GetSmsCodeCallback(gsss);
+			int smsState = (int)table["state"];
+			Singleton<ItemDataMgr>.Instance.GetSmsCodeCallback(smsState);
 			break;
 		case MSGENTITY_TYPE.MSGENTITY_TYPE_BindMobile:
 			int smi = (int)table["state"];
@@ -796,23 +796,23 @@ public class netManager : MonoSingleton<netManager>
 			}
 			break;
 		case MSGENTITY_TYPE.MSGENTITY_TYPE_UseChecked:
-			int smiuc = (int)table["state"];
+			int useState = (int)table["state"];
 			int mailid = 0;
 			int jjhid = 0;
 			string nickname = string.Empty;
 			// A state of -1 carries no mail, id or nickname keys. The defaults of 0 and an empty
 			// string are passed on instead.
-			if(smiuc != -1)
+			if(useState != -1)
 			{
 				mailid = (int)table["mailID"];
 				jjhid = (int)table["nordetiaID"];
 				nickname = (string)table["nickName"];
 			}
-			Singleton<ItemDataMgr>.Instance.HandleUseVerificationCode(smiuc,mailid,jjhid,nickname);
+			Singleton<ItemDataMgr>.Instance.HandleUseVerificationCode(useState,mailid,jjhid,nickname);
 			break;
 		case MSGENTITY_TYPE.MSGENTITY_TYPE_SMSCodeState:
-			int smisc = (int)table["state"];
-			Singleton<ItemDataMgr>.Instance.sendGoodsCallBack(smisc);
+			int codeState = (int)table["state"];
+			Singleton<ItemDataMgr>.Instance.sendGoodsCallBack(codeState);
 			break;
 		case MSGENTITY_TYPE.MSGENTITY_GET_SIGN:
 			string temp = (string)table["signInfo"];
@@ -917,10 +917,10 @@ public class netManager : MonoSingleton<netManager>
 
                 break;
         case MSGENTITY_TYPE.MSGENTITY_TYPE_SHOWMSGANDRANK: //解析飘字和排行榜的返回
-            object[] heda  = (object[]) table["obj"];
-            Global.Instance.ShowMsg = (int) heda[0];
-            Global.Instance.ShowRank = (int) heda[1];
-            Global.Instance.ShowLotto = (int) heda[2];
+            object[] switches  = (object[]) table["obj"];
+            Global.Instance.ShowMsg = (int) switches[0];
+            Global.Instance.ShowRank = (int) switches[1];
+            Global.Instance.ShowLotto = (int) switches[2];
             break;
 		case MSGENTITY_TYPE.MSGENTITY_TYPE_ONKKEYLOGIN:
             break;
@@ -944,8 +944,8 @@ public class netManager : MonoSingleton<netManager>
 				// Expects text of the form "name=value;". The part after the first '=' is taken,
 				// semicolons are removed, and the rest is parsed as the coin gain. For example
 				// "x=250;" gives 250. A string without '=' throws.
-				string stmp = bokeinfo[1].ToString().Split('=')[1].Replace(";", string.Empty);
-                long addcoin = long.Parse(stmp);
+				string coinText = bokeinfo[1].ToString().Split('=')[1].Replace(";", string.Empty);
+                long addcoin = long.Parse(coinText);
                 mGameInfo.GameScene.updateUserInfo(mGameInfo.UserGameInfo.DeskIndex,
                     gameConfig.userInfoChangeType.CoinChanged, addcoin);
                 animationManager.getInstance().handleLittleGameAward(mGameInfo.UserGameInfo.DeskIndex, 
@@ -991,44 +991,44 @@ public class netManager : MonoSingleton<netManager>
 			break;
 		case MSGENTITY_TYPE.MSGENTITY_TYPE_THEREALNAMESYSTEMCODE:
 			object[] realNamecode = (object[]) table["obj"];
-			int rcres = (int) realNamecode[0];
-			if(rcres == 1)
+			int codeResult = (int) realNamecode[0];
+			if(codeResult == 1)
 			{
 				TipDialogUI.Instance.ShowTip("发送成功！",false);
 			}
-			else if(rcres == 2)
+			else if(codeResult == 2)
 			{
 				TipDialogUI.Instance.ShowTip("手机号不合法！",false);
 			}
-			else if(rcres == 3)
+			else if(codeResult == 3)
 			{
 				TipDialogUI.Instance.ShowTip("发送过于频繁！",false);
 			}
-			else if(rcres == 4)
+			else if(codeResult == 4)
 			{
 				TipDialogUI.Instance.ShowTip("发送失败！",false);
 			}
             break;
 		case MSGENTITY_TYPE.MSGENTITY_TYPE_THEREALNAMESYSTEMINFO:
 			object[] realResInfo = (object[]) table["obj"];
-			int rcdres = (int) realResInfo[0];
-			if(rcdres == 0)
+			int infoResult = (int) realResInfo[0];
+			if(infoResult == 0)
 			{
 				TipDialogUI.Instance.ShowTip("缺少手机号验证码！",false);
 			}
-			else if(rcdres == 1)
+			else if(infoResult == 1)
 			{
 				TipDialogUI.Instance.ShowTip("验证码错误！",false);
 			}
-			else if(rcdres == 2)
+			else if(infoResult == 2)
 			{
 				TipDialogUI.Instance.ShowTip("游客不可实名认证！",false);
 			}
-			else if(rcdres == 3)
+			else if(infoResult == 3)
 			{
 				TipDialogUI.Instance.ShowTip("请求失败！",false);
 			}
-			else if(rcdres == 4)
+			else if(infoResult == 4)
 			{
 				var strRes = (string)realResInfo[1];
                 if (strRes == "100101")
@@ -1064,7 +1064,7 @@ public class netManager : MonoSingleton<netManager>
 					TipDialogUI.Instance.ShowTip("实名失败！",false);
 				}
 			}
-			else if(rcdres == 5)
+			else if(infoResult == 5)
 			{
 				CertificationPanel.Instance.Hide();
 				CertificationExPanel.Instance.OnClose(null);
