@@ -12,18 +12,18 @@ public class middleScene : MonoBehaviour
     #region 生命周期
     static void AdaptiveUI()
     {
-        int h = 1280;
-        int w = 720;
+        int controlW = 1280;
+        int controlH = 720;
         UIRoot root = GameObject.FindObjectOfType<UIRoot>();
         if (root != null)
         {
-            if (System.Convert.ToSingle(Screen.height) / Screen.width > System.Convert.ToSingle(w) / h)
+            if (System.Convert.ToSingle(Screen.height) / Screen.width > System.Convert.ToSingle(controlH) / controlW)
             {
-                root.manualHeight = Mathf.RoundToInt(System.Convert.ToSingle(h) / Screen.width * Screen.height);
+                root.manualHeight = Mathf.RoundToInt(System.Convert.ToSingle(controlW) / Screen.width * Screen.height);
             }
             else
             {
-                root.manualHeight = w; ;
+                root.manualHeight = controlH; ;
             }
         }
     }
