@@ -182,18 +182,18 @@ public class GuideScene : MonoSingleton<GuideScene>
     /// </summary>
     private static void AdaptiveUI()
     {
-        int num = 0x500;
-        int num2 = 720;
+        int controlW = 0x500;
+        int controlH = 720;
         UIRoot root = UnityEngine.Object.FindObjectOfType<UIRoot>();
         if (root != null)
         {
-            if ((Convert.ToSingle(Screen.height) / ((float) Screen.width)) > (Convert.ToSingle(num2) / ((float) num)))
+            if ((Convert.ToSingle(Screen.height) / ((float) Screen.width)) > (Convert.ToSingle(controlH) / ((float) controlW)))
             {
-                root.manualHeight = Mathf.RoundToInt((Convert.ToSingle(num) / ((float) Screen.width)) * Screen.height);
+                root.manualHeight = Mathf.RoundToInt((Convert.ToSingle(controlW) / ((float) Screen.width)) * Screen.height);
             }
             else
             {
-                root.manualHeight = num2;
+                root.manualHeight = controlH;
             }
         }
     }
@@ -626,15 +626,15 @@ public class GuideScene : MonoSingleton<GuideScene>
     {
         // "attribute" has 9 characters, so "attribute2" yields 2. Any other name makes
         // Convert.ToByte throw.
-        byte num = Convert.ToByte(go.name.Substring(9));
+        byte slot = Convert.ToByte(go.name.Substring(9));
         // Only slot 2 (lock-on) toggles here. The other slots just play the button sound.
-        if (num == 2)
+        if (slot == 2)
         {
-            if (this.hasSendPayProp[num] == false)
+            if (this.hasSendPayProp[slot] == false)
             {
-                this.mGameInfo.CurrentProp |= 1 << num;
-                Singleton<AtlasMaster>.Instance.AssignSprite(this.prop.attributeSps[num], this._suodingStrs[1], false);
-                this.hasSendPayProp[num] = true;
+                this.mGameInfo.CurrentProp |= 1 << slot;
+                Singleton<AtlasMaster>.Instance.AssignSprite(this.prop.attributeSps[slot], this._suodingStrs[1], false);
+                this.hasSendPayProp[slot] = true;
                 this.tryFindLockFish = true;
                 foreach (KeyValuePair<int, fishObject> pair in MonoSingleton<fishManager>.Instance.fishTable)
                 {
@@ -644,10 +644,10 @@ public class GuideScene : MonoSingleton<GuideScene>
             }
             else
             {
-                Singleton<AtlasMaster>.Instance.AssignSprite(this.prop.attributeSps[num], this._suodingStrs[0], false);
-                this.hasSendPayProp[num] = false;
-                this.prop.useProgress[num].gameObject.SetActive(false);
-                this.mGameInfo.CurrentProp &= ~(1 << num);
+                Singleton<AtlasMaster>.Instance.AssignSprite(this.prop.attributeSps[slot], this._suodingStrs[0], false);
+                this.hasSendPayProp[slot] = false;
+                this.prop.useProgress[slot].gameObject.SetActive(false);
+                this.mGameInfo.CurrentProp &= ~(1 << slot);
                 this.tryFindLockFish = false;
             }
         }
