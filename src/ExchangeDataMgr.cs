@@ -213,11 +213,11 @@ public class ExchangeDataMgr : Singleton<ExchangeDataMgr>
     {
         this.m_fMsgTime = 0f;
         this.m_bMsging = true;
-        int num = info.Length;
-        for (int i = 0; i < num; i++)
+        int count = info.Length;
+        for (int i = 0; i < count; i++)
         {
-            int num2 = this.isHaveRealGood((int)info[i].eid);
-            if (num2 == -1)
+            int index = this.isHaveRealGood((int)info[i].eid);
+            if (index == -1)
             {
                 ExchangeGood exchangeGood = new ExchangeGood();
                 exchangeGood.setValue(info[i]);
@@ -225,7 +225,7 @@ public class ExchangeDataMgr : Singleton<ExchangeDataMgr>
             }
             else
             {
-                this.m_lsRealGoods[num2].setValue(info[i]);
+                this.m_lsRealGoods[index].setValue(info[i]);
             }
         }
     }
@@ -234,11 +234,11 @@ public class ExchangeDataMgr : Singleton<ExchangeDataMgr>
     {
         this.m_fMsgTime = 0f;
         this.m_bMsging = true;
-        int num = info.Length;
-        for (int i = 0; i < num; i++)
+        int count = info.Length;
+        for (int i = 0; i < count; i++)
         {
-            int num2 = this.isHaveVirtualGood((int)info[i].eid);
-            if (num2 == -1)
+            int index = this.isHaveVirtualGood((int)info[i].eid);
+            if (index == -1)
             {
                 ExchangeGood exchangeGood = new ExchangeGood();
                 exchangeGood.setValue(info[i]);
@@ -246,7 +246,7 @@ public class ExchangeDataMgr : Singleton<ExchangeDataMgr>
             }
             else
             {
-                this.m_lsVirtualGoods[num2].setValue(info[i]);
+                this.m_lsVirtualGoods[index].setValue(info[i]);
             }
         }
     }
@@ -259,8 +259,8 @@ public class ExchangeDataMgr : Singleton<ExchangeDataMgr>
     {
         this.m_fMsgTime = 0f;
         this.m_bMsging = true;
-        int num = info.Length;
-        for (int i = 0; i < num; i++)
+        int count = info.Length;
+        for (int i = 0; i < count; i++)
         {
             ExchangeRecord exchangeRecord = new ExchangeRecord();
             exchangeRecord.setValue(info[i]);
@@ -285,20 +285,20 @@ public class ExchangeDataMgr : Singleton<ExchangeDataMgr>
             }
             else if (info.bType == 1)
             {
-                int num = -1;
+                int index = -1;
                 // The real list is checked first; the virtual list is searched only when the id is
                 // not found there.
-                num = this.isHaveRealGood(info.iGoodID);
-                if (num != -1)
+                index = this.isHaveRealGood(info.iGoodID);
+                if (index != -1)
                 {
-                    this.m_lsRealGoods[num].m_iSurplus = info.iSurplus;
+                    this.m_lsRealGoods[index].m_iSurplus = info.iSurplus;
                 }
-                else if (num == -1)
+                else if (index == -1)
                 {
-                    num = this.isHaveVirtualGood(info.iGoodID);
-                    if (num != -1)
+                    index = this.isHaveVirtualGood(info.iGoodID);
+                    if (index != -1)
                     {
-                        this.m_lsVirtualGoods[num].m_iSurplus = info.iSurplus;
+                        this.m_lsVirtualGoods[index].m_iSurplus = info.iSurplus;
                     }
                 }
                 // On success the record timer is reset and the shop view redrawn right away,
@@ -310,19 +310,19 @@ public class ExchangeDataMgr : Singleton<ExchangeDataMgr>
             }
             else if (info.bType == 2)
             {
-                int num = -1;
-                num = this.isHaveRealGood(info.iGoodID);
-                if (num != -1)
+                int index = -1;
+                index = this.isHaveRealGood(info.iGoodID);
+                if (index != -1)
                 {
                     // Type 2 sets the stock to zero instead of using the reported count.
-                    this.m_lsRealGoods[num].m_iSurplus = 0L;
+                    this.m_lsRealGoods[index].m_iSurplus = 0L;
                 }
-                else if (num == -1)
+                else if (index == -1)
                 {
-                    num = this.isHaveVirtualGood(info.iGoodID);
-                    if (num != -1)
+                    index = this.isHaveVirtualGood(info.iGoodID);
+                    if (index != -1)
                     {
-                        this.m_lsVirtualGoods[num].m_iSurplus = 0L;
+                        this.m_lsVirtualGoods[index].m_iSurplus = 0L;
                     }
                 }
                 ExchangeCenterUI.Instance.OnExchangeDataUpdate();
