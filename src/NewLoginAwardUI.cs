@@ -241,10 +241,10 @@ public class NewLoginAwardUI : UIBase
     /// </summary>
     private void updateUI()
     {
-        int num = Global.Instance.GLoginDays;
-        m_ShowNumber.text = num.ToString();
+        int loginDays = Global.Instance.GLoginDays;
+        m_ShowNumber.text = loginDays.ToString();
         // Bar stops for days one to seven; other values leave the bar where it was.
-        switch(num+1)
+        switch(loginDays+1)
         {
             case 1:
                 m_ProgressBar.value = 0.085f;
@@ -269,10 +269,10 @@ public class NewLoginAwardUI : UIBase
                 break;
         }
        //刷新已领取
-       if (num > 0)
+       if (loginDays > 0)
        {
            // Seals the first GLoginDays slots, which must not exceed the slot count.
-           for(int i =0;i<num ;i++)
+           for(int i =0;i<loginDays ;i++)
             {
                 m_Rewards[i].m_Sprite_Seal.gameObject.SetActive(true);
             }
