@@ -57,6 +57,6 @@ public class PanelShopEx : MonoBehaviour
 
     public void OpenUri(string strParam)
     {
-        MileZa.Net.NetMgr.GetSingletonPtr().SendVoviChannel(5, string.Empty);
+        MileZa.Net.NetMgr.GetSingletonPtr().SendVoviChannel(Defines.VoviChannelE.Vovi_Shop, string.Empty);
     }
 }
