@@ -176,14 +176,14 @@ public class GuideScene : MonoSingleton<GuideScene>
     }
 
     /// <summary>
-    /// Reference layout is 0x500 x 720 (1280 x 720). If the screen is taller than that ratio,
+    /// Reference layout is 1280 x 720. If the screen is taller than that ratio,
     /// manualHeight grows so the 1280 width still fits, e.g. 2048 x 1536 gives 1280 / 2048 * 1536 =
     /// 960. Otherwise it stays 720.
     /// </summary>
     private static void AdaptiveUI()
     {
-        int controlW = 0x500;
-        int controlH = 720;
+        int controlW = gameConfig.ScreenDesignSize.width;
+        int controlH = gameConfig.ScreenDesignSize.height;
         UIRoot root = UnityEngine.Object.FindObjectOfType<UIRoot>();
         if (root != null)
         {

@@ -12,8 +12,8 @@ public class middleScene : MonoBehaviour
     #region 生命周期
     static void AdaptiveUI()
     {
-        int controlW = 1280;
-        int controlH = 720;
+        int controlW = gameConfig.ScreenDesignSize.width;
+        int controlH = gameConfig.ScreenDesignSize.height;
         UIRoot root = GameObject.FindObjectOfType<UIRoot>();
         if (root != null)
         {
