@@ -187,9 +187,9 @@ public class GuideScene : MonoSingleton<GuideScene>
         UIRoot root = UnityEngine.Object.FindObjectOfType<UIRoot>();
         if (root != null)
         {
-            if ((Convert.ToSingle(Screen.height) / ((float) Screen.width)) > (Convert.ToSingle(controlH) / ((float) controlW)))
+            if ((Convert.ToSingle(Screen.height) / Screen.width) > (Convert.ToSingle(controlH) / controlW))
             {
-                root.manualHeight = Mathf.RoundToInt((Convert.ToSingle(controlW) / ((float) Screen.width)) * Screen.height);
+                root.manualHeight = Mathf.RoundToInt((Convert.ToSingle(controlW) / Screen.width) * Screen.height);
             }
             else
             {

@@ -59,7 +59,7 @@ public class LevelUpDialog : MonoBehaviour
     public void showLevelUp()
     {
         gameInfo info = gameInfo.getInstance();
-        byte type = (byte)info.CurrentBatteryType;
+        byte type = info.CurrentBatteryType;
         byte level = info.WeaponInfo.ContainsKey(type) ? info.WeaponInfo[type].Level : (byte)0;
         updateLevelUpDialog(type, level);
         Show();
