@@ -18,8 +18,7 @@ public class GuideStepBase
 
     public virtual bool Check()
     {
-        bool flag = true;
-        return flag;
+        return true;
     }
 
     public virtual void StartShow()

@@ -231,8 +231,7 @@ public class NewLoginAwardUI : UIBase
     /// </summary>
     private bool IsGetAwardOver()
     { 
-       bool b = (gameInfo.getInstance().LoginAward == null);
-        return b;
+        return gameInfo.getInstance().LoginAward == null;
     }
     #endregion
 

@@ -26,19 +26,16 @@ public class TollgateCSV : csvloader
     /// </summary>
     public string GetMaterial1Name(int iGateIdx, int iMatIdx)
     {
-        string szVal = GetFiledData(iGateIdx, "mat1");
-        return szVal;
+        return GetFiledData(iGateIdx, "mat1");
     }
 
     public string GetMaterial2Name(int iGateIdx, int iMatIdx)
     {
-        string szVal = GetFiledData(iGateIdx, "mat2");
-        return szVal;
+        return GetFiledData(iGateIdx, "mat2");
     }
 
     public string GetMaterial3Name(int iGateIdx, int iMatIdx)
     {
-        string szVal = GetFiledData(iGateIdx, "mat3");
-        return szVal;
+        return GetFiledData(iGateIdx, "mat3");
     }
 }

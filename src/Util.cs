@@ -703,8 +703,7 @@ public partial class Util : MonoBehaviour
     {
         // This calls the Lua function HasHanlder on NetMesageHandler and casts its first return
         // value. The Lua side must return a boolean, or the cast throws.
-        bool bRet = (bool)LuaFramework.Util.CallMethod("NetMesageHandler", "HasHanlder", new object[] { method })[0];
-        return bRet;
+        return (bool)LuaFramework.Util.CallMethod("NetMesageHandler", "HasHanlder", new object[] { method })[0];
     }
 
 }
