@@ -5,7 +5,7 @@ using MileZa.Net;
 using UnityEngine;
 using Xunit;
 
-// The table rules the panels rest on, read through the first commit's loaders and the shipped tables.
+// The table rules the panels rest on, read through the loaders and the shipped tables.
 public class DataTests
 {
     [Fact]
