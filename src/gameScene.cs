@@ -156,8 +156,8 @@ public class gameScene : MonoSingleton<gameScene>
     public static void AdaptiveUI()
     {
 
-        int controlW = 1280;
-        int controlH = 720;
+        int controlW = gameConfig.ScreenDesignSize.width;
+        int controlH = gameConfig.ScreenDesignSize.height;
 
         UIRoot uiRoot = UnityEngine.Object.FindObjectOfType<UIRoot>();
         if (uiRoot != null)
