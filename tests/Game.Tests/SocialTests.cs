@@ -100,7 +100,7 @@ public class SocialTests : IDisposable
         Do("type " + R + "UIAlterSign/Input_Sign Big catch today");
         Do("click " + R + "UIAlterSign/BtnSave");
         UntilTip(Str(6640));
-        Assert.Equal(diamonds - 10, gameInfo.getInstance().UserSelf.DiamondCount);
+        Until(() => gameInfo.getInstance().UserSelf.DiamondCount == diamonds - 10, "the signature's 10 diamonds");
         Do("click " + R + "Sprite_Tabs/Sprite_Coin");
         Until(() => Text(R + "Scroll View/Item1/Sprite_Name/Label_Name") == "Player One", "the coin rank again");
         Do("click " + R + "Scroll View/Item1/Sprite_Bg");
