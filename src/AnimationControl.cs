@@ -88,13 +88,11 @@ public class AnimationControl : MonoBehaviour
             if ((mCurrPlayTimes % 2) == 1)
             {
                 mTweener.PlayReverse();
+                return;
             }
             else
             {
                 mTweener.PlayForward();
-                // This branch is reached only after a reverse pass ends, and returning skips the
-                // delay.
-                return;
             }
         }
         mTweener.enabled = false;

@@ -222,8 +222,7 @@ public class fishManager : MonoSingleton<fishManager>
     {
         public int Compare(fishObject FishA, fishObject FishB)
         {
-            // Higher odds sort first. On equal odds a bignumFish as FishA returns 1, which moves
-            // it behind the other fish.
+            // Higher odds sort first. On equal odds a bignumFish goes behind a fish that is not one.
             if(FishA.Odds.CompareTo(FishB.Odds) != 0)
             {
                 return FishB.Odds.CompareTo(FishA.Odds);
@@ -232,9 +231,9 @@ public class fishManager : MonoSingleton<fishManager>
             {
                 if(FishA.PropType == (int)FishType.bignumFish)
                 {
-                    return 1;
+                    return FishB.PropType == (int)FishType.bignumFish ? 0 : 1;
                 }
-                return 0;
+                return FishB.PropType == (int)FishType.bignumFish ? -1 : 0;
             }
         }
     }
@@ -254,7 +253,7 @@ public class fishManager : MonoSingleton<fishManager>
 
     public void handleNewFish(string strJson)           //单条的鱼，json信息
     {
-        net.CFish fishInfo = (net.CFish)MileZa.Net.LitJsonMapper.ToObject("CFish", LitJson.JsonMapper.ToObject(strJson));
+        net.CFish fishInfo = (net.CFish)MileZa.Net.LitJsonMapper.ToObject("net.CFish", LitJson.JsonMapper.ToObject(strJson));
         handleNewFish(fishInfo);
     }
 

@@ -128,7 +128,7 @@ namespace LuaFramework
                 if (!isStop)
                 {
                     File.Move(backUpFileName, completeFile);
-                    progress = 1;
+                    progress = 100;
                     state = 2;
                     newStat = true;
                 }

@@ -351,9 +351,12 @@ namespace LuaFramework
                     // the lookup below throws and no callback runs.
                     if (ab != null)
                     {
-                        // New entries start at reference count 0. Add throws if another load
-                        // cached the same key while this one was waiting.
-                        loadedAssetBundle.Add(assetLoadItemList[i].assetKey, new AssetBundleInfo(ab));
+                        // New entries start at reference count 0. A bundle that another load
+                        // cached while this one was waiting is released, and the cached one kept.
+                        if (loadedAssetBundle.ContainsKey(assetLoadItemList[i].assetKey))
+                            ab.Unload(false);
+                        else
+                            loadedAssetBundle.Add(assetLoadItemList[i].assetKey, new AssetBundleInfo(ab));
                     }
                 }
 
@@ -469,7 +472,10 @@ namespace LuaFramework
                 AssetBundle ab = assetLoadItemList[i].assetBundle;
                 if (ab != null)
                 {
-                    loadedAssetBundle.Add(assetLoadItemList[i].assetKey, new AssetBundleInfo(ab));
+                    if (loadedAssetBundle.ContainsKey(assetLoadItemList[i].assetKey))
+                        ab.Unload(false);
+                    else
+                        loadedAssetBundle.Add(assetLoadItemList[i].assetKey, new AssetBundleInfo(ab));
                 }
             }
 

@@ -195,6 +195,18 @@ public class RoomTests
             Do("wait 0.7");
             Do("release");
             Assert.InRange(bullets.BulletId - shots, 2, 4);
+
+            // on equal odds the lock puts a big-number fish behind the others, wherever it stands
+            List<fishObject> even = new List<fishObject>();
+            for (int i = 0; i < 4; i++)
+            {
+                even.Add(new GameObject("even" + i).AddComponent<fishObject>());
+                even[i].init(20000 + i, 10, 1, null, i == 0 ? (int)FishType.bignumFish : 0);
+            }
+            even.Sort(new fishManager.FishCompare());
+            Assert.NotEqual((int)FishType.bignumFish, even[0].PropType);
+            Assert.Equal((int)FishType.bignumFish, even[3].PropType);
+            even.ForEach(f => UnityEngine.Object.Destroy(f.gameObject));
         }
         finally { Leave(srv); }
     }

@@ -75,7 +75,8 @@ namespace MileZa.Net
             Type type;
             if (!typeCache.TryGetValue(typeName, out type))
             {
-                type = Type.GetType(typeName);
+                // Only the message classes of namespace net, and their arrays, are made from a type name.
+                type = typeName.StartsWith("net.") ? typeof(LitJsonMapper).Assembly.GetType(typeName) : null;
                 typeCache.Add(typeName, type);
             }
             return type;
